@@ -17,6 +17,11 @@ namespace 串口测试
                 modbusStatus = sp.PortName + " already opened";
                 return true;
             }
+            if (portName == null)
+            {
+                modbusStatus = "No serial port chosen";
+                return false;
+            }
             try
             {
                 sp.PortName = portName;

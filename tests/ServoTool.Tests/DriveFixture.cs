@@ -53,6 +53,8 @@ namespace 串口测试.Tests
             Restart(null);
             socat.Kill();
             socat.WaitForExit();
+            File.Delete(Port);
+            File.Delete(stub);
         }
     }
 }
