@@ -18,7 +18,7 @@ namespace 串口测试.Tests
                 main.disstatue("P0-00 --> Read successfully");
                 Assert.True(main.IsMdiContainer);
                 Assert.Equal(new[] { "Settings", "Windows" }, main.MainMenuStrip.Items.Cast<ToolStripItem>().Select(i => i.Text));
-                Assert.Equal("P0-00 --> Read successfully", main.Controls.OfType<StatusStrip>().Single().Items[0].Text);
+                Assert.Equal("P0-00 --> Read successfully", Ui.Status(main));
             }
         }
 
