@@ -562,6 +562,9 @@ namespace 串口测试
         /// </summary>
         private void Parameter_Load(object sender, EventArgs e)
         {
+            // The grid's handle is made before binding: a grid that makes it later, when its tab is
+            // first shown, binds again and loses the column settings below.
+            IntPtr handle = dataGridView1.Handle;
             dataGridView1.DataSource = dt;
             // Columns 9 to 11 hold permission, data type and the column stored in wenjian; they
             // are hidden but still used by SetRowsall.

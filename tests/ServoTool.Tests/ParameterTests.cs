@@ -104,9 +104,13 @@ namespace 串口测试.Tests
             Assert.Equal(Color.Red, grid.Rows[0].Cells[3].Style.ForeColor);
             Assert.Equal(Color.Black, grid.Rows[1].Cells[3].Style.ForeColor);
             Ui.Get<TabControl>(p, "tbc_Parameter").SelectedTab = Ui.Get<TabPage>(p, "tp_all");
+            Ui.Pump(100);
             Ui.Call(p, "tbtn_export_Click", p, EventArgs.Empty);
             Assert.Equal("P0  P1  P2  P3  P4  P5  P8  Read successfully", Ui.Status(main).Trim());
-            Assert.Equal("41", Ui.Get<DataGridView>(p, "dataGridView1").Rows[20].Cells[3].Value);
+            var all = Ui.Get<DataGridView>(p, "dataGridView1");
+            Assert.Equal("41", all.Rows[20].Cells[3].Value);
+            Assert.False(all.Columns[9].Visible);
+            Assert.True(all.Columns[0].ReadOnly);
         }
 
         [Fact]
