@@ -16,7 +16,7 @@ namespace 串口测试
 
         public TX(int pFormFlag, string pParaName, string pComName, int pbaudrate, ushort pSartAddress, ushort pReadLength)
         {
-            MenuStrip menuStrip1 = new MenuStrip();
+            MenuStrip menuStrip1 = new MenuStrip { AllowMerge = false };
             menuStrip1.Items.Add("Save picture", null, scope1.saveToolStripMenuItem_Click);
             menuStrip1.Items.Add("Save scope data", null, scope1.saveData);
             menuStrip1.Items.Add("Save sampled data", null, (s, e) => ESaveData?.Invoke(this, e));
