@@ -862,12 +862,13 @@ namespace 串口测试
                     }
 
                     // The bounds are inclusive. An out-of-range entry is replaced by the pre-edit
-                    // value, and that value is still sent to the drive in the write below.
+                    // value, and nothing is sent.
                     if ((writeValue < ParaData[dgvrow.RowIndex].minvalue) || (writeValue > ParaData[dgvrow.RowIndex].maxvalue))
                     {
                         MainForm = (Main)MdiParent;
                         MainForm.disstatue(ParaName + "-->" + szzccfw);
-                        writeValue = preEditValue;
+                        dgvrow.Value = (ParaData[dgvrow.RowIndex].dispformat / 128) == 1 ? "n." + preEditValue.ToString("X") : preEditValue.ToString();
+                        return;
                     }
 
                     // The cast keeps the low 16 bits, so -2 is sent as 0xFFFE, which a signed

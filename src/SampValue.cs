@@ -559,10 +559,7 @@ namespace 串口测试
             {
                 for (int j = 0; j < 8; j++)
                 {
-                    // int.Parse throws on an empty cell or on a value outside the Int32 range.
-                    // This means unsigned 32-bit values above 2147483647 cannot be re-read here,
-                    // while the Load handler parses the same cells with long.Parse.
-                    SampValue1[i, j] = int.Parse(dr[j + 1].ToString(), NumberStyles.Integer);
+                    SampValue1[i, j] = long.Parse(dr[j + 1].ToString(), NumberStyles.Integer);
                 }
                 i++;
             }
@@ -593,7 +590,7 @@ namespace 串口测试
             {
                 for (int j = 0; j < 8; j++)
                 {
-                    SampValue1[i, j] = int.Parse(dr[j + 1].ToString(), NumberStyles.Integer);
+                    SampValue1[i, j] = long.Parse(dr[j + 1].ToString(), NumberStyles.Integer);
                 }
                 i++;
             }
@@ -625,7 +622,7 @@ namespace 串口测试
             {
                 for (int j = 0; j < 8; j++)
                 {
-                    SampValue1[i, j] = int.Parse(dr[j + 1].ToString(), NumberStyles.Integer);
+                    SampValue1[i, j] = long.Parse(dr[j + 1].ToString(), NumberStyles.Integer);
                 }
                 i++;
             }
@@ -661,7 +658,7 @@ namespace 串口测试
             {
                 for (int j = 0; j < 8; j++)
                 {
-                    SampValue1[i, j] = int.Parse(dr[j + 1].ToString(), NumberStyles.Integer);
+                    SampValue1[i, j] = long.Parse(dr[j + 1].ToString(), NumberStyles.Integer);
                 }
                 i++;
             }

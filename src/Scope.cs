@@ -497,9 +497,7 @@ namespace 串口测试
                         try
                         {
                             bitmap = new Bitmap(this.ClientSize.Width, this.ClientSize.Height);
-                            // Captures the whole control, including child controls, rather than
-                            // the paint bitmap.
-                            DrawToBitmap(bitmap, ClientRectangle);/*save whole picture include labels and buttons*/
+                            pictureBox1.DrawToBitmap(bitmap, ClientRectangle);/*save whole picture include labels and buttons*/
                             bitmap.Save(path, format);
                             MessageBox.Show(TX.tpbccg);
                         }

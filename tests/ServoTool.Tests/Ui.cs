@@ -60,5 +60,24 @@ namespace 串口测试.Tests
         {
             return main.Controls.OfType<StatusStrip>().Single().Items[0].Text;
         }
+
+        /// <summary>Runs the action; each file dialog shown meanwhile is given this file name and accepted.</summary>
+        public static void FileDialog(Action action, string file)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                    if (f.GetType().Name == "DialogForm" && f.Visible)
+                    {
+                        var d = f.GetType().GetField("owner", Any).GetValue(f);
+                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(d)).Text = file;
+                        ((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(d)).PerformClick();
+                    }
+            };
+            timer.Start();
+            try { action(); Pump(100); }
+            finally { timer.Dispose(); }
+        }
     }
 }
