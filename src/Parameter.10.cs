@@ -567,7 +567,7 @@ namespace 串口测试
                 if (wz == "")
                 {
                     String myDirectory = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
-                    wz = myDirectory + "\\myfile.xls";
+                    wz = Path.Combine(myDirectory, "myfile.xls");
                     wenjian[0] = wz;
                     wenjian[1] = "myfile.xls";
                     // The index i pairs each address with wenjian[i]: P0-00 gets the path and
@@ -633,7 +633,7 @@ namespace 串口测试
                     if (wz == "")
                     {
                         String myDirectory = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
-                        wz = myDirectory + "\\myfile.xls";
+                        wz = Path.Combine(myDirectory, "myfile.xls");
                         wenjian[0] = wz;
                         wenjian[1] = "myfile.xls";
                         string[] str_dz = { "P0-00", "P0-01" };
@@ -693,13 +693,13 @@ namespace 串口测试
         }
 
         /// <summary>
-        /// Writes the dt table to an .xls workbook at saveName.
+        /// Writes the dt table to an .xls workbook at saveName (.xlsx for an .xlsx name).
         /// </summary>
         private void NSaveE(string saveName)
         {
-            HSSFWorkbook wk = new HSSFWorkbook();
+            IWorkbook wk = saveName.EndsWith(".xlsx") ? (IWorkbook)new NPOI.XSSF.UserModel.XSSFWorkbook() : new HSSFWorkbook();
             wk.CreateSheet("Sheet1");
-            HSSFSheet sheet = (HSSFSheet)wk.GetSheet("Sheet1");
+            ISheet sheet = wk.GetSheet("Sheet1");
             DataTable data = new DataTable();
             // The new DataTable is replaced by dt, so the export always reflects dt rather than
             // what a grid shows.
@@ -717,24 +717,24 @@ namespace 串口测试
             {
                 sheet.CreateRow(i);
             }
-            HSSFRow row = (HSSFRow)sheet.GetRow(0);
-            HSSFCell[] rowx = new HSSFCell[9];
+            IRow row = sheet.GetRow(0);
+            ICell[] rowx = new ICell[9];
 
             // The header always takes the first nine column titles of dataGridView1. That grid
             // must have at least nine columns.
             for (int j = 0; j < 9; j++)
             {
-                rowx[j] = (HSSFCell)row.CreateCell(j);
+                rowx[j] = row.CreateCell(j);
                 rowx[j].SetCellValue(dataGridView1.Columns[j].HeaderText);
             }
             for (int i = 0; i < rowCount; i++)
             {
-                row = (HSSFRow)sheet.GetRow(i + 1);
+                row = sheet.GetRow(i + 1);
                 // The last three columns of dt are left out. A 12-column table writes 9 columns,
                 // matching the header. rowx has 9 slots, so dt may have at most 12 columns.
                 for (int j = 0; j < colCount - 3; j++)
                 {
-                    rowx[j] = (HSSFCell)row.CreateCell(j);
+                    rowx[j] = row.CreateCell(j);
                     // Every value is written as text, so numbers appear as strings in the sheet.
                     rowx[j].SetCellValue(data.Rows[i][j].ToString());
                 }

@@ -64,7 +64,7 @@ namespace 串口测试
                         for (j = 0; j < 187; j++)
                         {
                             zhi = arry[j];
-                            addr = Address[j].ToString();
+                            addr = Address[j] ?? "";
 
 
                             // The index ranges split the 187 values into groups of 20, 20, 47, 13,
@@ -134,7 +134,7 @@ namespace 串口测试
                         for (j = 0; j < 187; j++)
                         {
                             zhi = arry[j];
-                            addr = Address[j].ToString();
+                            addr = Address[j] ?? "";
 
 
                             if (j >= 0 && j < 20)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlServerCe;
 using System.IO;
@@ -11,14 +12,18 @@ using Xunit;
 
 namespace 串口测试.Tests
 {
+    /// <summary>User data of the Parameter window: edited, opened from and saved to Excel files (jobs 7, 9, 10, 11).</summary>
     public class ParameterExcelTests : IClassFixture<DriveFixture>, IDisposable
     {
+        const string Cs = "Data Source=|DataDirectory|\\Database.sdf";
+        static readonly string db = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Database.sdf");
         readonly Main main = new Main();
         readonly string dir = Path.Combine(Path.GetTempPath(), "excel-" + Guid.NewGuid().ToString("N"));
 
         public ParameterExcelTests(DriveFixture drive)
         {
             Directory.CreateDirectory(dir);
+            File.Copy(db, Path.Combine(dir, "Database.sdf"));
             main.Show();
             Parameter.ComName = drive.Port;
             Parameter.baudrate = 9600;
@@ -29,6 +34,7 @@ namespace 串口测试.Tests
             main.Dispose();
             Parameter.ComName = null;
             COM.sfxl = "CZ";
+            File.Copy(Path.Combine(dir, "Database.sdf"), db, true);
             Directory.Delete(dir, true);
         }
 
@@ -38,130 +44,150 @@ namespace 串口测试.Tests
             return Ui.Open<Parameter>(main, "Parameters");
         }
 
-        static string Db(string sql)
+        static string Db(string sql, string address)
         {
-            var t = new DataTable();
-            new SqlCeDataAdapter(sql, new SqlCeConnection("Data Source=|DataDirectory|\\Database.sdf")).Fill(t);
-            return string.Join(",", t.Rows.Cast<DataRow>().Select(r => r[0].ToString()));
-        }
-
-        static void Edit(Parameter p, string tab, string grid, int row, string text)
-        {
-            Ui.Get<TabControl>(p, "tbc_Parameter").SelectedTab = Ui.Get<TabPage>(p, tab);
-            var g = Ui.Get<DataGridView>(p, grid);
-            g.CurrentCell = g.Rows[row].Cells[4];
-            g.BeginEdit(true);
-            g.EditingControl.Text = text;
-            g.EndEdit();
-            Ui.Pump(50);
-        }
-
-        [Theory, InlineData("CZ", ""), InlineData("AM", "1")]
-        public void Explore7(string series, string sfx)
-        {
-            var p = Open(series);
-            string[] tabs = { "tp_P00", "tp_P01", "tp_P02", "tp_P03", "tp_P04", "tp_P05", "tp_P081" };
-            string[] grids = { "dgv_P00", "dgv_P01", "dgv_P02", "dgv_P03", "dgv_P04", "dgv_P05", "dataGridView2" };
-            string[] tbl = { "P00", "P01", "P02", "P03", "P04", "P05", "P08" };
-            for (int i = 0; i < 7; i++)
+            using (var c = new SqlCeConnection(Cs))
             {
-                Edit(p, tabs[i], grids[i], 2, "4" + i);
-                Console.WriteLine(series + " " + tbl[i] + ": " + Db("select 文件数据 from tbl_" + tbl[i] + sfx + " where 地址='P" + tbl[i][2] + "-02'") + " status=" + Ui.Status(main));
+                var a = new SqlCeDataAdapter(sql, c);
+                var prm = a.SelectCommand.CreateParameter();
+                prm.ParameterName = "@a";
+                prm.Value = address;
+                a.SelectCommand.Parameters.Add(prm);
+                var t = new DataTable();
+                a.Fill(t);
+                return t.Rows[0][0].ToString();
             }
         }
 
-        string UserFile(Parameter p, string name)
+        static object Cell(Parameter p, string grid, int row, int col)
         {
-            string path = Path.Combine(dir, name);
+            return Ui.Get<DataGridView>(p, grid).Rows[row].Cells[col].Value;
+        }
+
+        /// <summary>A user-data file as the program writes it: header row, then address in column 1 and value in column 4.</summary>
+        string UserFile(string name, int rows)
+        {
             IWorkbook wb = name.EndsWith("x") ? (IWorkbook)new XSSFWorkbook() : new HSSFWorkbook();
             var sheet = wb.CreateSheet("Sheet1");
             sheet.CreateRow(0).CreateCell(0).SetCellValue("Name");
-            var all = Ui.Get<DataGridView>(p, "dataGridView1");
-            for (int i = 0; i < 187; i++)
+            var addresses = new DataTable();
+            new SqlCeDataAdapter("select 地址 from tbl_all01", new SqlCeConnection(Cs)).Fill(addresses);
+            for (int i = 0; i < rows; i++)
             {
                 var r = sheet.CreateRow(i + 1);
-                r.CreateCell(1).SetCellValue(all.Rows[i].Cells[1].Value.ToString());
-                r.CreateCell(4).SetCellValue((i % 5).ToString());
+                r.CreateCell(1).SetCellValue(addresses.Rows[i][0].ToString());
+                r.CreateCell(4).SetCellValue((i + 100).ToString());
             }
+            string path = Path.Combine(dir, name);
             using (var f = File.Create(path)) wb.Write(f);
             return path;
         }
 
-        string Show(Parameter p, string sfx)
+        static IRow SheetRow(string path, int row)
         {
-            return "db P02-03=" + Db("select 文件数据 from tbl_P02" + sfx + " where 地址='P2-03'") + " P08-31=" + Db("select 文件数据 from tbl_P08" + sfx + " where 地址='P8-31'")
-                + " names=" + Db("select 文件名 from tbl_all0" + (sfx == "" ? "1" : "2") + " where 地址 in ('P0-00','P0-01')")
-                + " grid P02[3]=" + Ui.Get<DataGridView>(p, "dgv_P02").Rows[3].Cells[4].Value + " all[43]=" + Ui.Get<DataGridView>(p, "dataGridView1").Rows[43].Cells[4].Value
-                + " hdr=" + Ui.Get<DataGridView>(p, "dgv_P02").Columns[4].HeaderText + " wenjian=" + Ui.Get<string[]>(p, "wenjian")[0] + "|" + Ui.Get<string[]>(p, "wenjian")[1];
+            using (var f = File.OpenRead(path))
+                return (path.EndsWith("x") ? (IWorkbook)new XSSFWorkbook(f) : new HSSFWorkbook(f)).GetSheetAt(0).GetRow(row);
+        }
+
+        [Theory, InlineData("CZ", "", "tp_P02", "dgv_P02", 3), InlineData("AM", "1", "tp_all", "dataGridView1", 43)]
+        public void UserDataEditIsSavedToFileColumn(string series, string sfx, string tab, string grid, int row)
+        {
+            var p = Open(series);
+            Ui.Get<TabControl>(p, "tbc_Parameter").SelectedTab = Ui.Get<TabPage>(p, tab);
+            var g = Ui.Get<DataGridView>(p, grid);
+            g.CurrentCell = g.Rows[row].Cells[4];
+            g.BeginEdit(true);
+            g.EditingControl.Text = "7";
+            g.EndEdit();
+            Assert.Equal("7", Db("select 文件数据 from tbl_P02" + sfx + " where 地址=@a", "P2-03"));
         }
 
         [Theory, InlineData("CZ", "", "u.xls"), InlineData("AM", "1", "u.xlsx")]
-        public void Explore9(string series, string sfx, string name)
+        public void OpenUserFileFillsFileColumnInDatabaseAndGrids(string series, string sfx, string name)
         {
             var p = Open(series);
-            string path = UserFile(p, name);
-            var m = Ui.Messages(() => Ui.FileDialog(() => Ui.Call(p, "tbtn_open_Click", p, EventArgs.Empty), path));
-            Console.WriteLine(series + " dialog " + name + ": msgs=" + string.Join(";", m) + " " + Show(p, sfx));
-            m = Ui.Messages(() => Ui.Call(p, "NpoiReadExcel", path));
-            Console.WriteLine(series + " direct " + name + ": msgs=" + string.Join(";", m) + " " + Show(p, sfx));
-        }
-
-        [Theory, InlineData("CZ", true), InlineData("AM", false)]
-        public void Explore10(string series, bool user)
-        {
-            var p = Open(series);
-            string path = Path.Combine(dir, "s.xls");
-            var m = Ui.Messages(() => Ui.FileDialog(() =>
-            {
-                Ui.Call(p, "tbtn_save_Click", p, EventArgs.Empty);
-                Ui.Pump(100);
-                var save = Application.OpenForms.OfType<Save>().Single();
-                save.Controls.OfType<RadioButton>().ElementAt(user ? 0 : 1).Checked = true;
-                save.Controls.OfType<Button>().First().PerformClick();
-            }, path));
-            Console.WriteLine(series + " save " + user + ": msgs=" + string.Join(";", m) + " exists=" + File.Exists(path));
-            if (File.Exists(path))
-                using (var f = File.OpenRead(path)) { var sh = new HSSFWorkbook(f).GetSheetAt(0); Console.WriteLine(sh.LastRowNum + " " + string.Join("|", sh.GetRow(0).Cells) + " / " + string.Join("|", sh.GetRow(44).Cells)); }
-        }
-
-        [Theory, InlineData("CZ", ""), InlineData("AM", "1")]
-        public void Explore11(string series, string sfx)
-        {
-            var p = Open(series);
-            Console.WriteLine(series + " wenjian before: [" + Ui.Get<string[]>(p, "wenjian")[0] + "]");
-            var m = Ui.Messages(() => Ui.Call(p, "toolStripButton1_Click", p, EventArgs.Empty));
-            Console.WriteLine(series + " btn1 nofile: msgs=" + string.Join(";", m) + " " + Show(p, sfx));
-            string path = UserFile(p, "b.xls");
-            Ui.Messages(() => Ui.FileDialog(() => Ui.Call(p, "tbtn_open_Click", p, EventArgs.Empty), path));
-            var t = new System.Collections.Generic.List<string>();
-            m = Ui.Messages(() => Ui.Call(p, "toolStripButton1_Click", p, EventArgs.Empty));
-            Console.WriteLine(series + " btn1 file: msgs=" + string.Join(";", m) + " " + Show(p, sfx));
-            using (var f = File.OpenRead(path)) { var sh = new HSSFWorkbook(f).GetSheetAt(0); Console.WriteLine(sh.LastRowNum + " " + string.Join("|", sh.GetRow(0).Cells) + " / " + string.Join("|", sh.GetRow(44).Cells)); }
+            string path = UserFile(name, 187);
+            Assert.Equal(new[] { "File is open" }, Ui.Messages(() => Ui.Call(p, "NpoiReadExcel", path)));
+            Assert.Equal("143", Db("select 文件数据 from tbl_P02" + sfx + " where 地址=@a", "P2-03"));
+            Assert.Equal("286", Db("select 文件数据 from tbl_P08" + sfx + " where 地址=@a", "P8-31"));
+            Assert.Equal("143", Cell(p, "dgv_P02", 3, 4));
+            Assert.Equal("286", Cell(p, "dataGridView1", 186, 4));
         }
 
         [Fact]
-        public void Explore11b()
+        public void OpenShortUserFileFillsOnlyItsRows()
         {
-            string db = AppDomain.CurrentDomain.BaseDirectory + "Database.sdf";
-            Console.WriteLine("desktop=" + Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
-            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", dir);
-            Console.WriteLine("desktop=" + Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
-            new SqlCeCommandRunner();
-            var p = Open("AM");
-            Console.WriteLine("wenjian before: [" + Ui.Get<string[]>(p, "wenjian")[0] + "]");
-            var m = Ui.Messages(() => Ui.Call(p, "toolStripButton1_Click", p, EventArgs.Empty));
-            Console.WriteLine("btn1 nofile: msgs=" + string.Join(";", m) + " " + Show(p, "1") + " files=" + string.Join(",", Directory.GetFiles(Path.GetTempPath(), "*myfile*")) + string.Join(",", Directory.GetFiles(dir)));
-            string x = UserFile(p, "c.xlsx");
-            Ui.Messages(() => Ui.Call(p, "NpoiReadExcel", x));
-            Ui.Get<string[]>(p, "wenjian")[0] = x;
-            m = Ui.Messages(() => Ui.Call(p, "toolStripButton1_Click", p, EventArgs.Empty));
-            Console.WriteLine("btn1 xlsx: msgs=" + string.Join(";", m));
-            try { Ui.Messages(() => Ui.Call(p, "NpoiReadExcel", x)); } catch (Exception e) { Console.WriteLine("reopen: " + e.InnerException?.Message); }
-            string shortf = Path.Combine(dir, "short.xls");
-            var wb = new HSSFWorkbook(); var sh = wb.CreateSheet("Sheet1"); sh.CreateRow(0); var r = sh.CreateRow(1); r.CreateCell(1).SetCellValue("P0-00"); r.CreateCell(4).SetCellValue("3");
-            using (var f = File.Create(shortf)) wb.Write(f);
-            try { m = Ui.Messages(() => Ui.Call(p, "NpoiReadExcel", shortf)); Console.WriteLine("short: " + string.Join(";", m)); } catch (Exception e) { Console.WriteLine("short: " + e.InnerException); }
+            var p = Open("CZ");
+            string path = UserFile("short.xls", 3);
+            Assert.Equal(new[] { "File is open" }, Ui.Messages(() => Ui.Call(p, "NpoiReadExcel", path)));
+            Assert.Equal("102", Db("select 文件数据 from tbl_P00 where 地址=@a", "P0-02"));
+            Assert.Equal("1", Db("select 文件数据 from tbl_P00 where 地址=@a", "P0-03"));
         }
-        class SqlCeCommandRunner { }
+
+        List<string> SaveAs(Parameter p, int choice, string path)
+        {
+            return Ui.Messages(() => Ui.FileDialog(() =>
+            {
+                Ui.Call(p, "tbtn_save_Click", p, EventArgs.Empty);
+                var save = Application.OpenForms.OfType<Save>().Single();
+                save.Controls.OfType<RadioButton>().ElementAt(choice).Checked = true;
+                save.AcceptButton.PerformClick();
+            }, path));
+        }
+
+        [Fact]
+        public void SaveDialogWritesUserDataOrCurrentValues()
+        {
+            var p = Open("CZ");
+            Ui.Get<DataGridView>(p, "dgv_P02").Rows[3].Cells[4].Value = "55";
+            string user = Path.Combine(dir, "user.xls"), current = Path.Combine(dir, "current.xls");
+            Assert.Equal(new[] { "Save Excel file successfully!" }, SaveAs(p, 0, user));
+            Assert.Equal(new[] { "Save Excel file successfully!" }, SaveAs(p, 1, current));
+            Assert.Equal("P2-03", SheetRow(user, 44).GetCell(1).StringCellValue);
+            Assert.Equal("55", SheetRow(user, 44).GetCell(4).StringCellValue);
+            Assert.Equal(Cell(p, "dgv_P02", 3, 3).ToString(), SheetRow(current, 44).GetCell(4).StringCellValue);
+        }
+
+        [Theory, InlineData("CZ", "", "b.xls"), InlineData("AM", "1", "b.xlsx")]
+        public void SaveButtonWritesCurrentValuesToOpenedUserFile(string series, string sfx, string name)
+        {
+            var p = Open(series);
+            string path = UserFile(name, 187);
+            Ui.Messages(() => Ui.FileDialog(() => Ui.Call(p, "tbtn_open_Click", p, EventArgs.Empty), path));
+            Assert.Equal(name, Db("select 文件名 from tbl_all0" + (sfx == "" ? "1" : "2") + " where 地址=@a", "P0-01"));
+            Assert.Equal(new[] { "The current value has been saved to the user's Excel file!" }, Ui.Messages(() => Ui.Call(p, "toolStripButton1_Click", p, EventArgs.Empty)));
+            string current = Cell(p, "dgv_P02", 3, 3).ToString();
+            Assert.Equal(current, SheetRow(path, 44).GetCell(4).StringCellValue);
+            Assert.Equal(current, Db("select 文件数据 from tbl_P02" + sfx + " where 地址=@a", "P2-03"));
+        }
+
+        [Fact]
+        public void SaveButtonWithNoFileSavesMyfileOnDesktop()
+        {
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", dir);
+            try
+            {
+                var p = Open("CZ");
+                Assert.Equal(new[] { "The current value has been saved to the user's Excel file!" }, Ui.Messages(() => Ui.Call(p, "toolStripButton1_Click", p, EventArgs.Empty)));
+                Assert.Equal("P2-03", SheetRow(Path.Combine(dir, "myfile.xls"), 44).GetCell(1).StringCellValue);
+                Assert.Equal(Path.Combine(dir, "myfile.xls"), Db("select 文件名 from tbl_all01 where 地址=@a", "P0-00"));
+            }
+            finally { Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", null); }
+        }
+
+        [Fact]
+        public void SaveButtonToMissingFolderShowsErrorAndSaveAsHint()
+        {
+            using (var c = new SqlCeConnection(Cs))
+            {
+                c.Open();
+                var cmd = new SqlCeCommand("update tbl_all02 set 文件名=@v where 地址='P0-00'", c);
+                cmd.Parameters.Add(new SqlCeParameter("@v", Path.Combine(dir, "gone", "b.xls")));
+                cmd.ExecuteNonQuery();
+            }
+            var p = Open("AM");
+            var m = Ui.Messages(() => Ui.Call(p, "toolStripButton1_Click", p, EventArgs.Empty));
+            Assert.EndsWith("If it is an empty path, please use Save As.", Assert.Single(m));
+        }
     }
 }

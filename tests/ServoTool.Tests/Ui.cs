@@ -61,7 +61,7 @@ namespace 串口测试.Tests
             return main.Controls.OfType<StatusStrip>().Single().Items[0].Text;
         }
 
-        /// <summary>Runs the action; each file dialog shown meanwhile is given this file name and accepted.</summary>
+        /// <summary>Runs the action; each file dialog shown meanwhile is given this file name and accepted (closed if it refuses it).</summary>
         public static void FileDialog(Action action, string file)
         {
             var timer = new Timer { Interval = 50 };
@@ -73,6 +73,7 @@ namespace 串口测试.Tests
                         var d = f.GetType().GetField("owner", Any).GetValue(f);
                         ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(d)).Text = file;
                         ((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(d)).PerformClick();
+                        f.Close();
                     }
             };
             timer.Start();
