@@ -61,11 +61,7 @@ namespace 串口测试.Tests
 
         static void Edit(P1 p, int row, string text)
         {
-            var g = Grid(p);
-            g.CurrentCell = g.Rows[row].Cells[3];
-            g.BeginEdit(true);
-            g.EditingControl.Text = text;
-            g.EndEdit();
+            Ui.Edit(Grid(p), row, 3, text);
         }
 
         static ushort Read(P1 p, ushort address)

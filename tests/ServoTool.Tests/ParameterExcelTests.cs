@@ -94,11 +94,7 @@ namespace 串口测试.Tests
         {
             var p = Open(series);
             Ui.Get<TabControl>(p, "tbc_Parameter").SelectedTab = Ui.Get<TabPage>(p, tab);
-            var g = Ui.Get<DataGridView>(p, grid);
-            g.CurrentCell = g.Rows[row].Cells[4];
-            g.BeginEdit(true);
-            g.EditingControl.Text = "7";
-            g.EndEdit();
+            Ui.Edit(Ui.Get<DataGridView>(p, grid), row, 4, "7");
             Assert.Equal("7", Db("select 文件数据 from tbl_P02" + sfx + " where 地址=@a", "P2-03"));
         }
 

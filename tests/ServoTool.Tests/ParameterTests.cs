@@ -74,11 +74,7 @@ namespace 串口测试.Tests
         static void Edit(Parameter p, string tab, string grid, int row, int col, string text)
         {
             Ui.Get<TabControl>(p, "tbc_Parameter").SelectedTab = Ui.Get<TabPage>(p, tab);
-            var g = Ui.Get<DataGridView>(p, grid);
-            g.CurrentCell = g.Rows[row].Cells[col];
-            g.BeginEdit(true);
-            g.EditingControl.Text = text;
-            g.EndEdit();
+            Ui.Edit(Ui.Get<DataGridView>(p, grid), row, col, text);
             Ui.Pump(50);
         }
 

@@ -56,6 +56,15 @@ namespace 串口测试.Tests
             return (T)target.GetType().GetField(field, Any).GetValue(target);
         }
 
+        /// <summary>Types text into a grid cell as a user would, so its CellBeginEdit/CellEndEdit run.</summary>
+        public static void Edit(DataGridView g, int row, int col, string text)
+        {
+            g.CurrentCell = g.Rows[row].Cells[col];
+            g.BeginEdit(true);
+            g.EditingControl.Text = text;
+            g.EndEdit();
+        }
+
         public static string Status(Main main)
         {
             return main.Controls.OfType<StatusStrip>().Single().Items[0].Text;
