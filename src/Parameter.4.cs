@@ -563,8 +563,10 @@ namespace 串口测试
         private void Parameter_Load(object sender, EventArgs e)
         {
             // The grid's handle is made before binding: a grid that makes it later, when its tab is
-            // first shown, binds again and loses the column settings below.
+            // first shown, binds again and loses the column settings below. Laid out while its tab
+            // is hidden, it cannot place its scroll bars, so it is laid out again when shown.
             IntPtr handle = dataGridView1.Handle;
+            dataGridView1.VisibleChanged += (s, ev) => dataGridView1.PerformLayout();
             dataGridView1.DataSource = dt;
             // Columns 9 to 11 hold permission, data type and the column stored in wenjian; they
             // are hidden but still used by SetRowsall.

@@ -107,6 +107,8 @@ namespace 串口测试.Tests
             Assert.Equal("41", all.Rows[20].Cells[3].Value);
             Assert.False(all.Columns[9].Visible);
             Assert.True(all.Columns[0].ReadOnly);
+            var bar = Ui.Get<ScrollBar>(all, "verticalScrollBar");
+            Assert.True(bar.Visible && bar.Top <= 2 && bar.Right >= all.Width - 2 && bar.Bottom >= all.Height - 2, bar.Bounds.ToString());
         }
 
         [Fact]
