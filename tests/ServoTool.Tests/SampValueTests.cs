@@ -142,6 +142,34 @@ namespace 串口测试.Tests
         }
 
         [Fact]
+        public void ScopeWindowControlsZoomMoveHoldAndRemoveCurves()
+        {
+            var s = Open();
+            Click(s, "位有符号ToolStripMenuItem");
+            Click(s, "sampData1ToolStripMenuItem1");
+            var tx = main.MdiChildren.OfType<TX>().Last();
+            var scope = tx.Controls.OfType<Scope>().Single();
+            var controls = tx.Controls.OfType<FlowLayoutPanel>().Single().Controls;
+            var numbers = controls.OfType<NumericUpDown>().ToArray();
+            var channel = controls.OfType<ComboBox>().Single();
+            channel.SelectedIndex = 1;
+            numbers[0].Value = 0.01m; numbers[1].Value = -100; numbers[2].Value = 2; numbers[3].Value = -200;
+            Ui.Pump(200);
+            var curves = Ui.Get<Array>(scope, "curve");
+            PointF raw = Ui.Get<PointF[]>(curves.GetValue(1), "data_raw")[10], shown = Ui.Get<PointF[]>(curves.GetValue(1), "data_show")[10];
+            Assert.Equal(-180, shown.X, 3);
+            Assert.Equal(raw.Y * 0.01 - 100, shown.Y, 3);
+            Assert.Equal(Ui.Get<PointF[]>(curves.GetValue(0), "data_raw")[10].Y, Ui.Get<PointF[]>(curves.GetValue(0), "data_show")[10].Y);
+            channel.SelectedIndex = 0;
+            Assert.Equal(1, numbers[0].Value);
+            controls.OfType<CheckBox>().Single().Checked = true;
+            Assert.True(Ui.Get<bool>(scope, "hold"));
+            channel.SelectedIndex = 1;
+            controls.OfType<Button>().Single().PerformClick();
+            Assert.False(Ui.Get<bool>(curves.GetValue(1), "show"));
+        }
+
+        [Fact]
         public void LangReappliesTheTexts()
         {
             var s = Open();
