@@ -41,8 +41,9 @@ namespace 串口测试
                 }
                 catch
                 {
-                    // If the current text cannot be parsed, only a status message is shown.
-                    // preEditValue keeps whatever it held before.
+                    // If the current text cannot be parsed, there is no value to put back after a
+                    // refused edit, so the edit is not started and a status message is shown.
+                    e.Cancel = true;
                     Main mf = (Main)this.MdiParent;
                     mf.disstatue(ParaName + "-->" + sjwx);
                 }
@@ -148,6 +149,17 @@ namespace 串口测试
                                     mf.disstatue(ParaName + "-->" + dqjcqsb + "-->" + mb.modbusStatus);
                                 }
                             }
+                            else
+                            {
+                                if (ParaData5[currentCell.RowIndex].dispformat / 128 == 1)
+                                    currentCell.Value = preEditValue.ToString("X");
+                                else
+                                    currentCell.Value = preEditValue;
+                                Main mf = (Main)this.MdiParent;
+                                mf.disstatue(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
+                                mb.Close();
+                                return;
+                            }
                         }
                         else
                         {
@@ -159,7 +171,8 @@ namespace 串口测试
                             mf.disstatue(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
                         }
                         // The port is closed and the whole P05 table is reloaded after every
-                        // attempted write, whether it succeeded or failed.
+                        // write the drive took, and after a failed open. A refused write returns
+                        // above with the pre-edit value.
                         mb.Close();
                         importP05();
                     }
@@ -244,6 +257,17 @@ namespace 串口测试
                                     mf.disstatue(ParaName + "-->" + dqjcqsb + "-->" + mb.modbusStatus);
                                 }
                             }
+                            else
+                            {
+                                if (ParaData5[currentCell.RowIndex].dispformat / 128 == 1)
+                                    currentCell.Value = preEditValue.ToString("X");
+                                else
+                                    currentCell.Value = preEditValue;
+                                Main mf = (Main)this.MdiParent;
+                                mf.disstatue(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
+                                mb.Close();
+                                return;
+                            }
                         }
                         else
                         {
@@ -298,6 +322,7 @@ namespace 串口测试
                 }
                 catch
                 {
+                    e.Cancel = true;
                     Main mf = (Main)this.MdiParent;
                     mf.disstatue(ParaName + "-->" + sjwx);
                 }
@@ -384,6 +409,17 @@ namespace 串口测试
                                     mf.disstatue(ParaName + "-->" + dqjcqsb + "-->" + mb.modbusStatus);
                                 }
                             }
+                            else
+                            {
+                                if (ParaData81[currentCell.RowIndex].dispformat / 128 == 1)
+                                    currentCell.Value = preEditValue.ToString("X");
+                                else
+                                    currentCell.Value = preEditValue;
+                                Main mf = (Main)this.MdiParent;
+                                mf.disstatue(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
+                                mb.Close();
+                                return;
+                            }
                         }
                         else
                         {
@@ -395,8 +431,8 @@ namespace 串口测试
                             mf.disstatue(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
                         }
                         mb.Close();
-                        // The P08 grid is reloaded after every attempt, so the display follows the
-                        // drive.
+                        // The P08 grid is reloaded after every write the drive took, so the display
+                        // follows the drive.
                         importP081();
                     }
                      catch
@@ -438,6 +474,7 @@ namespace 串口测试
                 }
                 catch
                 {
+                    e.Cancel = true;
                     Main mf = (Main)this.MdiParent;
                     mf.disstatue(ParaName + "-->" + sjwx);
                 }
@@ -520,6 +557,17 @@ namespace 串口测试
                                 mf.disstatue(ParaName + "-->" + dqjcqsb + "-->" + mb.modbusStatus);
                             }
                         }
+                        else
+                        {
+                            if (ParaData1[currentCell.RowIndex].dispformat / 128 == 1)
+                                currentCell.Value = preEditValue.ToString("X");
+                            else
+                                currentCell.Value = preEditValue;
+                            Main mf = (Main)this.MdiParent;
+                            mf.disstatue(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
+                            mb.Close();
+                            return;
+                        }
                     }
                     else
                     {
@@ -531,7 +579,7 @@ namespace 串口测试
                         mf.disstatue(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
                     }
                     mb.Close();
-                    // The P01 grid is reloaded after every attempt.
+                    // The P01 grid is reloaded after every write the drive took.
                     importP01();
                 }
                 catch

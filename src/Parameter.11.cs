@@ -22,72 +22,78 @@ namespace 串口测试
         private void dkwj()   //读取本地文档
         {
             conn.Open();
-            DataRowCollection[] drc = { databaseDataSet.Tables[0].Rows,databaseDataSet1.Tables[0].Rows,
-                              databaseDataSet2.Tables[0].Rows,databaseDataSet3.Tables[0].Rows
-                                      ,databaseDataSet4.Tables[0].Rows,databaseDataSet5.Tables[0].Rows
-                                      ,dataSet8.Tables[0].Rows} ;
-            string[] tableName = new string[10];
-
-            for (int i = 0; i < 7; i++)
+            try
             {
-                if (COM.sfxl.Equals("CZ")) //匹配型号时候具备不同的操作方法
-                {
-                    //将文档中数据转移到当前值中 
-                    tableName[i] = "tbl_P0" + i.ToString();
+                DataRowCollection[] drc = { databaseDataSet.Tables[0].Rows,databaseDataSet1.Tables[0].Rows,
+                                  databaseDataSet2.Tables[0].Rows,databaseDataSet3.Tables[0].Rows
+                                          ,databaseDataSet4.Tables[0].Rows,databaseDataSet5.Tables[0].Rows
+                                          ,dataSet8.Tables[0].Rows} ;
+                string[] tableName = new string[10];
 
-                    // The seventh entry (i == 6) is the P08 table, not P06.
-                    if (i == 6) tableName[i] = "tbl_P0" + (i + 2).ToString();
-                }
-                else
+                for (int i = 0; i < 7; i++)
                 {
-                    if (COM.sfxl.Equals("AM"))
+                    if (COM.sfxl.Equals("CZ")) //匹配型号时候具备不同的操作方法
                     {
-                        //将文档中数据转移到当前值中
+                        //将文档中数据转移到当前值中 
+                        tableName[i] = "tbl_P0" + i.ToString();
+
+                        // The seventh entry (i == 6) is the P08 table, not P06.
+                        if (i == 6) tableName[i] = "tbl_P0" + (i + 2).ToString();
+                    }
+                    else
+                    {
+                        if (COM.sfxl.Equals("AM"))
+                        {
+                            //将文档中数据转移到当前值中
 
 
-                        tableName[i] = "tbl_P0" + i.ToString() + "1";  //INSTALL表里面的
-                        if (i == 6) tableName[i] = "tbl_P0" + (i + 2).ToString() + "1";
-                        
+                            tableName[i] = "tbl_P0" + i.ToString() + "1";  //INSTALL表里面的
+                            if (i == 6) tableName[i] = "tbl_P0" + (i + 2).ToString() + "1";
+
+
+                        }
+
 
                     }
 
-               
-                }
 
-
-                // drc[i] has to line up with tableName[i], so the dataset order in drc must follow
-                // P00 to P05 and then P08.
-                foreach (DataRow dr in drc[i])
-                {
-                    dr[4] = dr[3];   //转移数据
-                    //下面是对所有参数比对后将正确的参数写入数据库中
-                    string pcontent = dr[1].ToString();    //对应操作数据库的主键
-                    string article = "文件数据";   //数据库名称
-                    string articleValue = dr[3].ToString();  //数据库对应值
-                    string sqlStatement = string.Format("update " + tableName[i] + " set " + article + "=@value where 地址=@address");//拼装SQL
-                    SqlCeCommand cmd = new SqlCeCommand(sqlStatement, conn); //用SQL与用对应数据库建立连接
-                    cmd.Parameters.Clear();   //清除参数
-                    cmd.Parameters.Add(new SqlCeParameter("@value", articleValue));  //添加对应参数名称数值
-                    cmd.Parameters.Add(new SqlCeParameter("@address", pcontent));
-                    // Each row is committed in its own transaction, so a failure partway through
-                    // leaves the earlier rows saved.
-                    SqlCeTransaction transaction = conn.BeginTransaction();     //开启对应数据链接事务
-                    cmd.Transaction = transaction;
-                    cmd.ExecuteNonQuery();            //开始执行命令
-                    transaction.Commit();   //提交事务
-                }
-                // databaseDataSet7 only gets the in-memory copy from column 3 to column 4. Nothing
-                // is written to the database for it.
-                if (i == 6)
-                {
-                    foreach (DataRow dr in databaseDataSet7.Tables[0].Rows)
+                    // drc[i] has to line up with tableName[i], so the dataset order in drc must follow
+                    // P00 to P05 and then P08.
+                    foreach (DataRow dr in drc[i])
                     {
                         dr[4] = dr[3];   //转移数据
+                        //下面是对所有参数比对后将正确的参数写入数据库中
+                        string pcontent = dr[1].ToString();    //对应操作数据库的主键
+                        string article = "文件数据";   //数据库名称
+                        string articleValue = dr[3].ToString();  //数据库对应值
+                        string sqlStatement = string.Format("update " + tableName[i] + " set " + article + "=@value where 地址=@address");//拼装SQL
+                        SqlCeCommand cmd = new SqlCeCommand(sqlStatement, conn); //用SQL与用对应数据库建立连接
+                        cmd.Parameters.Clear();   //清除参数
+                        cmd.Parameters.Add(new SqlCeParameter("@value", articleValue));  //添加对应参数名称数值
+                        cmd.Parameters.Add(new SqlCeParameter("@address", pcontent));
+                        // Each row is committed in its own transaction, so a failure partway through
+                        // leaves the earlier rows saved.
+                        SqlCeTransaction transaction = conn.BeginTransaction();     //开启对应数据链接事务
+                        cmd.Transaction = transaction;
+                        cmd.ExecuteNonQuery();            //开始执行命令
+                        transaction.Commit();   //提交事务
                     }
-                }
+                    // databaseDataSet7 only gets the in-memory copy from column 3 to column 4. Nothing
+                    // is written to the database for it.
+                    if (i == 6)
+                    {
+                        foreach (DataRow dr in databaseDataSet7.Tables[0].Rows)
+                        {
+                            dr[4] = dr[3];   //转移数据
+                        }
+                    }
 
+                }
             }
-            conn.Close();
+            finally
+            {
+                conn.Close();
+            }
             //然后重新配色
             cellcolor(dgv_P00, ParaData, 0);
             cellcolor(dgv_P01, ParaData1, 0);
@@ -255,23 +261,29 @@ namespace 串口测试
 
             //用sql
             conn.Open();
-            // The address is read from column 1 of the page grid, not the combined grid, so both
-            // grids must keep the same row order.
-            string pcontent = tbtp.Rows[j].Cells[1].Value.ToString();    //对应操作数据库的主键
-            string article = "当前值";   //数据库名称
-            string articleValue = clickedCell.Value.ToString();  //数据库对应值
-            // The table name is chosen only for "CZ" and "AM". With any other model tbletp stays
-            // empty.
-            string sqlStatement = string.Format("update " + tbletp + " set " + article + "=@value where 地址=@address");//拼装SQL
-            SqlCeCommand cmd = new SqlCeCommand(sqlStatement, conn); //用SQL与用对应数据库建立连接
-            cmd.Parameters.Clear();   //清除参数
-            cmd.Parameters.Add(new SqlCeParameter("@value", articleValue));  //添加对应参数名称数值
-            cmd.Parameters.Add(new SqlCeParameter("@address", pcontent));
-            SqlCeTransaction transaction = conn.BeginTransaction();     //开启对应数据链接事务
-            cmd.Transaction = transaction;
-            cmd.ExecuteNonQuery();            //开始执行命令
-            transaction.Commit();            //提交事务
-            conn.Close();
+            try
+            {
+                // The address is read from column 1 of the page grid, not the combined grid, so both
+                // grids must keep the same row order.
+                string pcontent = tbtp.Rows[j].Cells[1].Value.ToString();    //对应操作数据库的主键
+                string article = "当前值";   //数据库名称
+                string articleValue = clickedCell.Value.ToString();  //数据库对应值
+                // The table name is chosen only for "CZ" and "AM". With any other model tbletp stays
+                // empty.
+                string sqlStatement = string.Format("update " + tbletp + " set " + article + "=@value where 地址=@address");//拼装SQL
+                SqlCeCommand cmd = new SqlCeCommand(sqlStatement, conn); //用SQL与用对应数据库建立连接
+                cmd.Parameters.Clear();   //清除参数
+                cmd.Parameters.Add(new SqlCeParameter("@value", articleValue));  //添加对应参数名称数值
+                cmd.Parameters.Add(new SqlCeParameter("@address", pcontent));
+                SqlCeTransaction transaction = conn.BeginTransaction();     //开启对应数据链接事务
+                cmd.Transaction = transaction;
+                cmd.ExecuteNonQuery();            //开始执行命令
+                transaction.Commit();            //提交事务
+            }
+            finally
+            {
+                conn.Close();
+            }
         }
 
         /// <summary>
@@ -331,7 +343,12 @@ namespace 串口测试
                     {
                         Main b1 = (Main)MdiParent;
                         b1.disstatue(ParaName + "-->" + szzccfw); //设置值超出范围
+                        if (ParaDataAll[clickedCell.RowIndex].dispformat / 128 == 1)
+                            clickedCell.Value = preEditValue.ToString("X");
+                        else
+                            clickedCell.Value = preEditValue;
                         writeValue = preEditValue;
+                        return;
                     }
                     // Converts the grid row to a Modbus register address. Each page starts at a
                     // multiple of 256: P00 0, P01 256, P02 512, P03 768, P04 1024, P05 1280 and
@@ -456,6 +473,15 @@ namespace 串口测试
                                 Main b3 = (Main)MdiParent;
                                 b3.disstatue(ParaName + "-->" + dqjcqsb + "-->" + mb.modbusStatus);      //读取中断     
                             }
+                        }
+                        else
+                        {
+                            if (ParaDataAll[clickedCell.RowIndex].dispformat / 128 == 1)
+                                clickedCell.Value = preEditValue.ToString("X");
+                            else
+                                clickedCell.Value = preEditValue;
+                            Main b4 = (Main)MdiParent;
+                            b4.disstatue(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
                         }
                     }
                     else
@@ -593,8 +619,8 @@ namespace 串口测试
 
                 try
                 {
-                    // If the current text cannot be parsed, preEditValue keeps its previous value
-                    // and only a status message is shown.
+                    // If the current text cannot be parsed, there is no value to put back after a
+                    // refused edit, so the edit is not started and a status message is shown.
                     if (ParaDataAll[clickedCell.RowIndex].dispformat / 128 == 1)  //判断是否为16进制显示
                     { preEditValue = int.Parse(clickedCell.Value.ToString(), System.Globalization.NumberStyles.HexNumber); }
                     else
@@ -602,6 +628,7 @@ namespace 串口测试
                 }
                 catch
                 {
+                    e.Cancel = true;
                     Main d = (Main)MdiParent;
                     d.disstatue(ParaName + "-->" + sjwx);      //数据无法写入到设备 
                     return;         //返回
@@ -833,37 +860,43 @@ namespace 串口测试
             IWorkbook wk = null;
             string extension = strFileName;
             FileStream fileStream = new FileStream(strFileName, FileMode.Open, FileAccess.Read);
-            // The format is chosen by looking for ".xlsx" anywhere in the path, checked before
-            // ".xls" because ".xls" also matches ".xlsx". A path with neither leaves wk null.
-            if (extension.IndexOf(".xlsx") > 0)
+            try
             {
-                wk = new XSSFWorkbook(fileStream);
-            }
-            else if (extension.IndexOf(".xls") > 0)
-            {
-                wk = new HSSFWorkbook(fileStream);
-            }
-
-
-            ISheet sheet = wk.GetSheetAt(0);     // 获取sheet
-            //先做数组，存放实际记录的数据
-            string[] zzz1 = new string[187];
-            string[] zzz2 = new string[187];
-
-
-            // Reads up to 187 data rows below the header, taking the address from column 1 and the
-            // value from column 4. Missing rows stay null in both arrays.
-            for (int i = 0; i < 187; ++i)
-            {
-                IRow row = sheet.GetRow(i + 1);
-                if (row != null)      // 如果行不为空
+                // The format is chosen by looking for ".xlsx" anywhere in the path, checked before
+                // ".xls" because ".xls" also matches ".xlsx". A path with neither leaves wk null.
+                if (extension.IndexOf(".xlsx") > 0)
                 {
-                    zzz1[i] = row.GetCell(1) + "";    //地址列
-                    zzz2[i] = row.GetCell(4) + "";    //当前值列
+                    wk = new XSSFWorkbook(fileStream);
                 }
+                else if (extension.IndexOf(".xls") > 0)
+                {
+                    wk = new HSSFWorkbook(fileStream);
+                }
+
+
+                ISheet sheet = wk.GetSheetAt(0);     // 获取sheet
+                //先做数组，存放实际记录的数据
+                string[] zzz1 = new string[187];
+                string[] zzz2 = new string[187];
+
+
+                // Reads up to 187 data rows below the header, taking the address from column 1 and the
+                // value from column 4. Missing rows stay null in both arrays.
+                for (int i = 0; i < 187; ++i)
+                {
+                    IRow row = sheet.GetRow(i + 1);
+                    if (row != null)      // 如果行不为空
+                    {
+                        zzz1[i] = row.GetCell(1) + "";    //地址列
+                        zzz2[i] = row.GetCell(4) + "";    //当前值列
+                    }
+                }
+                opendata1(zzz1, zzz2);         //将数据写入到数据库，写入后所有行都判断颜色重新进行要
             }
-            opendata1(zzz1, zzz2);         //将数据写入到数据库，写入后所有行都判断颜色重新进行要
-            fileStream.Close();
+            finally
+            {
+                fileStream.Close();
+            }
         }
 
     }

@@ -633,10 +633,9 @@ namespace 串口测试
         {
             Save child = new Save();
             child.ChangeColor += this.SaveExcelData;
-            child.Show();
-            // StartPosition is set after Show, when the window has already been placed, so it does
-            // not change where this dialog first appears.
+            // StartPosition is set before Show, which places the window.
             child.StartPosition = FormStartPosition.CenterScreen;
+            child.Show();
 
         }
 

@@ -244,7 +244,7 @@ namespace 串口测试
                         if(str1 == "")
                         {
                             mainform.disstatue("P0" + p0dqsb);
-                            dqt = dqt + " P0 ";
+                            dqf = dqf + " P0 ";
                         }
                         else
                         {
@@ -460,7 +460,7 @@ namespace 串口测试
                         if (str1 == "")
                         {
                             mainform.disstatue("P1" + p0dqsb);
-                            dqt = dqt + " P1 ";
+                            dqf = dqf + " P1 ";
                         }
                         else
                         {
@@ -676,7 +676,7 @@ namespace 串口测试
                         if (str1 == "")
                         {
                             mainform.disstatue("P2" + p0dqsb);
-                            dqt = dqt + " P2 ";
+                            dqf = dqf + " P2 ";
                         }
                         else
                         {
@@ -886,7 +886,7 @@ namespace 串口测试
                         if (str1 == "")
                         {
                             mainform.disstatue("P3" + p0dqsb);
-                            dqt = dqt + " P3 ";
+                            dqf = dqf + " P3 ";
                         }
                         else
                         {

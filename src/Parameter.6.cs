@@ -184,7 +184,7 @@ namespace 串口测试
                         if (invalidDataName == "")
                         {
                             parent.disstatue("P4" + this.p0dqsb);
-                            dqt += " P4 ";
+                            dqf += " P4 ";
                         }
                         else
                         {
@@ -406,7 +406,7 @@ namespace 串口测试
                         if (invalidDataName == "")
                         {
                             parent.disstatue("P5" + this.p0dqsb);
-                            dqt += " P5 ";
+                            dqf += " P5 ";
                         }
                         else
                         {
@@ -705,7 +705,7 @@ namespace 串口测试
                         if (invalidDataName == "")
                         {
                             parent.disstatue("P8" + this.p0dqsb);
-                            dqt += " P8 ";
+                            dqf += " P8 ";
                         }
                         else
                         {

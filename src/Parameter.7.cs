@@ -576,13 +576,18 @@ namespace 串口测试
                 // while the groups are sent one by one.
                 aa(0);
             }
+            else
+            {
+                // P07 and P08 write nothing, and their poll goes on.
+                timer1.Enabled = true;
+            }
         }
 
         /// <summary>
-        /// Runs on a worker thread. Each group is written in turn, and a failure is recorded in drf
-        /// without stopping the others, so a single run can end partly successful. The numbers
-        /// passed to ReportProgress only set the progress bar; the text goes to the status bar
-        /// through ProgressChanged.
+        /// Runs on a worker thread; the grids are only touched through Invoke. Each group is
+        /// written in turn, and a failure is recorded in drf without stopping the others, so a
+        /// single run can end partly successful. The numbers passed to ReportProgress only set the
+        /// progress bar; the text goes to the status bar through ProgressChanged.
         /// </summary>
         private void backgroundWorker1_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
@@ -671,24 +676,30 @@ namespace 串口测试
             }
 
             // After every write, all groups are read back and the overview is rebuilt, so the
-            // tables show the drive's actual state whether each write succeeded or not.
-            importP00();
-            importP01();
-            importP02();
-            importP03();
-            importP04();
-            importP05();
-            importP081();
-            importPAll();
+            // tables show the drive's actual state whether each write succeeded or not. This runs
+            // on the UI thread, which owns the grids.
+            Invoke((MethodInvoker)delegate
+            {
+                importP00();
+                importP01();
+                importP02();
+                importP03();
+                importP04();
+                importP05();
+                importP081();
+                importPAll();
+            });
 
             bgWorker.ReportProgress(100, string.Format(drwc));
         }
         /// <summary>
-        /// flg is not used. The worker is started before the progress form is shown, and the
-        /// progress form receives the same worker so it can follow it.
+        /// flg is not used. While a full write runs, another click starts nothing. The worker is
+        /// started before the progress form is shown, and the progress form receives the same
+        /// worker so it can follow it.
         /// </summary>
         private void aa(int flg)
         {
+            if (backgroundWorker1.IsBusy) return;
             backgroundWorker1.RunWorkerAsync();
             ProcessForm frm = new ProcessForm(backgroundWorker1);
             frm.Show(this);
@@ -746,29 +757,31 @@ namespace 串口测试
 
             ushort[] PNData = new ushort[15];
 
-            // The ushort cast keeps only the low 16 bits, so 65536 is sent as 0 and -1 is sent as
-            // 65535. A bad cell makes the parse throw before the try block, and that exception is
-            // not caught here.
-            PNData[0] = (ushort)Convert.ToInt32(dgv_P00.Rows[0].Cells[4].Value);
-            PNData[1] = (ushort)Convert.ToInt32(dgv_P00.Rows[1].Cells[4].Value);
-            PNData[2] = (ushort)Convert.ToInt32(dgv_P00.Rows[2].Cells[4].Value);
-            PNData[3] = (ushort)Convert.ToInt32(dgv_P00.Rows[3].Cells[4].Value);
-            PNData[4] = (ushort)Int32.Parse((dgv_P00.Rows[4].Cells[4].Value).ToString(), System.Globalization.NumberStyles.HexNumber);
-            PNData[5] = (ushort)Convert.ToInt32(dgv_P00.Rows[5].Cells[4].Value);
-            PNData[6] = (ushort)Int32.Parse((dgv_P00.Rows[6].Cells[4].Value).ToString(), System.Globalization.NumberStyles.HexNumber);
-            PNData[7] = (ushort)Convert.ToInt32(dgv_P00.Rows[7].Cells[4].Value);
-            PNData[8] = (ushort)Convert.ToInt32(dgv_P00.Rows[8].Cells[4].Value);
-            PNData[9] = (ushort)Convert.ToInt32(dgv_P00.Rows[9].Cells[4].Value);
-            PNData[10] = (ushort)Convert.ToInt32(dgv_P00.Rows[10].Cells[4].Value);
-            PNData[11] = (ushort)Convert.ToInt32(dgv_P00.Rows[11].Cells[4].Value);
-            PNData[12] = (ushort)Convert.ToInt32(dgv_P00.Rows[12].Cells[4].Value);
-            PNData[13] = (ushort)Convert.ToInt32(dgv_P00.Rows[13].Cells[4].Value);
-            PNData[14] = (ushort)Convert.ToInt32(dgv_P00.Rows[14].Cells[4].Value);
-
-            // Any exception during open or send is reported as false. An exception thrown between
-            // open and close skips Close, so the port can be left open.
+            // Any exception while the cells are read, or during open or send, is reported as
+            // false, and the port is closed.
             try
             {
+                // The cells are read on the UI thread, which owns the grids.
+                Invoke((MethodInvoker)delegate
+                {
+                    // The ushort cast keeps only the low 16 bits, so 65536 is sent as 0 and -1 is
+                    // sent as 65535. A bad cell makes the parse throw.
+                    PNData[0] = (ushort)Convert.ToInt32(dgv_P00.Rows[0].Cells[4].Value);
+                    PNData[1] = (ushort)Convert.ToInt32(dgv_P00.Rows[1].Cells[4].Value);
+                    PNData[2] = (ushort)Convert.ToInt32(dgv_P00.Rows[2].Cells[4].Value);
+                    PNData[3] = (ushort)Convert.ToInt32(dgv_P00.Rows[3].Cells[4].Value);
+                    PNData[4] = (ushort)Int32.Parse((dgv_P00.Rows[4].Cells[4].Value).ToString(), System.Globalization.NumberStyles.HexNumber);
+                    PNData[5] = (ushort)Convert.ToInt32(dgv_P00.Rows[5].Cells[4].Value);
+                    PNData[6] = (ushort)Int32.Parse((dgv_P00.Rows[6].Cells[4].Value).ToString(), System.Globalization.NumberStyles.HexNumber);
+                    PNData[7] = (ushort)Convert.ToInt32(dgv_P00.Rows[7].Cells[4].Value);
+                    PNData[8] = (ushort)Convert.ToInt32(dgv_P00.Rows[8].Cells[4].Value);
+                    PNData[9] = (ushort)Convert.ToInt32(dgv_P00.Rows[9].Cells[4].Value);
+                    PNData[10] = (ushort)Convert.ToInt32(dgv_P00.Rows[10].Cells[4].Value);
+                    PNData[11] = (ushort)Convert.ToInt32(dgv_P00.Rows[11].Cells[4].Value);
+                    PNData[12] = (ushort)Convert.ToInt32(dgv_P00.Rows[12].Cells[4].Value);
+                    PNData[13] = (ushort)Convert.ToInt32(dgv_P00.Rows[13].Cells[4].Value);
+                    PNData[14] = (ushort)Convert.ToInt32(dgv_P00.Rows[14].Cells[4].Value);
+                });
                 if (mb.Open(ComName, baudrate, dataBits, paritys, stopbits))
                 {
                     if (mb.SendFc16(1, 0, 15, PNData))
@@ -789,6 +802,7 @@ namespace 串口测试
             }
             catch
             {
+                mb.Close();
                 return false;
             }
         }
@@ -802,20 +816,22 @@ namespace 串口测试
 
             ushort[] PNData = new ushort[11];
 
-            PNData[0] = (ushort)Convert.ToInt32(dgv_P01.Rows[0].Cells[4].Value);
-            PNData[1] = (ushort)Convert.ToInt32(dgv_P01.Rows[1].Cells[4].Value);
-            PNData[2] = (ushort)Convert.ToInt32(dgv_P01.Rows[2].Cells[4].Value);
-            PNData[3] = (ushort)Convert.ToInt32(dgv_P01.Rows[3].Cells[4].Value);
-            PNData[4] = (ushort)Convert.ToInt32(dgv_P01.Rows[4].Cells[4].Value);
-            PNData[5] = (ushort)Convert.ToInt32(dgv_P01.Rows[5].Cells[4].Value);
-            PNData[6] = (ushort)Convert.ToInt32(dgv_P01.Rows[6].Cells[4].Value);
-            PNData[7] = (ushort)Convert.ToInt32(dgv_P01.Rows[7].Cells[4].Value);
-            PNData[8] = (ushort)Convert.ToInt32(dgv_P01.Rows[8].Cells[4].Value);
-            PNData[9] = (ushort)Convert.ToInt32(dgv_P01.Rows[9].Cells[4].Value);
-            PNData[10] = (ushort)Convert.ToInt32(dgv_P01.Rows[10].Cells[4].Value);
-
             try
             {
+                Invoke((MethodInvoker)delegate
+                {
+                    PNData[0] = (ushort)Convert.ToInt32(dgv_P01.Rows[0].Cells[4].Value);
+                    PNData[1] = (ushort)Convert.ToInt32(dgv_P01.Rows[1].Cells[4].Value);
+                    PNData[2] = (ushort)Convert.ToInt32(dgv_P01.Rows[2].Cells[4].Value);
+                    PNData[3] = (ushort)Convert.ToInt32(dgv_P01.Rows[3].Cells[4].Value);
+                    PNData[4] = (ushort)Convert.ToInt32(dgv_P01.Rows[4].Cells[4].Value);
+                    PNData[5] = (ushort)Convert.ToInt32(dgv_P01.Rows[5].Cells[4].Value);
+                    PNData[6] = (ushort)Convert.ToInt32(dgv_P01.Rows[6].Cells[4].Value);
+                    PNData[7] = (ushort)Convert.ToInt32(dgv_P01.Rows[7].Cells[4].Value);
+                    PNData[8] = (ushort)Convert.ToInt32(dgv_P01.Rows[8].Cells[4].Value);
+                    PNData[9] = (ushort)Convert.ToInt32(dgv_P01.Rows[9].Cells[4].Value);
+                    PNData[10] = (ushort)Convert.ToInt32(dgv_P01.Rows[10].Cells[4].Value);
+                });
                 if (mb.Open(ComName, baudrate, dataBits, paritys, stopbits))
                 {
                     if (mb.SendFc16(1, 256, 11, PNData))
@@ -836,6 +852,7 @@ namespace 串口测试
             }
             catch
             {
+                mb.Close();
                 return false;
             }
         }
@@ -849,26 +866,28 @@ namespace 串口测试
 
             ushort[] PNData = new ushort[17];
 
-            PNData[0] = (ushort)Convert.ToInt32(dgv_P02.Rows[0].Cells[4].Value);
-            PNData[1] = (ushort)Convert.ToInt32(dgv_P02.Rows[1].Cells[4].Value);
-            PNData[2] = (ushort)Convert.ToInt32(dgv_P02.Rows[2].Cells[4].Value);
-            PNData[3] = (ushort)Convert.ToInt32(dgv_P02.Rows[3].Cells[4].Value);
-            PNData[4] = (ushort)Convert.ToInt32(dgv_P02.Rows[4].Cells[4].Value);
-            PNData[5] = (ushort)Convert.ToInt32(dgv_P02.Rows[5].Cells[4].Value);
-            PNData[6] = (ushort)Convert.ToInt32(dgv_P02.Rows[6].Cells[4].Value);
-            PNData[7] = (ushort)Convert.ToInt32(dgv_P02.Rows[7].Cells[4].Value);
-            PNData[8] = (ushort)Convert.ToInt32(dgv_P02.Rows[8].Cells[4].Value);
-            PNData[9] = (ushort)Convert.ToInt32(dgv_P02.Rows[9].Cells[4].Value);
-            PNData[10] = (ushort)Convert.ToInt32(dgv_P02.Rows[10].Cells[4].Value);
-            PNData[11] = (ushort)Convert.ToInt32(dgv_P02.Rows[11].Cells[4].Value);
-            PNData[12] = (ushort)Convert.ToInt32(dgv_P02.Rows[12].Cells[4].Value);
-            PNData[13] = (ushort)Convert.ToInt32(dgv_P02.Rows[13].Cells[4].Value);
-            PNData[14] = (ushort)Convert.ToInt32(dgv_P02.Rows[14].Cells[4].Value);
-            PNData[15] = (ushort)Convert.ToInt32(dgv_P02.Rows[15].Cells[4].Value);
-            PNData[16] = (ushort)Convert.ToInt32(dgv_P02.Rows[16].Cells[4].Value);
-
             try
             {
+                Invoke((MethodInvoker)delegate
+                {
+                    PNData[0] = (ushort)Convert.ToInt32(dgv_P02.Rows[0].Cells[4].Value);
+                    PNData[1] = (ushort)Convert.ToInt32(dgv_P02.Rows[1].Cells[4].Value);
+                    PNData[2] = (ushort)Convert.ToInt32(dgv_P02.Rows[2].Cells[4].Value);
+                    PNData[3] = (ushort)Convert.ToInt32(dgv_P02.Rows[3].Cells[4].Value);
+                    PNData[4] = (ushort)Convert.ToInt32(dgv_P02.Rows[4].Cells[4].Value);
+                    PNData[5] = (ushort)Convert.ToInt32(dgv_P02.Rows[5].Cells[4].Value);
+                    PNData[6] = (ushort)Convert.ToInt32(dgv_P02.Rows[6].Cells[4].Value);
+                    PNData[7] = (ushort)Convert.ToInt32(dgv_P02.Rows[7].Cells[4].Value);
+                    PNData[8] = (ushort)Convert.ToInt32(dgv_P02.Rows[8].Cells[4].Value);
+                    PNData[9] = (ushort)Convert.ToInt32(dgv_P02.Rows[9].Cells[4].Value);
+                    PNData[10] = (ushort)Convert.ToInt32(dgv_P02.Rows[10].Cells[4].Value);
+                    PNData[11] = (ushort)Convert.ToInt32(dgv_P02.Rows[11].Cells[4].Value);
+                    PNData[12] = (ushort)Convert.ToInt32(dgv_P02.Rows[12].Cells[4].Value);
+                    PNData[13] = (ushort)Convert.ToInt32(dgv_P02.Rows[13].Cells[4].Value);
+                    PNData[14] = (ushort)Convert.ToInt32(dgv_P02.Rows[14].Cells[4].Value);
+                    PNData[15] = (ushort)Convert.ToInt32(dgv_P02.Rows[15].Cells[4].Value);
+                    PNData[16] = (ushort)Convert.ToInt32(dgv_P02.Rows[16].Cells[4].Value);
+                });
                 if (mb.Open(ComName, baudrate, dataBits, paritys, stopbits))
                 {
                     if (mb.SendFc16(1, 512, 17, PNData))
@@ -889,6 +908,7 @@ namespace 串口测试
             }
             catch
             {
+                mb.Close();
                 return false;
             }
         }

@@ -17,39 +17,38 @@ namespace 串口测试
         {
             UInt16[] sendReg = new UInt16[27];
 
-            // Rows 20 and 25 hold hexadecimal text, so they are parsed as hex. All other rows are
-            // decimal. Each value is cast to UInt16, so a negative entry is sent as its 16-bit
-            // two's-complement form.
-            sendReg[0] = (UInt16)int.Parse(dgv_P02.Rows[20].Cells[4].Value.ToString(), System.Globalization.NumberStyles.HexNumber);
-            sendReg[1] = (UInt16)Convert.ToInt32(dgv_P02.Rows[21].Cells[4].Value);
-            sendReg[2] = (UInt16)Convert.ToInt32(dgv_P02.Rows[22].Cells[4].Value);
-            sendReg[3] = (UInt16)Convert.ToInt32(dgv_P02.Rows[23].Cells[4].Value);
-            sendReg[4] = (UInt16)Convert.ToInt32(dgv_P02.Rows[24].Cells[4].Value);
-            sendReg[5] = (UInt16)int.Parse(dgv_P02.Rows[25].Cells[4].Value.ToString(), System.Globalization.NumberStyles.HexNumber);
-            sendReg[6] = (UInt16)Convert.ToInt32(dgv_P02.Rows[26].Cells[4].Value);
-            sendReg[7] = (UInt16)Convert.ToInt32(dgv_P02.Rows[27].Cells[4].Value);
-            sendReg[8] = (UInt16)Convert.ToInt32(dgv_P02.Rows[28].Cells[4].Value);
-            sendReg[9] = (UInt16)Convert.ToInt32(dgv_P02.Rows[29].Cells[4].Value);
-            sendReg[10] = (UInt16)Convert.ToInt32(dgv_P02.Rows[30].Cells[4].Value);
-            sendReg[11] = (UInt16)Convert.ToInt32(dgv_P02.Rows[31].Cells[4].Value);
-            sendReg[12] = (UInt16)Convert.ToInt32(dgv_P02.Rows[32].Cells[4].Value);
-            sendReg[13] = (UInt16)Convert.ToInt32(dgv_P02.Rows[33].Cells[4].Value);
-            sendReg[14] = (UInt16)Convert.ToInt32(dgv_P02.Rows[34].Cells[4].Value);
-            sendReg[15] = (UInt16)Convert.ToInt32(dgv_P02.Rows[35].Cells[4].Value);
-            sendReg[16] = (UInt16)Convert.ToInt32(dgv_P02.Rows[36].Cells[4].Value);
-            sendReg[17] = (UInt16)Convert.ToInt32(dgv_P02.Rows[37].Cells[4].Value);
-            sendReg[18] = (UInt16)Convert.ToInt32(dgv_P02.Rows[38].Cells[4].Value);
-            sendReg[19] = (UInt16)Convert.ToInt32(dgv_P02.Rows[39].Cells[4].Value);
-            sendReg[20] = (UInt16)Convert.ToInt32(dgv_P02.Rows[40].Cells[4].Value);
-            sendReg[21] = (UInt16)Convert.ToInt32(dgv_P02.Rows[41].Cells[4].Value);
-            sendReg[22] = (UInt16)Convert.ToInt32(dgv_P02.Rows[42].Cells[4].Value);
-            sendReg[23] = (UInt16)Convert.ToInt32(dgv_P02.Rows[43].Cells[4].Value);
-            sendReg[24] = (UInt16)Convert.ToInt32(dgv_P02.Rows[44].Cells[4].Value);
-            sendReg[25] = (UInt16)Convert.ToInt32(dgv_P02.Rows[45].Cells[4].Value);
-            sendReg[26] = (UInt16)Convert.ToInt32(dgv_P02.Rows[46].Cells[4].Value);
-
             try
             {
+                // Rows 20 and 25 hold hexadecimal text, so they are parsed as hex. All other rows
+                // are decimal. Each value is cast to UInt16, so a negative entry is sent as its
+                // 16-bit two's-complement form.
+                sendReg[0] = (UInt16)int.Parse(dgv_P02.Rows[20].Cells[4].Value.ToString(), System.Globalization.NumberStyles.HexNumber);
+                sendReg[1] = (UInt16)Convert.ToInt32(dgv_P02.Rows[21].Cells[4].Value);
+                sendReg[2] = (UInt16)Convert.ToInt32(dgv_P02.Rows[22].Cells[4].Value);
+                sendReg[3] = (UInt16)Convert.ToInt32(dgv_P02.Rows[23].Cells[4].Value);
+                sendReg[4] = (UInt16)Convert.ToInt32(dgv_P02.Rows[24].Cells[4].Value);
+                sendReg[5] = (UInt16)int.Parse(dgv_P02.Rows[25].Cells[4].Value.ToString(), System.Globalization.NumberStyles.HexNumber);
+                sendReg[6] = (UInt16)Convert.ToInt32(dgv_P02.Rows[26].Cells[4].Value);
+                sendReg[7] = (UInt16)Convert.ToInt32(dgv_P02.Rows[27].Cells[4].Value);
+                sendReg[8] = (UInt16)Convert.ToInt32(dgv_P02.Rows[28].Cells[4].Value);
+                sendReg[9] = (UInt16)Convert.ToInt32(dgv_P02.Rows[29].Cells[4].Value);
+                sendReg[10] = (UInt16)Convert.ToInt32(dgv_P02.Rows[30].Cells[4].Value);
+                sendReg[11] = (UInt16)Convert.ToInt32(dgv_P02.Rows[31].Cells[4].Value);
+                sendReg[12] = (UInt16)Convert.ToInt32(dgv_P02.Rows[32].Cells[4].Value);
+                sendReg[13] = (UInt16)Convert.ToInt32(dgv_P02.Rows[33].Cells[4].Value);
+                sendReg[14] = (UInt16)Convert.ToInt32(dgv_P02.Rows[34].Cells[4].Value);
+                sendReg[15] = (UInt16)Convert.ToInt32(dgv_P02.Rows[35].Cells[4].Value);
+                sendReg[16] = (UInt16)Convert.ToInt32(dgv_P02.Rows[36].Cells[4].Value);
+                sendReg[17] = (UInt16)Convert.ToInt32(dgv_P02.Rows[37].Cells[4].Value);
+                sendReg[18] = (UInt16)Convert.ToInt32(dgv_P02.Rows[38].Cells[4].Value);
+                sendReg[19] = (UInt16)Convert.ToInt32(dgv_P02.Rows[39].Cells[4].Value);
+                sendReg[20] = (UInt16)Convert.ToInt32(dgv_P02.Rows[40].Cells[4].Value);
+                sendReg[21] = (UInt16)Convert.ToInt32(dgv_P02.Rows[41].Cells[4].Value);
+                sendReg[22] = (UInt16)Convert.ToInt32(dgv_P02.Rows[42].Cells[4].Value);
+                sendReg[23] = (UInt16)Convert.ToInt32(dgv_P02.Rows[43].Cells[4].Value);
+                sendReg[24] = (UInt16)Convert.ToInt32(dgv_P02.Rows[44].Cells[4].Value);
+                sendReg[25] = (UInt16)Convert.ToInt32(dgv_P02.Rows[45].Cells[4].Value);
+                sendReg[26] = (UInt16)Convert.ToInt32(dgv_P02.Rows[46].Cells[4].Value);
                 if (mb.Open(ComName, baudrate, dataBits, paritys, stopbits) == true)
                 {
                     // Register 532 corresponds to grid row 20. Row n therefore maps to register
@@ -77,6 +76,7 @@ namespace 串口测试
             {
                 Main pForm = (Main)MdiParent;
                 pForm.disstatue("P2-->" + sjwx);
+                mb.Close();
                 return 0;
             }
         }
@@ -90,21 +90,21 @@ namespace 串口测试
         {
             UInt16[] sendReg = new UInt16[13];
 
-            sendReg[0] = (UInt16)Convert.ToInt32(dgv_P03.Rows[0].Cells[4].Value);
-            sendReg[1] = (UInt16)Convert.ToInt32(dgv_P03.Rows[1].Cells[4].Value);
-            sendReg[2] = (UInt16)Convert.ToInt32(dgv_P03.Rows[2].Cells[4].Value);
-            sendReg[3] = (UInt16)Convert.ToInt32(dgv_P03.Rows[3].Cells[4].Value);
-            sendReg[4] = (UInt16)Convert.ToInt32(dgv_P03.Rows[4].Cells[4].Value);
-            sendReg[5] = (UInt16)Convert.ToInt32(dgv_P03.Rows[5].Cells[4].Value);
-            sendReg[6] = (UInt16)Convert.ToInt32(dgv_P03.Rows[6].Cells[4].Value);
-            sendReg[7] = (UInt16)Convert.ToInt32(dgv_P03.Rows[7].Cells[4].Value);
-            sendReg[8] = (UInt16)Convert.ToInt32(dgv_P03.Rows[8].Cells[4].Value);
-            sendReg[9] = (UInt16)Convert.ToInt32(dgv_P03.Rows[9].Cells[4].Value);
-            sendReg[10] = (UInt16)Convert.ToInt32(dgv_P03.Rows[10].Cells[4].Value);
-            sendReg[11] = (UInt16)Convert.ToInt32(dgv_P03.Rows[11].Cells[4].Value);
-            sendReg[12] = (UInt16)Convert.ToInt32(dgv_P03.Rows[12].Cells[4].Value);
             try
             {
+                sendReg[0] = (UInt16)Convert.ToInt32(dgv_P03.Rows[0].Cells[4].Value);
+                sendReg[1] = (UInt16)Convert.ToInt32(dgv_P03.Rows[1].Cells[4].Value);
+                sendReg[2] = (UInt16)Convert.ToInt32(dgv_P03.Rows[2].Cells[4].Value);
+                sendReg[3] = (UInt16)Convert.ToInt32(dgv_P03.Rows[3].Cells[4].Value);
+                sendReg[4] = (UInt16)Convert.ToInt32(dgv_P03.Rows[4].Cells[4].Value);
+                sendReg[5] = (UInt16)Convert.ToInt32(dgv_P03.Rows[5].Cells[4].Value);
+                sendReg[6] = (UInt16)Convert.ToInt32(dgv_P03.Rows[6].Cells[4].Value);
+                sendReg[7] = (UInt16)Convert.ToInt32(dgv_P03.Rows[7].Cells[4].Value);
+                sendReg[8] = (UInt16)Convert.ToInt32(dgv_P03.Rows[8].Cells[4].Value);
+                sendReg[9] = (UInt16)Convert.ToInt32(dgv_P03.Rows[9].Cells[4].Value);
+                sendReg[10] = (UInt16)Convert.ToInt32(dgv_P03.Rows[10].Cells[4].Value);
+                sendReg[11] = (UInt16)Convert.ToInt32(dgv_P03.Rows[11].Cells[4].Value);
+                sendReg[12] = (UInt16)Convert.ToInt32(dgv_P03.Rows[12].Cells[4].Value);
                 if (mb.Open(ComName, baudrate, dataBits, paritys, stopbits) == true)
                 {
                     if (mb.SendFc16(1, 768, 13, sendReg) == true) //驱动器地址设为0x01；写入寄存器地址; 写入寄存器数量 .
@@ -161,6 +161,7 @@ namespace 串口测试
             {
                 Main pForm = (Main)MdiParent;
                 pForm.disstatue("P3-->" + sjwx);
+                mb.Close();
                 return 0;
             }
 
@@ -174,19 +175,19 @@ namespace 串口测试
         {
             UInt16[] sendReg = new UInt16[11];
 
-            sendReg[0] = (UInt16)Convert.ToInt32(dgv_P04.Rows[0].Cells[4].Value);
-            sendReg[1] = (UInt16)Convert.ToInt32(dgv_P04.Rows[1].Cells[4].Value);
-            sendReg[2] = (UInt16)Convert.ToInt32(dgv_P04.Rows[2].Cells[4].Value);
-            sendReg[3] = (UInt16)Convert.ToInt32(dgv_P04.Rows[3].Cells[4].Value);
-            sendReg[4] = (UInt16)Convert.ToInt32(dgv_P04.Rows[4].Cells[4].Value);
-            sendReg[5] = (UInt16)Convert.ToInt32(dgv_P04.Rows[5].Cells[4].Value);
-            sendReg[6] = (UInt16)Convert.ToInt32(dgv_P04.Rows[6].Cells[4].Value);
-            sendReg[7] = (UInt16)Convert.ToInt32(dgv_P04.Rows[7].Cells[4].Value);
-            sendReg[8] = (UInt16)Convert.ToInt32(dgv_P04.Rows[8].Cells[4].Value);
-            sendReg[9] = (UInt16)Convert.ToInt32(dgv_P04.Rows[9].Cells[4].Value);
-            sendReg[10] = (UInt16)Convert.ToInt32(dgv_P04.Rows[10].Cells[4].Value);
             try
             {
+                sendReg[0] = (UInt16)Convert.ToInt32(dgv_P04.Rows[0].Cells[4].Value);
+                sendReg[1] = (UInt16)Convert.ToInt32(dgv_P04.Rows[1].Cells[4].Value);
+                sendReg[2] = (UInt16)Convert.ToInt32(dgv_P04.Rows[2].Cells[4].Value);
+                sendReg[3] = (UInt16)Convert.ToInt32(dgv_P04.Rows[3].Cells[4].Value);
+                sendReg[4] = (UInt16)Convert.ToInt32(dgv_P04.Rows[4].Cells[4].Value);
+                sendReg[5] = (UInt16)Convert.ToInt32(dgv_P04.Rows[5].Cells[4].Value);
+                sendReg[6] = (UInt16)Convert.ToInt32(dgv_P04.Rows[6].Cells[4].Value);
+                sendReg[7] = (UInt16)Convert.ToInt32(dgv_P04.Rows[7].Cells[4].Value);
+                sendReg[8] = (UInt16)Convert.ToInt32(dgv_P04.Rows[8].Cells[4].Value);
+                sendReg[9] = (UInt16)Convert.ToInt32(dgv_P04.Rows[9].Cells[4].Value);
+                sendReg[10] = (UInt16)Convert.ToInt32(dgv_P04.Rows[10].Cells[4].Value);
                 if (mb.Open(ComName, baudrate, dataBits, paritys, stopbits) == true)
                 {
                     if (mb.SendFc16(1, 1024, 11, sendReg) == true) //驱动器地址设为0x01；写入寄存器地址; 写入寄存器数量 .
@@ -236,6 +237,7 @@ namespace 串口测试
             {
                 Main pForm = (Main)MdiParent;
                 pForm.disstatue("P4-->" + sjwx);
+                mb.Close();
                 return 0;
             }
         }
@@ -248,29 +250,28 @@ namespace 串口测试
             UInt16[] sendReg = new UInt16[27];
             UInt16[] sendReg2 = new UInt16[34];
 
-            sendReg[0] = (UInt16)Convert.ToInt32(dgv_P05.Rows[0].Cells[4].Value);
-            sendReg[1] = (UInt16)Convert.ToInt32(dgv_P05.Rows[1].Cells[4].Value);
-            sendReg[2] = (UInt16)Convert.ToInt32(dgv_P05.Rows[2].Cells[4].Value);
-            sendReg[3] = (UInt16)Convert.ToInt32(dgv_P05.Rows[3].Cells[4].Value);
-            sendReg[4] = (UInt16)Convert.ToInt32(dgv_P05.Rows[4].Cells[4].Value);
-            sendReg[5] = (UInt16)Convert.ToInt32(dgv_P05.Rows[5].Cells[4].Value);
-            sendReg[6] = (UInt16)Convert.ToInt32(dgv_P05.Rows[6].Cells[4].Value);
-            sendReg[7] = (UInt16)Convert.ToInt32(dgv_P05.Rows[7].Cells[4].Value);
-            sendReg[8] = (UInt16)Convert.ToInt32(dgv_P05.Rows[8].Cells[4].Value);
-            sendReg[9] = (UInt16)Convert.ToInt32(dgv_P05.Rows[9].Cells[4].Value);
-
-            // Rows 10 to 43 (34 rows) are parsed as hex into sendReg2. Index 0 of sendReg2 is grid
-            // row 10.
-            for (int i = 0; i < 34; i++)
-                sendReg2[i] = (UInt16)int.Parse(dgv_P05.Rows[(i + 10)].Cells[4].Value.ToString(), System.Globalization.NumberStyles.HexNumber);
-            // Each pair is packed low byte first. For example, row 10 = 0x12 and row 11 = 0x34
-            // give register 10 = 0x3412. Bits above 8 in the first value of a pair are not masked,
-            // so they OR into the high byte.
-            for (int i = 0; i < 17; i++)
-                sendReg[10 + i] = (UInt16)(sendReg2[2 * i] | (sendReg2[2 * i + 1] << 8));
-
             try
             {
+                sendReg[0] = (UInt16)Convert.ToInt32(dgv_P05.Rows[0].Cells[4].Value);
+                sendReg[1] = (UInt16)Convert.ToInt32(dgv_P05.Rows[1].Cells[4].Value);
+                sendReg[2] = (UInt16)Convert.ToInt32(dgv_P05.Rows[2].Cells[4].Value);
+                sendReg[3] = (UInt16)Convert.ToInt32(dgv_P05.Rows[3].Cells[4].Value);
+                sendReg[4] = (UInt16)Convert.ToInt32(dgv_P05.Rows[4].Cells[4].Value);
+                sendReg[5] = (UInt16)Convert.ToInt32(dgv_P05.Rows[5].Cells[4].Value);
+                sendReg[6] = (UInt16)Convert.ToInt32(dgv_P05.Rows[6].Cells[4].Value);
+                sendReg[7] = (UInt16)Convert.ToInt32(dgv_P05.Rows[7].Cells[4].Value);
+                sendReg[8] = (UInt16)Convert.ToInt32(dgv_P05.Rows[8].Cells[4].Value);
+                sendReg[9] = (UInt16)Convert.ToInt32(dgv_P05.Rows[9].Cells[4].Value);
+
+                // Rows 10 to 43 (34 rows) are parsed as hex into sendReg2. Index 0 of sendReg2 is
+                // grid row 10.
+                for (int i = 0; i < 34; i++)
+                    sendReg2[i] = (UInt16)int.Parse(dgv_P05.Rows[(i + 10)].Cells[4].Value.ToString(), System.Globalization.NumberStyles.HexNumber);
+                // Each pair is packed low byte first. For example, row 10 = 0x12 and row 11 = 0x34
+                // give register 10 = 0x3412. Bits above 8 in the first value of a pair are not
+                // masked, so they OR into the high byte.
+                for (int i = 0; i < 17; i++)
+                    sendReg[10 + i] = (UInt16)(sendReg2[2 * i] | (sendReg2[2 * i + 1] << 8));
                 if (mb.Open(ComName, baudrate, dataBits, paritys, stopbits) == true)
                 {
                     if (mb.SendFc16(1, 1280, 27, sendReg) == true) //驱动器地址设为0x01；写入寄存器地址; 写入寄存器数量 .
@@ -328,6 +329,7 @@ namespace 串口测试
             {
                 Main pForm = (Main)MdiParent;
                 pForm.disstatue("P5-->" + sjwx);
+                mb.Close();
                 return 0;
             }
         }
@@ -339,26 +341,26 @@ namespace 串口测试
         {
             UInt16[] sendReg = new UInt16[18];
 
-            sendReg[0] = (UInt16)Convert.ToInt32(dataGridView2.Rows[0].Cells[4].Value);
-            sendReg[1] = (UInt16)Convert.ToInt32(dataGridView2.Rows[1].Cells[4].Value);
-            sendReg[2] = (UInt16)Convert.ToInt32(dataGridView2.Rows[2].Cells[4].Value);
-            sendReg[3] = (UInt16)Convert.ToInt32(dataGridView2.Rows[3].Cells[4].Value);
-            sendReg[4] = (UInt16)Convert.ToInt32(dataGridView2.Rows[4].Cells[4].Value);
-            sendReg[5] = (UInt16)Convert.ToInt32(dataGridView2.Rows[5].Cells[4].Value);
-            sendReg[6] = (UInt16)Convert.ToInt32(dataGridView2.Rows[6].Cells[4].Value);
-            sendReg[7] = (UInt16)Convert.ToInt32(dataGridView2.Rows[7].Cells[4].Value);
-            sendReg[8] = (UInt16)Convert.ToInt32(dataGridView2.Rows[8].Cells[4].Value);
-            sendReg[9] = (UInt16)Convert.ToInt32(dataGridView2.Rows[9].Cells[4].Value);
-            sendReg[10] = (UInt16)Convert.ToInt32(dataGridView2.Rows[10].Cells[4].Value);
-            sendReg[11] = (UInt16)Convert.ToInt32(dataGridView2.Rows[11].Cells[4].Value);
-            sendReg[12] = (UInt16)Convert.ToInt32(dataGridView2.Rows[12].Cells[4].Value);
-            sendReg[13] = (UInt16)Convert.ToInt32(dataGridView2.Rows[13].Cells[4].Value);
-            sendReg[14] = (UInt16)Convert.ToInt32(dataGridView2.Rows[14].Cells[4].Value);
-            sendReg[15] = (UInt16)Convert.ToInt32(dataGridView2.Rows[15].Cells[4].Value);
-            sendReg[16] = (UInt16)Convert.ToInt32(dataGridView2.Rows[16].Cells[4].Value);
-            sendReg[17] = (UInt16)Convert.ToInt32(dataGridView2.Rows[17].Cells[4].Value);
             try
             {
+                sendReg[0] = (UInt16)Convert.ToInt32(dataGridView2.Rows[0].Cells[4].Value);
+                sendReg[1] = (UInt16)Convert.ToInt32(dataGridView2.Rows[1].Cells[4].Value);
+                sendReg[2] = (UInt16)Convert.ToInt32(dataGridView2.Rows[2].Cells[4].Value);
+                sendReg[3] = (UInt16)Convert.ToInt32(dataGridView2.Rows[3].Cells[4].Value);
+                sendReg[4] = (UInt16)Convert.ToInt32(dataGridView2.Rows[4].Cells[4].Value);
+                sendReg[5] = (UInt16)Convert.ToInt32(dataGridView2.Rows[5].Cells[4].Value);
+                sendReg[6] = (UInt16)Convert.ToInt32(dataGridView2.Rows[6].Cells[4].Value);
+                sendReg[7] = (UInt16)Convert.ToInt32(dataGridView2.Rows[7].Cells[4].Value);
+                sendReg[8] = (UInt16)Convert.ToInt32(dataGridView2.Rows[8].Cells[4].Value);
+                sendReg[9] = (UInt16)Convert.ToInt32(dataGridView2.Rows[9].Cells[4].Value);
+                sendReg[10] = (UInt16)Convert.ToInt32(dataGridView2.Rows[10].Cells[4].Value);
+                sendReg[11] = (UInt16)Convert.ToInt32(dataGridView2.Rows[11].Cells[4].Value);
+                sendReg[12] = (UInt16)Convert.ToInt32(dataGridView2.Rows[12].Cells[4].Value);
+                sendReg[13] = (UInt16)Convert.ToInt32(dataGridView2.Rows[13].Cells[4].Value);
+                sendReg[14] = (UInt16)Convert.ToInt32(dataGridView2.Rows[14].Cells[4].Value);
+                sendReg[15] = (UInt16)Convert.ToInt32(dataGridView2.Rows[15].Cells[4].Value);
+                sendReg[16] = (UInt16)Convert.ToInt32(dataGridView2.Rows[16].Cells[4].Value);
+                sendReg[17] = (UInt16)Convert.ToInt32(dataGridView2.Rows[17].Cells[4].Value);
                 if (mb.Open(ComName, baudrate, dataBits, paritys, stopbits) == true)
                 {
                     if (mb.SendFc16(1, 2048, 18, sendReg) == true) //驱动器地址设为0x01；写入寄存器地址; 写入寄存器数量 .
@@ -408,6 +410,7 @@ namespace 串口测试
             {
                 Main pForm = (Main)MdiParent;
                 pForm.disstatue("P8-->" + sjwx);
+                mb.Close();
                 return 0;
             }
         }
@@ -442,8 +445,9 @@ namespace 串口测试
                 }
                 catch
                 {
-                    // If the current text cannot be parsed, preEditValue keeps its previous value,
-                    // and that is what a later rollback restores.
+                    // If the current text cannot be parsed, there is no value to put back after a
+                    // refused edit, so the edit is not started.
+                    e.Cancel = true;
                     Main pForm = (Main)MdiParent;
                     pForm.disstatue("P0-->" + sjwx);
                     return;
@@ -550,6 +554,16 @@ namespace 串口测试
                                     Main pForm = (Main)MdiParent;
                                     pForm.disstatue("P0-->" + dqjcqsb + "-->" + mb.modbusStatus);
                                 }
+                            }
+                            else
+                            {
+                                if (ParaData[c.RowIndex].dispformat / 128 == 1)
+                                    c.Value = preEditValue.ToString("X");
+                                else
+                                    c.Value = preEditValue;
+                                Main pForm = (Main)MdiParent;
+                                pForm.disstatue("P0-->" + szjcqsb + "-->" + mb.modbusStatus);
+                                mb.Close();
                             }
 
                         }
@@ -771,25 +785,31 @@ namespace 串口测试
             }
 
             conn.Open();
-            // The row's 地址 text from column 1 is the key used to find the record. Reading it from
-            // the mapped group grid keeps it in step with the stored table.
-            string address = dataGridView.Rows[rowIndex].Cells[1].Value.ToString();
-            string datavalue = "文件数据";
-            string filevalue = clickedCell.Value.ToString();
-            // The table name is concatenated into the SQL because it cannot be sent as a
-            // parameter. The value and the address are sent as parameters.
-            String cmdText = "update " + dbtable + " set " + datavalue + "=@filevalue where 地址= @address";
-            SqlCeCommand cmd = new SqlCeCommand(cmdText, conn);
-            cmd.Parameters.Clear();
-            cmd.Parameters.Add(new SqlCeParameter("@filevalue", filevalue));
-            cmd.Parameters.Add(new SqlCeParameter("@address", address));
-            // The single update runs inside a transaction and is committed before the connection
-            // is closed.
-            SqlCeTransaction myTransaction = conn.BeginTransaction();
-            cmd.Transaction = myTransaction;
-            cmd.ExecuteNonQuery();
-            myTransaction.Commit();
-            conn.Close();
+            try
+            {
+                // The row's 地址 text from column 1 is the key used to find the record. Reading it
+                // from the mapped group grid keeps it in step with the stored table.
+                string address = dataGridView.Rows[rowIndex].Cells[1].Value.ToString();
+                string datavalue = "文件数据";
+                string filevalue = clickedCell.Value.ToString();
+                // The table name is concatenated into the SQL because it cannot be sent as a
+                // parameter. The value and the address are sent as parameters.
+                String cmdText = "update " + dbtable + " set " + datavalue + "=@filevalue where 地址= @address";
+                SqlCeCommand cmd = new SqlCeCommand(cmdText, conn);
+                cmd.Parameters.Clear();
+                cmd.Parameters.Add(new SqlCeParameter("@filevalue", filevalue));
+                cmd.Parameters.Add(new SqlCeParameter("@address", address));
+                // The single update runs inside a transaction and is committed before the
+                // connection is closed.
+                SqlCeTransaction myTransaction = conn.BeginTransaction();
+                cmd.Transaction = myTransaction;
+                cmd.ExecuteNonQuery();
+                myTransaction.Commit();
+            }
+            finally
+            {
+                conn.Close();
+            }
 
         }
     }

@@ -563,6 +563,17 @@ namespace 串口测试
                                 mdi.disstatue(ParaName + "-->" + dqjcqsb + "-->" + mb.modbusStatus);
                             }
                         }
+                        else
+                        {
+                            if (ParaData2[cell.RowIndex].dispformat / 128 == 1)//显示十六进制
+                                cell.Value = preEditValue.ToString("X");
+                            else cell.Value = preEditValue;
+
+                            Main mdi = (Main)MdiParent;
+                            mdi.disstatue(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
+                            mb.Close();
+                            return;
+                        }
                     }
                     else//修改回原始数据
                     {
@@ -573,8 +584,8 @@ namespace 串口测试
                         Main mdi = (Main)MdiParent;
                         mdi.disstatue(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
                     }
-                    // The whole group is reloaded after every attempt so all rows match the device
-                    // again.
+                    // The whole group is reloaded after every write the drive took so all rows
+                    // match the device again. A refused write returns above with the pre-edit value.
                     mb.Close();
                     //重新读所有参数
                     importP02();
@@ -605,7 +616,7 @@ namespace 串口测试
         /// <summary>
         /// Records the cell's value before editing. cellTempValue is used to detect no change, and
         /// preEditValue is the number used to restore the cell. If the text doesn't parse,
-        /// preEditValue keeps its earlier value.
+        /// the edit is not started, as there is no value to put back after a refused edit.
         /// </summary>
         private void dgv_P02_CellBeginEdit_1(object sender, DataGridViewCellCancelEventArgs e)//增益调整p2
         {
@@ -632,6 +643,7 @@ namespace 串口测试
                 }
                 catch
                 {
+                    e.Cancel = true;
                     Main mdi = (Main)MdiParent;
                     mdi.disstatue(ParaName + "-->" + sjwx);
                 }
@@ -663,6 +675,7 @@ namespace 串口测试
                 }
                 catch
                 {
+                    e.Cancel = true;
                     Main mdi = (Main)MdiParent;
                     mdi.disstatue(ParaName + "-->" + sjwx);
                 }
@@ -766,6 +779,17 @@ namespace 串口测试
                                 mdi.disstatue(ParaName + "-->" + dqjcqsb + "-->" + mb.modbusStatus);
                             }
                         }
+                        else
+                        {
+                            if (ParaData3[cell.RowIndex].dispformat / 128 == 1)//显示十六进制
+                                cell.Value = preEditValue.ToString("X");
+                            else cell.Value = preEditValue;
+
+                            Main mdi = (Main)MdiParent;
+                            mdi.disstatue(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
+                            mb.Close();
+                            return;
+                        }
                     }
                     else//修改回原始数据
                     {
@@ -776,8 +800,8 @@ namespace 串口测试
                         Main mdi = (Main)MdiParent;
                         mdi.disstatue(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
                     }
-                    // Runs after both success and failure so that importP03 reloads with the port
-                    // closed.
+                    // Runs after a write the drive took or a failed open, so that importP03
+                    // reloads with the port closed.
                     mb.Close();
                     //重新读所有参数
                     importP03();
@@ -824,6 +848,7 @@ namespace 串口测试
                 }
                 catch
                 {
+                    e.Cancel = true;
                     Main mdi = (Main)MdiParent;
                     mdi.disstatue(ParaName + "-->" + sjwx);
                 }
@@ -926,6 +951,17 @@ namespace 串口测试
                                 Main mdi = (Main)MdiParent;
                                 mdi.disstatue(ParaName + "-->" + dqjcqsb + "-->" + mb.modbusStatus);
                             }
+                        }
+                        else
+                        {
+                            if (ParaData4[cell.RowIndex].dispformat / 128 == 1)//显示十六进制
+                                cell.Value = preEditValue.ToString("X");
+                            else cell.Value = preEditValue;
+
+                            Main mdi = (Main)MdiParent;
+                            mdi.disstatue(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
+                            mb.Close();
+                            return;
                         }
                     }
                     else//修改回原始数据

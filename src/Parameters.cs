@@ -15,42 +15,45 @@ namespace 串口测试
             // Holds P2-20 to P2-46, which are 27 rows written as one block starting at register
             // 532. That is 512 plus the row number, so row 20 goes to 532 and row 46 to 558.
             UInt16[] send = new UInt16[27];
-            // Rows 20 and 25 are hex text, so "1F" becomes 31. The other rows are decimal. A cell
-            // left empty here throws before the try, so the exception reaches the caller instead
-            // of producing false.
-            send[0] = (UInt16)int.Parse(dgv_P02.Rows[20].Cells[4].Value.ToString(), System.Globalization.NumberStyles.HexNumber);
-            // The cast to UInt16 wraps rather than range-checks, so -1 becomes 65535 and 70000
-            // becomes 4464. Convert.ToInt32 of a null cell value gives 0.
-            send[1] = (UInt16)Convert.ToInt32(dgv_P02.Rows[21].Cells[4].Value);
-            send[2] = (UInt16)Convert.ToInt32(dgv_P02.Rows[22].Cells[4].Value);
-            send[3] = (UInt16)Convert.ToInt32(dgv_P02.Rows[23].Cells[4].Value);
-            send[4] = (UInt16)Convert.ToInt32(dgv_P02.Rows[24].Cells[4].Value);
-            send[5] = (UInt16)int.Parse(dgv_P02.Rows[25].Cells[4].Value.ToString(), System.Globalization.NumberStyles.HexNumber);
-            send[6] = (UInt16)Convert.ToInt32(dgv_P02.Rows[26].Cells[4].Value);
-            send[7] = (UInt16)Convert.ToInt32(dgv_P02.Rows[27].Cells[4].Value);
-            send[8] = (UInt16)Convert.ToInt32(dgv_P02.Rows[28].Cells[4].Value);
-            send[9] = (UInt16)Convert.ToInt32(dgv_P02.Rows[29].Cells[4].Value);
-            send[10] = (UInt16)Convert.ToInt32(dgv_P02.Rows[30].Cells[4].Value);
-            send[11] = (UInt16)Convert.ToInt32(dgv_P02.Rows[31].Cells[4].Value);
-            send[12] = (UInt16)Convert.ToInt32(dgv_P02.Rows[32].Cells[4].Value);
-            send[13] = (UInt16)Convert.ToInt32(dgv_P02.Rows[33].Cells[4].Value);
-            send[14] = (UInt16)Convert.ToInt32(dgv_P02.Rows[34].Cells[4].Value);
-            send[15] = (UInt16)Convert.ToInt32(dgv_P02.Rows[35].Cells[4].Value);
-            send[16] = (UInt16)Convert.ToInt32(dgv_P02.Rows[36].Cells[4].Value);
-            send[17] = (UInt16)Convert.ToInt32(dgv_P02.Rows[37].Cells[4].Value);
-            send[18] = (UInt16)Convert.ToInt32(dgv_P02.Rows[38].Cells[4].Value);
-            send[19] = (UInt16)Convert.ToInt32(dgv_P02.Rows[39].Cells[4].Value);
-            send[20] = (UInt16)Convert.ToInt32(dgv_P02.Rows[40].Cells[4].Value);
-            send[21] = (UInt16)Convert.ToInt32(dgv_P02.Rows[41].Cells[4].Value);
-            send[22] = (UInt16)Convert.ToInt32(dgv_P02.Rows[42].Cells[4].Value);
-            send[23] = (UInt16)Convert.ToInt32(dgv_P02.Rows[43].Cells[4].Value);
-            send[24] = (UInt16)Convert.ToInt32(dgv_P02.Rows[44].Cells[4].Value);
-            send[25] = (UInt16)Convert.ToInt32(dgv_P02.Rows[45].Cells[4].Value);
-            send[26] = (UInt16)Convert.ToInt32(dgv_P02.Rows[46].Cells[4].Value);
-            // Only the port transaction is guarded. Any parse or row-index error above has already
-            // escaped.
+            // A parse or row-index error in the cells gives false, as a failed port transaction
+            // does.
             try
             {
+                // The cells are read on the UI thread, which owns the grids.
+                Invoke((MethodInvoker)delegate
+                {
+                    // Rows 20 and 25 are hex text, so "1F" becomes 31. The other rows are decimal.
+                    // A cell left empty here throws, and the method returns false.
+                    send[0] = (UInt16)int.Parse(dgv_P02.Rows[20].Cells[4].Value.ToString(), System.Globalization.NumberStyles.HexNumber);
+                    // The cast to UInt16 wraps rather than range-checks, so -1 becomes 65535 and
+                    // 70000 becomes 4464. Convert.ToInt32 of a null cell value gives 0.
+                    send[1] = (UInt16)Convert.ToInt32(dgv_P02.Rows[21].Cells[4].Value);
+                    send[2] = (UInt16)Convert.ToInt32(dgv_P02.Rows[22].Cells[4].Value);
+                    send[3] = (UInt16)Convert.ToInt32(dgv_P02.Rows[23].Cells[4].Value);
+                    send[4] = (UInt16)Convert.ToInt32(dgv_P02.Rows[24].Cells[4].Value);
+                    send[5] = (UInt16)int.Parse(dgv_P02.Rows[25].Cells[4].Value.ToString(), System.Globalization.NumberStyles.HexNumber);
+                    send[6] = (UInt16)Convert.ToInt32(dgv_P02.Rows[26].Cells[4].Value);
+                    send[7] = (UInt16)Convert.ToInt32(dgv_P02.Rows[27].Cells[4].Value);
+                    send[8] = (UInt16)Convert.ToInt32(dgv_P02.Rows[28].Cells[4].Value);
+                    send[9] = (UInt16)Convert.ToInt32(dgv_P02.Rows[29].Cells[4].Value);
+                    send[10] = (UInt16)Convert.ToInt32(dgv_P02.Rows[30].Cells[4].Value);
+                    send[11] = (UInt16)Convert.ToInt32(dgv_P02.Rows[31].Cells[4].Value);
+                    send[12] = (UInt16)Convert.ToInt32(dgv_P02.Rows[32].Cells[4].Value);
+                    send[13] = (UInt16)Convert.ToInt32(dgv_P02.Rows[33].Cells[4].Value);
+                    send[14] = (UInt16)Convert.ToInt32(dgv_P02.Rows[34].Cells[4].Value);
+                    send[15] = (UInt16)Convert.ToInt32(dgv_P02.Rows[35].Cells[4].Value);
+                    send[16] = (UInt16)Convert.ToInt32(dgv_P02.Rows[36].Cells[4].Value);
+                    send[17] = (UInt16)Convert.ToInt32(dgv_P02.Rows[37].Cells[4].Value);
+                    send[18] = (UInt16)Convert.ToInt32(dgv_P02.Rows[38].Cells[4].Value);
+                    send[19] = (UInt16)Convert.ToInt32(dgv_P02.Rows[39].Cells[4].Value);
+                    send[20] = (UInt16)Convert.ToInt32(dgv_P02.Rows[40].Cells[4].Value);
+                    send[21] = (UInt16)Convert.ToInt32(dgv_P02.Rows[41].Cells[4].Value);
+                    send[22] = (UInt16)Convert.ToInt32(dgv_P02.Rows[42].Cells[4].Value);
+                    send[23] = (UInt16)Convert.ToInt32(dgv_P02.Rows[43].Cells[4].Value);
+                    send[24] = (UInt16)Convert.ToInt32(dgv_P02.Rows[44].Cells[4].Value);
+                    send[25] = (UInt16)Convert.ToInt32(dgv_P02.Rows[45].Cells[4].Value);
+                    send[26] = (UInt16)Convert.ToInt32(dgv_P02.Rows[46].Cells[4].Value);
+                });
                 if (mb.Open(ComName, baudrate, dataBits, paritys, stopbits))
                 {
                     // Slave 1, FC16, start 532, count 27. The count must equal send.Length.
@@ -67,6 +70,7 @@ namespace 串口测试
             }
             catch
             {
+                mb.Close();
                 return false;
             }
         }
@@ -78,21 +82,24 @@ namespace 串口测试
         {
             System.Threading.Thread.Sleep(10);
             UInt16[] send = new UInt16[13];
-            send[0] = (UInt16)Convert.ToInt32(dgv_P03.Rows[0].Cells[4].Value);
-            send[1] = (UInt16)Convert.ToInt32(dgv_P03.Rows[1].Cells[4].Value);
-            send[2] = (UInt16)Convert.ToInt32(dgv_P03.Rows[2].Cells[4].Value);
-            send[3] = (UInt16)Convert.ToInt32(dgv_P03.Rows[3].Cells[4].Value);
-            send[4] = (UInt16)Convert.ToInt32(dgv_P03.Rows[4].Cells[4].Value);
-            send[5] = (UInt16)Convert.ToInt32(dgv_P03.Rows[5].Cells[4].Value);
-            send[6] = (UInt16)Convert.ToInt32(dgv_P03.Rows[6].Cells[4].Value);
-            send[7] = (UInt16)Convert.ToInt32(dgv_P03.Rows[7].Cells[4].Value);
-            send[8] = (UInt16)Convert.ToInt32(dgv_P03.Rows[8].Cells[4].Value);
-            send[9] = (UInt16)Convert.ToInt32(dgv_P03.Rows[9].Cells[4].Value);
-            send[10] = (UInt16)Convert.ToInt32(dgv_P03.Rows[10].Cells[4].Value);
-            send[11] = (UInt16)Convert.ToInt32(dgv_P03.Rows[11].Cells[4].Value);
-            send[12] = (UInt16)Convert.ToInt32(dgv_P03.Rows[12].Cells[4].Value);
             try
             {
+                Invoke((MethodInvoker)delegate
+                {
+                    send[0] = (UInt16)Convert.ToInt32(dgv_P03.Rows[0].Cells[4].Value);
+                    send[1] = (UInt16)Convert.ToInt32(dgv_P03.Rows[1].Cells[4].Value);
+                    send[2] = (UInt16)Convert.ToInt32(dgv_P03.Rows[2].Cells[4].Value);
+                    send[3] = (UInt16)Convert.ToInt32(dgv_P03.Rows[3].Cells[4].Value);
+                    send[4] = (UInt16)Convert.ToInt32(dgv_P03.Rows[4].Cells[4].Value);
+                    send[5] = (UInt16)Convert.ToInt32(dgv_P03.Rows[5].Cells[4].Value);
+                    send[6] = (UInt16)Convert.ToInt32(dgv_P03.Rows[6].Cells[4].Value);
+                    send[7] = (UInt16)Convert.ToInt32(dgv_P03.Rows[7].Cells[4].Value);
+                    send[8] = (UInt16)Convert.ToInt32(dgv_P03.Rows[8].Cells[4].Value);
+                    send[9] = (UInt16)Convert.ToInt32(dgv_P03.Rows[9].Cells[4].Value);
+                    send[10] = (UInt16)Convert.ToInt32(dgv_P03.Rows[10].Cells[4].Value);
+                    send[11] = (UInt16)Convert.ToInt32(dgv_P03.Rows[11].Cells[4].Value);
+                    send[12] = (UInt16)Convert.ToInt32(dgv_P03.Rows[12].Cells[4].Value);
+                });
                 if (mb.Open(ComName, baudrate, dataBits, paritys, stopbits))
                 {
                     if (mb.SendFc16(1, 768, 13, send))
@@ -107,6 +114,7 @@ namespace 串口测试
             }
             catch
             {
+                mb.Close();
                 return false;
             }
         }
@@ -117,19 +125,22 @@ namespace 串口测试
         {
             System.Threading.Thread.Sleep(10);
             UInt16[] send = new UInt16[11];
-            send[0] = (UInt16)Convert.ToInt32(dgv_P04.Rows[0].Cells[4].Value);
-            send[1] = (UInt16)Convert.ToInt32(dgv_P04.Rows[1].Cells[4].Value);
-            send[2] = (UInt16)Convert.ToInt32(dgv_P04.Rows[2].Cells[4].Value);
-            send[3] = (UInt16)Convert.ToInt32(dgv_P04.Rows[3].Cells[4].Value);
-            send[4] = (UInt16)Convert.ToInt32(dgv_P04.Rows[4].Cells[4].Value);
-            send[5] = (UInt16)Convert.ToInt32(dgv_P04.Rows[5].Cells[4].Value);
-            send[6] = (UInt16)Convert.ToInt32(dgv_P04.Rows[6].Cells[4].Value);
-            send[7] = (UInt16)Convert.ToInt32(dgv_P04.Rows[7].Cells[4].Value);
-            send[8] = (UInt16)Convert.ToInt32(dgv_P04.Rows[8].Cells[4].Value);
-            send[9] = (UInt16)Convert.ToInt32(dgv_P04.Rows[9].Cells[4].Value);
-            send[10] = (UInt16)Convert.ToInt32(dgv_P04.Rows[10].Cells[4].Value);
             try
             {
+                Invoke((MethodInvoker)delegate
+                {
+                    send[0] = (UInt16)Convert.ToInt32(dgv_P04.Rows[0].Cells[4].Value);
+                    send[1] = (UInt16)Convert.ToInt32(dgv_P04.Rows[1].Cells[4].Value);
+                    send[2] = (UInt16)Convert.ToInt32(dgv_P04.Rows[2].Cells[4].Value);
+                    send[3] = (UInt16)Convert.ToInt32(dgv_P04.Rows[3].Cells[4].Value);
+                    send[4] = (UInt16)Convert.ToInt32(dgv_P04.Rows[4].Cells[4].Value);
+                    send[5] = (UInt16)Convert.ToInt32(dgv_P04.Rows[5].Cells[4].Value);
+                    send[6] = (UInt16)Convert.ToInt32(dgv_P04.Rows[6].Cells[4].Value);
+                    send[7] = (UInt16)Convert.ToInt32(dgv_P04.Rows[7].Cells[4].Value);
+                    send[8] = (UInt16)Convert.ToInt32(dgv_P04.Rows[8].Cells[4].Value);
+                    send[9] = (UInt16)Convert.ToInt32(dgv_P04.Rows[9].Cells[4].Value);
+                    send[10] = (UInt16)Convert.ToInt32(dgv_P04.Rows[10].Cells[4].Value);
+                });
                 if (mb.Open(ComName, baudrate, dataBits, paritys, stopbits))
                 {
                     if (mb.SendFc16(1, 1024, 11, send))
@@ -144,6 +155,7 @@ namespace 串口测试
             }
             catch
             {
+                mb.Close();
                 return false;
             }
         }
@@ -157,28 +169,31 @@ namespace 串口测试
             // Must hold 34 entries, because rows 10 to 43 are read by index i + 10.
             UInt16[] sendtemp = new UInt16[34];
             UInt16[] send = new UInt16[27];
-            send[0] = (UInt16)Convert.ToInt32(dgv_P05.Rows[0].Cells[4].Value);
-            send[1] = (UInt16)Convert.ToInt32(dgv_P05.Rows[1].Cells[4].Value);
-            send[2] = (UInt16)Convert.ToInt32(dgv_P05.Rows[2].Cells[4].Value);
-            send[3] = (UInt16)Convert.ToInt32(dgv_P05.Rows[3].Cells[4].Value);
-            send[4] = (UInt16)Convert.ToInt32(dgv_P05.Rows[4].Cells[4].Value);
-            send[5] = (UInt16)Convert.ToInt32(dgv_P05.Rows[5].Cells[4].Value);
-            send[6] = (UInt16)Convert.ToInt32(dgv_P05.Rows[6].Cells[4].Value);
-            send[7] = (UInt16)Convert.ToInt32(dgv_P05.Rows[7].Cells[4].Value);
-            send[8] = (UInt16)Convert.ToInt32(dgv_P05.Rows[8].Cells[4].Value);
-            send[9] = (UInt16)Convert.ToInt32(dgv_P05.Rows[9].Cells[4].Value);
-            // Each of these cells is parsed as hex, so "A5" becomes 165. Any row past 43 is
-            // ignored.
-            for (int i = 0; i < 34; i++)
-                sendtemp[i] = (UInt16)int.Parse(dgv_P05.Rows[i + 10].Cells[4].Value.ToString(), System.Globalization.NumberStyles.HexNumber);
-            // The even cell is the low byte and the odd cell is the high byte. For example, cells
-            // "34" and "12" give 0x1234. A cell above FF has its upper bits ORed into the high
-            // byte, and the shifted value is truncated to 16 bits by the cast. With 17 pairs, 10 +
-            // 17 = 27 registers.
-            for (int i = 0; i < 17; i++)
-                send[i + 10] = (UInt16)(sendtemp[i * 2] | sendtemp[i * 2 + 1] << 8);
             try
             {
+                Invoke((MethodInvoker)delegate
+                {
+                    send[0] = (UInt16)Convert.ToInt32(dgv_P05.Rows[0].Cells[4].Value);
+                    send[1] = (UInt16)Convert.ToInt32(dgv_P05.Rows[1].Cells[4].Value);
+                    send[2] = (UInt16)Convert.ToInt32(dgv_P05.Rows[2].Cells[4].Value);
+                    send[3] = (UInt16)Convert.ToInt32(dgv_P05.Rows[3].Cells[4].Value);
+                    send[4] = (UInt16)Convert.ToInt32(dgv_P05.Rows[4].Cells[4].Value);
+                    send[5] = (UInt16)Convert.ToInt32(dgv_P05.Rows[5].Cells[4].Value);
+                    send[6] = (UInt16)Convert.ToInt32(dgv_P05.Rows[6].Cells[4].Value);
+                    send[7] = (UInt16)Convert.ToInt32(dgv_P05.Rows[7].Cells[4].Value);
+                    send[8] = (UInt16)Convert.ToInt32(dgv_P05.Rows[8].Cells[4].Value);
+                    send[9] = (UInt16)Convert.ToInt32(dgv_P05.Rows[9].Cells[4].Value);
+                    // Each of these cells is parsed as hex, so "A5" becomes 165. Any row past 43
+                    // is ignored.
+                    for (int i = 0; i < 34; i++)
+                        sendtemp[i] = (UInt16)int.Parse(dgv_P05.Rows[i + 10].Cells[4].Value.ToString(), System.Globalization.NumberStyles.HexNumber);
+                    // The even cell is the low byte and the odd cell is the high byte. For
+                    // example, cells "34" and "12" give 0x1234. A cell above FF has its upper bits
+                    // ORed into the high byte, and the shifted value is truncated to 16 bits by the
+                    // cast. With 17 pairs, 10 + 17 = 27 registers.
+                    for (int i = 0; i < 17; i++)
+                        send[i + 10] = (UInt16)(sendtemp[i * 2] | sendtemp[i * 2 + 1] << 8);
+                });
                 if (mb.Open(ComName, baudrate, dataBits, paritys, stopbits))
                 {
                     if (mb.SendFc16(1, 1280, 27, send))
@@ -193,6 +208,7 @@ namespace 串口测试
             }
             catch
             {
+                mb.Close();
                 return false;
             }
         }
@@ -205,26 +221,29 @@ namespace 串口测试
         {
             System.Threading.Thread.Sleep(10);
             UInt16[] send = new UInt16[18];
-            send[0] = (UInt16)Convert.ToInt32(dataGridView2.Rows[0].Cells[4].Value);
-            send[1] = (UInt16)Convert.ToInt32(dataGridView2.Rows[1].Cells[4].Value);
-            send[2] = (UInt16)Convert.ToInt32(dataGridView2.Rows[2].Cells[4].Value);
-            send[3] = (UInt16)Convert.ToInt32(dataGridView2.Rows[3].Cells[4].Value);
-            send[4] = (UInt16)Convert.ToInt32(dataGridView2.Rows[4].Cells[4].Value);
-            send[5] = (UInt16)Convert.ToInt32(dataGridView2.Rows[5].Cells[4].Value);
-            send[6] = (UInt16)Convert.ToInt32(dataGridView2.Rows[6].Cells[4].Value);
-            send[7] = (UInt16)Convert.ToInt32(dataGridView2.Rows[7].Cells[4].Value);
-            send[8] = (UInt16)Convert.ToInt32(dataGridView2.Rows[8].Cells[4].Value);
-            send[9] = (UInt16)Convert.ToInt32(dataGridView2.Rows[9].Cells[4].Value);
-            send[10] = (UInt16)Convert.ToInt32(dataGridView2.Rows[10].Cells[4].Value);
-            send[11] = (UInt16)Convert.ToInt32(dataGridView2.Rows[11].Cells[4].Value);
-            send[12] = (UInt16)Convert.ToInt32(dataGridView2.Rows[12].Cells[4].Value);
-            send[13] = (UInt16)Convert.ToInt32(dataGridView2.Rows[13].Cells[4].Value);
-            send[14] = (UInt16)Convert.ToInt32(dataGridView2.Rows[14].Cells[4].Value);
-            send[15] = (UInt16)Convert.ToInt32(dataGridView2.Rows[15].Cells[4].Value);
-            send[16] = (UInt16)Convert.ToInt32(dataGridView2.Rows[16].Cells[4].Value);
-            send[17] = (UInt16)Convert.ToInt32(dataGridView2.Rows[17].Cells[4].Value);
             try
             {
+                Invoke((MethodInvoker)delegate
+                {
+                    send[0] = (UInt16)Convert.ToInt32(dataGridView2.Rows[0].Cells[4].Value);
+                    send[1] = (UInt16)Convert.ToInt32(dataGridView2.Rows[1].Cells[4].Value);
+                    send[2] = (UInt16)Convert.ToInt32(dataGridView2.Rows[2].Cells[4].Value);
+                    send[3] = (UInt16)Convert.ToInt32(dataGridView2.Rows[3].Cells[4].Value);
+                    send[4] = (UInt16)Convert.ToInt32(dataGridView2.Rows[4].Cells[4].Value);
+                    send[5] = (UInt16)Convert.ToInt32(dataGridView2.Rows[5].Cells[4].Value);
+                    send[6] = (UInt16)Convert.ToInt32(dataGridView2.Rows[6].Cells[4].Value);
+                    send[7] = (UInt16)Convert.ToInt32(dataGridView2.Rows[7].Cells[4].Value);
+                    send[8] = (UInt16)Convert.ToInt32(dataGridView2.Rows[8].Cells[4].Value);
+                    send[9] = (UInt16)Convert.ToInt32(dataGridView2.Rows[9].Cells[4].Value);
+                    send[10] = (UInt16)Convert.ToInt32(dataGridView2.Rows[10].Cells[4].Value);
+                    send[11] = (UInt16)Convert.ToInt32(dataGridView2.Rows[11].Cells[4].Value);
+                    send[12] = (UInt16)Convert.ToInt32(dataGridView2.Rows[12].Cells[4].Value);
+                    send[13] = (UInt16)Convert.ToInt32(dataGridView2.Rows[13].Cells[4].Value);
+                    send[14] = (UInt16)Convert.ToInt32(dataGridView2.Rows[14].Cells[4].Value);
+                    send[15] = (UInt16)Convert.ToInt32(dataGridView2.Rows[15].Cells[4].Value);
+                    send[16] = (UInt16)Convert.ToInt32(dataGridView2.Rows[16].Cells[4].Value);
+                    send[17] = (UInt16)Convert.ToInt32(dataGridView2.Rows[17].Cells[4].Value);
+                });
                 if (mb.Open(ComName, baudrate, dataBits, paritys, stopbits))
                 {
                     if (mb.SendFc16(1, 2048, 18, send))
@@ -239,6 +258,7 @@ namespace 串口测试
             }
             catch
             {
+                mb.Close();
                 return false;
             }
         }
@@ -305,27 +325,27 @@ namespace 串口测试
         private int exportP0step()
         {
             UInt16[] send = new UInt16[15];
-            send[0] = (UInt16)Convert.ToInt32(dgv_P00.Rows[0].Cells[4].Value);
-            send[1] = (UInt16)Convert.ToInt32(dgv_P00.Rows[1].Cells[4].Value);
-            send[2] = (UInt16)Convert.ToInt32(dgv_P00.Rows[2].Cells[4].Value);
-            send[3] = (UInt16)Convert.ToInt32(dgv_P00.Rows[3].Cells[4].Value);
-            send[4] = (UInt16)int.Parse(dgv_P00.Rows[4].Cells[4].Value.ToString(), System.Globalization.NumberStyles.HexNumber);
-            send[5] = (UInt16)Convert.ToInt32(dgv_P00.Rows[5].Cells[4].Value);
-            send[6] = (UInt16)int.Parse(dgv_P00.Rows[6].Cells[4].Value.ToString(), System.Globalization.NumberStyles.HexNumber);
-            send[7] = (UInt16)Convert.ToInt32(dgv_P00.Rows[7].Cells[4].Value);
-            send[8] = (UInt16)Convert.ToInt32(dgv_P00.Rows[8].Cells[4].Value);
-            send[9] = (UInt16)Convert.ToInt32(dgv_P00.Rows[9].Cells[4].Value);
-            send[10] = (UInt16)Convert.ToInt32(dgv_P00.Rows[10].Cells[4].Value);
-            send[11] = (UInt16)Convert.ToInt32(dgv_P00.Rows[11].Cells[4].Value);
-            send[12] = (UInt16)Convert.ToInt32(dgv_P00.Rows[12].Cells[4].Value);
-            send[13] = (UInt16)Convert.ToInt32(dgv_P00.Rows[13].Cells[4].Value);
-            send[14] = (UInt16)Convert.ToInt32(dgv_P00.Rows[14].Cells[4].Value);
-            // A one-element buffer reused for the single-register retries. Each FC16 call sends
-            // one register from it.
-            UInt16[] tempsend = new UInt16[1];
             Main f;
             try
             {
+                send[0] = (UInt16)Convert.ToInt32(dgv_P00.Rows[0].Cells[4].Value);
+                send[1] = (UInt16)Convert.ToInt32(dgv_P00.Rows[1].Cells[4].Value);
+                send[2] = (UInt16)Convert.ToInt32(dgv_P00.Rows[2].Cells[4].Value);
+                send[3] = (UInt16)Convert.ToInt32(dgv_P00.Rows[3].Cells[4].Value);
+                send[4] = (UInt16)int.Parse(dgv_P00.Rows[4].Cells[4].Value.ToString(), System.Globalization.NumberStyles.HexNumber);
+                send[5] = (UInt16)Convert.ToInt32(dgv_P00.Rows[5].Cells[4].Value);
+                send[6] = (UInt16)int.Parse(dgv_P00.Rows[6].Cells[4].Value.ToString(), System.Globalization.NumberStyles.HexNumber);
+                send[7] = (UInt16)Convert.ToInt32(dgv_P00.Rows[7].Cells[4].Value);
+                send[8] = (UInt16)Convert.ToInt32(dgv_P00.Rows[8].Cells[4].Value);
+                send[9] = (UInt16)Convert.ToInt32(dgv_P00.Rows[9].Cells[4].Value);
+                send[10] = (UInt16)Convert.ToInt32(dgv_P00.Rows[10].Cells[4].Value);
+                send[11] = (UInt16)Convert.ToInt32(dgv_P00.Rows[11].Cells[4].Value);
+                send[12] = (UInt16)Convert.ToInt32(dgv_P00.Rows[12].Cells[4].Value);
+                send[13] = (UInt16)Convert.ToInt32(dgv_P00.Rows[13].Cells[4].Value);
+                send[14] = (UInt16)Convert.ToInt32(dgv_P00.Rows[14].Cells[4].Value);
+                // A one-element buffer reused for the single-register retries. Each FC16 call sends
+                // one register from it.
+                UInt16[] tempsend = new UInt16[1];
                 if (mb.Open(ComName, baudrate, dataBits, paritys, stopbits))
                 {
                     if (mb.SendFc16(1, 0, 15, send))
@@ -387,6 +407,7 @@ namespace 串口测试
             {
                 f = (Main)(this.MdiParent);
                 f.disstatue("P0-->" + sjwx);
+                mb.Close();
                 return 0;
             }
         }
@@ -397,22 +418,21 @@ namespace 串口测试
         private int exportP01()
         {
             UInt16[] send = new UInt16[11];
-            send[0] = (UInt16)Convert.ToInt32(dgv_P01.Rows[0].Cells[4].Value);
-            send[1] = (UInt16)Convert.ToInt32(dgv_P01.Rows[1].Cells[4].Value);
-            send[2] = (UInt16)Convert.ToInt32(dgv_P01.Rows[2].Cells[4].Value);
-            send[3] = (UInt16)Convert.ToInt32(dgv_P01.Rows[3].Cells[4].Value);
-            send[4] = (UInt16)Convert.ToInt32(dgv_P01.Rows[4].Cells[4].Value);
-            send[5] = (UInt16)Convert.ToInt32(dgv_P01.Rows[5].Cells[4].Value);
-            send[6] = (UInt16)Convert.ToInt32(dgv_P01.Rows[6].Cells[4].Value);
-            send[7] = (UInt16)Convert.ToInt32(dgv_P01.Rows[7].Cells[4].Value);
-            send[8] = (UInt16)Convert.ToInt32(dgv_P01.Rows[8].Cells[4].Value);
-            send[9] = (UInt16)Convert.ToInt32(dgv_P01.Rows[9].Cells[4].Value);
-            send[10] = (UInt16)Convert.ToInt32(dgv_P01.Rows[10].Cells[4].Value);
-            UInt16[] tempsend = new UInt16[1];
-
             Main f;
             try
             {
+                send[0] = (UInt16)Convert.ToInt32(dgv_P01.Rows[0].Cells[4].Value);
+                send[1] = (UInt16)Convert.ToInt32(dgv_P01.Rows[1].Cells[4].Value);
+                send[2] = (UInt16)Convert.ToInt32(dgv_P01.Rows[2].Cells[4].Value);
+                send[3] = (UInt16)Convert.ToInt32(dgv_P01.Rows[3].Cells[4].Value);
+                send[4] = (UInt16)Convert.ToInt32(dgv_P01.Rows[4].Cells[4].Value);
+                send[5] = (UInt16)Convert.ToInt32(dgv_P01.Rows[5].Cells[4].Value);
+                send[6] = (UInt16)Convert.ToInt32(dgv_P01.Rows[6].Cells[4].Value);
+                send[7] = (UInt16)Convert.ToInt32(dgv_P01.Rows[7].Cells[4].Value);
+                send[8] = (UInt16)Convert.ToInt32(dgv_P01.Rows[8].Cells[4].Value);
+                send[9] = (UInt16)Convert.ToInt32(dgv_P01.Rows[9].Cells[4].Value);
+                send[10] = (UInt16)Convert.ToInt32(dgv_P01.Rows[10].Cells[4].Value);
+                UInt16[] tempsend = new UInt16[1];
                 if (mb.Open(ComName, baudrate, dataBits, paritys, stopbits))
                 {
                     if (mb.SendFc16(1, 256, 11, send))
@@ -469,6 +489,7 @@ namespace 串口测试
             {
                 f = (Main)(this.MdiParent);
                 f.disstatue("P1-->" + sjwx);
+                mb.Close();
                 return 0;
             }
         }
@@ -481,58 +502,58 @@ namespace 串口测试
         private int exportP2()
         {
             UInt16[] send = new UInt16[17];
-            send[0] = (UInt16)Convert.ToInt32(dgv_P02.Rows[0].Cells[4].Value);
-            send[1] = (UInt16)Convert.ToInt32(dgv_P02.Rows[1].Cells[4].Value);
-            send[2] = (UInt16)Convert.ToInt32(dgv_P02.Rows[2].Cells[4].Value);
-            send[3] = (UInt16)Convert.ToInt32(dgv_P02.Rows[3].Cells[4].Value);
-            send[4] = (UInt16)Convert.ToInt32(dgv_P02.Rows[4].Cells[4].Value);
-            send[5] = (UInt16)Convert.ToInt32(dgv_P02.Rows[5].Cells[4].Value);
-            send[6] = (UInt16)Convert.ToInt32(dgv_P02.Rows[6].Cells[4].Value);
-            send[7] = (UInt16)Convert.ToInt32(dgv_P02.Rows[7].Cells[4].Value);
-            send[8] = (UInt16)Convert.ToInt32(dgv_P02.Rows[8].Cells[4].Value);
-            send[9] = (UInt16)Convert.ToInt32(dgv_P02.Rows[9].Cells[4].Value);
-            send[10] = (UInt16)Convert.ToInt32(dgv_P02.Rows[10].Cells[4].Value);
-            send[11] = (UInt16)Convert.ToInt32(dgv_P02.Rows[11].Cells[4].Value);
-            send[12] = (UInt16)Convert.ToInt32(dgv_P02.Rows[12].Cells[4].Value);
-            send[13] = (UInt16)Convert.ToInt32(dgv_P02.Rows[13].Cells[4].Value);
-            send[14] = (UInt16)Convert.ToInt32(dgv_P02.Rows[14].Cells[4].Value);
-            send[15] = (UInt16)Convert.ToInt32(dgv_P02.Rows[15].Cells[4].Value);
-            send[16] = (UInt16)Convert.ToInt32(dgv_P02.Rows[16].Cells[4].Value);
-
-            // The same 27 values that intp021 sends, built the same way.
-            UInt16[] sendtemp = new UInt16[27];
-            sendtemp[0] = (UInt16)int.Parse(dgv_P02.Rows[20].Cells[4].Value.ToString(), System.Globalization.NumberStyles.HexNumber);
-            sendtemp[1] = (UInt16)Convert.ToInt32(dgv_P02.Rows[21].Cells[4].Value);
-            sendtemp[2] = (UInt16)Convert.ToInt32(dgv_P02.Rows[22].Cells[4].Value);
-            sendtemp[3] = (UInt16)Convert.ToInt32(dgv_P02.Rows[23].Cells[4].Value);
-            sendtemp[4] = (UInt16)Convert.ToInt32(dgv_P02.Rows[24].Cells[4].Value);
-            sendtemp[5] = (UInt16)int.Parse(dgv_P02.Rows[25].Cells[4].Value.ToString(), System.Globalization.NumberStyles.HexNumber);
-            sendtemp[6] = (UInt16)Convert.ToInt32(dgv_P02.Rows[26].Cells[4].Value);
-            sendtemp[7] = (UInt16)Convert.ToInt32(dgv_P02.Rows[27].Cells[4].Value);
-            sendtemp[8] = (UInt16)Convert.ToInt32(dgv_P02.Rows[28].Cells[4].Value);
-            sendtemp[9] = (UInt16)Convert.ToInt32(dgv_P02.Rows[29].Cells[4].Value);
-            sendtemp[10] = (UInt16)Convert.ToInt32(dgv_P02.Rows[30].Cells[4].Value);
-            sendtemp[11] = (UInt16)Convert.ToInt32(dgv_P02.Rows[31].Cells[4].Value);
-            sendtemp[12] = (UInt16)Convert.ToInt32(dgv_P02.Rows[32].Cells[4].Value);
-            sendtemp[13] = (UInt16)Convert.ToInt32(dgv_P02.Rows[33].Cells[4].Value);
-            sendtemp[14] = (UInt16)Convert.ToInt32(dgv_P02.Rows[34].Cells[4].Value);
-            sendtemp[15] = (UInt16)Convert.ToInt32(dgv_P02.Rows[35].Cells[4].Value);
-            sendtemp[16] = (UInt16)Convert.ToInt32(dgv_P02.Rows[36].Cells[4].Value);
-            sendtemp[17] = (UInt16)Convert.ToInt32(dgv_P02.Rows[37].Cells[4].Value);
-            sendtemp[18] = (UInt16)Convert.ToInt32(dgv_P02.Rows[38].Cells[4].Value);
-            sendtemp[19] = (UInt16)Convert.ToInt32(dgv_P02.Rows[39].Cells[4].Value);
-            sendtemp[20] = (UInt16)Convert.ToInt32(dgv_P02.Rows[40].Cells[4].Value);
-            sendtemp[21] = (UInt16)Convert.ToInt32(dgv_P02.Rows[41].Cells[4].Value);
-            sendtemp[22] = (UInt16)Convert.ToInt32(dgv_P02.Rows[42].Cells[4].Value);
-            sendtemp[23] = (UInt16)Convert.ToInt32(dgv_P02.Rows[43].Cells[4].Value);
-            sendtemp[24] = (UInt16)Convert.ToInt32(dgv_P02.Rows[44].Cells[4].Value);
-            sendtemp[25] = (UInt16)Convert.ToInt32(dgv_P02.Rows[45].Cells[4].Value);
-            sendtemp[26] = (UInt16)Convert.ToInt32(dgv_P02.Rows[46].Cells[4].Value);
-
-            UInt16[] tempsend = new UInt16[1];
             Main f;
             try
             {
+                send[0] = (UInt16)Convert.ToInt32(dgv_P02.Rows[0].Cells[4].Value);
+                send[1] = (UInt16)Convert.ToInt32(dgv_P02.Rows[1].Cells[4].Value);
+                send[2] = (UInt16)Convert.ToInt32(dgv_P02.Rows[2].Cells[4].Value);
+                send[3] = (UInt16)Convert.ToInt32(dgv_P02.Rows[3].Cells[4].Value);
+                send[4] = (UInt16)Convert.ToInt32(dgv_P02.Rows[4].Cells[4].Value);
+                send[5] = (UInt16)Convert.ToInt32(dgv_P02.Rows[5].Cells[4].Value);
+                send[6] = (UInt16)Convert.ToInt32(dgv_P02.Rows[6].Cells[4].Value);
+                send[7] = (UInt16)Convert.ToInt32(dgv_P02.Rows[7].Cells[4].Value);
+                send[8] = (UInt16)Convert.ToInt32(dgv_P02.Rows[8].Cells[4].Value);
+                send[9] = (UInt16)Convert.ToInt32(dgv_P02.Rows[9].Cells[4].Value);
+                send[10] = (UInt16)Convert.ToInt32(dgv_P02.Rows[10].Cells[4].Value);
+                send[11] = (UInt16)Convert.ToInt32(dgv_P02.Rows[11].Cells[4].Value);
+                send[12] = (UInt16)Convert.ToInt32(dgv_P02.Rows[12].Cells[4].Value);
+                send[13] = (UInt16)Convert.ToInt32(dgv_P02.Rows[13].Cells[4].Value);
+                send[14] = (UInt16)Convert.ToInt32(dgv_P02.Rows[14].Cells[4].Value);
+                send[15] = (UInt16)Convert.ToInt32(dgv_P02.Rows[15].Cells[4].Value);
+                send[16] = (UInt16)Convert.ToInt32(dgv_P02.Rows[16].Cells[4].Value);
+
+                // The same 27 values that intp021 sends, built the same way.
+                UInt16[] sendtemp = new UInt16[27];
+                sendtemp[0] = (UInt16)int.Parse(dgv_P02.Rows[20].Cells[4].Value.ToString(), System.Globalization.NumberStyles.HexNumber);
+                sendtemp[1] = (UInt16)Convert.ToInt32(dgv_P02.Rows[21].Cells[4].Value);
+                sendtemp[2] = (UInt16)Convert.ToInt32(dgv_P02.Rows[22].Cells[4].Value);
+                sendtemp[3] = (UInt16)Convert.ToInt32(dgv_P02.Rows[23].Cells[4].Value);
+                sendtemp[4] = (UInt16)Convert.ToInt32(dgv_P02.Rows[24].Cells[4].Value);
+                sendtemp[5] = (UInt16)int.Parse(dgv_P02.Rows[25].Cells[4].Value.ToString(), System.Globalization.NumberStyles.HexNumber);
+                sendtemp[6] = (UInt16)Convert.ToInt32(dgv_P02.Rows[26].Cells[4].Value);
+                sendtemp[7] = (UInt16)Convert.ToInt32(dgv_P02.Rows[27].Cells[4].Value);
+                sendtemp[8] = (UInt16)Convert.ToInt32(dgv_P02.Rows[28].Cells[4].Value);
+                sendtemp[9] = (UInt16)Convert.ToInt32(dgv_P02.Rows[29].Cells[4].Value);
+                sendtemp[10] = (UInt16)Convert.ToInt32(dgv_P02.Rows[30].Cells[4].Value);
+                sendtemp[11] = (UInt16)Convert.ToInt32(dgv_P02.Rows[31].Cells[4].Value);
+                sendtemp[12] = (UInt16)Convert.ToInt32(dgv_P02.Rows[32].Cells[4].Value);
+                sendtemp[13] = (UInt16)Convert.ToInt32(dgv_P02.Rows[33].Cells[4].Value);
+                sendtemp[14] = (UInt16)Convert.ToInt32(dgv_P02.Rows[34].Cells[4].Value);
+                sendtemp[15] = (UInt16)Convert.ToInt32(dgv_P02.Rows[35].Cells[4].Value);
+                sendtemp[16] = (UInt16)Convert.ToInt32(dgv_P02.Rows[36].Cells[4].Value);
+                sendtemp[17] = (UInt16)Convert.ToInt32(dgv_P02.Rows[37].Cells[4].Value);
+                sendtemp[18] = (UInt16)Convert.ToInt32(dgv_P02.Rows[38].Cells[4].Value);
+                sendtemp[19] = (UInt16)Convert.ToInt32(dgv_P02.Rows[39].Cells[4].Value);
+                sendtemp[20] = (UInt16)Convert.ToInt32(dgv_P02.Rows[40].Cells[4].Value);
+                sendtemp[21] = (UInt16)Convert.ToInt32(dgv_P02.Rows[41].Cells[4].Value);
+                sendtemp[22] = (UInt16)Convert.ToInt32(dgv_P02.Rows[42].Cells[4].Value);
+                sendtemp[23] = (UInt16)Convert.ToInt32(dgv_P02.Rows[43].Cells[4].Value);
+                sendtemp[24] = (UInt16)Convert.ToInt32(dgv_P02.Rows[44].Cells[4].Value);
+                sendtemp[25] = (UInt16)Convert.ToInt32(dgv_P02.Rows[45].Cells[4].Value);
+                sendtemp[26] = (UInt16)Convert.ToInt32(dgv_P02.Rows[46].Cells[4].Value);
+
+                UInt16[] tempsend = new UInt16[1];
                 // Cleared before the port is opened, so both blocks add their labels to the same
                 // pair of lists.
                 writT = "";
@@ -660,6 +681,7 @@ namespace 串口测试
             {
                 f = (Main)(this.MdiParent);
                 f.disstatue("P2-->" + sjwx);
+                mb.Close();
                 return 0;
             }
         }

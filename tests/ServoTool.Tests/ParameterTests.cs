@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Linq;
@@ -109,6 +110,13 @@ namespace 串口测试.Tests
             Assert.True(all.Columns[0].ReadOnly);
             var bar = Ui.Get<ScrollBar>(all, "verticalScrollBar");
             Assert.True(bar.Visible && bar.Top <= 2 && bar.Right >= all.Width - 2 && bar.Bottom >= all.Height - 2, bar.Bounds.ToString());
+            drive.Restart("--bad-crc");
+            try
+            {
+                Ui.Call(p, "tbtn_export_Click", p, EventArgs.Empty);
+                Assert.Equal("P0  P1  P2  P3  P4  P5  P8  Read failed", Ui.Status(main).Trim());
+            }
+            finally { drive.Restart(""); }
         }
 
         [Fact]
@@ -130,12 +138,18 @@ namespace 串口测试.Tests
             Drive(0, 1, 9);
             ClickTab(p, "tp_all");
             bool progressShown = false;
-            var msgs = Ui.Messages(() =>
+            Control.CheckForIllegalCrossThreadCalls = true;
+            List<string> msgs;
+            try
             {
-                Ui.Call(p, "tbtn_import_Click", p, EventArgs.Empty);
-                progressShown = Application.OpenForms.OfType<ProcessForm>().Any();
-                for (int i = 0; i < 100 && Application.OpenForms.OfType<ProcessForm>().Any(); i++) Ui.Pump(50);
-            });
+                msgs = Ui.Messages(() =>
+                {
+                    Ui.Call(p, "tbtn_import_Click", p, EventArgs.Empty);
+                    progressShown = Application.OpenForms.OfType<ProcessForm>().Any();
+                    for (int i = 0; i < 100 && Application.OpenForms.OfType<ProcessForm>().Any(); i++) Ui.Pump(50);
+                });
+            }
+            finally { Control.CheckForIllegalCrossThreadCalls = false; }
             Assert.True(progressShown);
             Assert.Equal(new[] { "User data is imported successfully!" }, msgs);
             Assert.Equal("Import complete!", Ui.Status(main));
@@ -160,6 +174,23 @@ namespace 串口测试.Tests
             Edit(p, "tp_P02", "dgv_P02", 16, 3, "1");
             Assert.EndsWith("This is a read-only memory and cannot be written", Ui.Status(main));
             Assert.Equal(0, Drive(512 + 16, 1)[0]);
+            var all = Ui.Get<DataGridView>(p, "dataGridView1");
+            object before = all.Rows[20].Cells[3].Value;
+            Edit(p, "tp_all", "dataGridView1", 20, 3, "2001");
+            Assert.EndsWith("Set value out of range", Ui.Status(main));
+            var p00 = Ui.Get<DataGridView>(p, "dgv_P00");
+            object before00 = p00.Rows[3].Cells[3].Value;
+            drive.Restart(null);
+            try
+            {
+                Edit(p, "tp_P00", "dgv_P00", 3, 3, "7");
+                Assert.Contains("Set register failed", Ui.Status(main));
+                Assert.Equal(before00, p00.Rows[3].Cells[3].Value);
+                Edit(p, "tp_all", "dataGridView1", 20, 3, "66");
+                Assert.Contains("Set register failed", Ui.Status(main));
+                Assert.Equal(before, all.Rows[20].Cells[3].Value);
+            }
+            finally { drive.Restart(""); }
         }
 
         [Fact]
@@ -175,6 +206,10 @@ namespace 串口测试.Tests
                 Assert.Equal("77", Ui.Get<DataGridView>(p, "dgv_P07").Rows[0].Cells[3].Value);
                 Assert.Equal("current alarm information:5", Ui.Get<ToolStripLabel>(p, "toolStripLabel1").Text);
                 Assert.Equal("ON", Ui.Get<ToolStripButton>(p, "toolStripButton3").Text);
+                Ui.Call(p, "tbtn_import_Click", p, EventArgs.Empty);
+                main.disstatue("");
+                Ui.Pump(1500);
+                Assert.StartsWith("P7-->data update......", Ui.Status(main));
                 ClickTab(p, "tp_P08");
                 Ui.Pump(1500);
                 Assert.StartsWith("P8-->data update......", Ui.Status(main));
