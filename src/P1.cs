@@ -935,7 +935,8 @@ namespace 串口测试
         /// <summary>
         /// The cell value at the start of the edit is saved so that CellEndEdit can restore it on
         /// reject, on write failure or on bad input. It is kept as an int in the same hex or
-        /// decimal form the cell uses.
+        /// decimal form the cell uses. A cell whose text cannot be parsed is not edited, as there
+        /// would be no value to restore.
         /// </summary>
         private void dataGridView1_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
@@ -963,6 +964,7 @@ namespace 串口测试
                 }
                 catch
                 {
+                    e.Cancel = true;
                     Main MainForm = (Main)MdiParent;
                     MainForm.disstatue(ParaName + "-->" + sjwx);
                 }
