@@ -184,7 +184,7 @@ namespace 串口测试
         /// <summary>
         /// pSartAddress and pReadLength are aligned down to 8 before use. The table is filled from
         /// the database before the form is shown, and the Load handler then parses every cell.
-        /// Because of that, each data cell in tbl_cy must hold integer text.
+        /// Because of that, each data cell in tbl_cy must hold integer text or NULL, read as 0.
         /// </summary>
         public SampValue(int pFormFlag, string pParaName, string pComName,
             int pbaudrate, UInt16 pSartAddress, UInt16 pReadLength)
@@ -464,61 +464,67 @@ namespace 串口测试
         private void SaveData()//datable->sql(.sdf)
         {
             conn.Open();
-            int rowmun = 0;
-            foreach (DataRow dr in dataSet1.Tables[0].Rows)
+            try
             {
-                string[] rownum = new string[8];//保留每行的8列数据用于更新数据库
-
-                for (int j = 0; j < 8; j++)
+                int rowmun = 0;
+                foreach (DataRow dr in dataSet1.Tables[0].Rows)
                 {
-                    dr[j + 1] = SampValue1[rowmun, j].ToString();
-                    rownum[j] = dr[j + 1].ToString();
-                }
-                rowmun++;
-                string CMdName = dr[0].ToString();
-                string CMdName1 = "数据0";
-                string CMdName2 = "数据1";
-                string CMdName3 = "数据2";
-                string CMdName4 = "数据3";
-                string CMdName5 = "数据4";
-                string CMdName6 = "数据5";
-                string CMdName7 = "数据6";
-                string CMdName8 = "数据7";
+                    string[] rownum = new string[8];//保留每行的8列数据用于更新数据库
 
-                if (COM.sfxl.Equals("CZ"))
-                {
+                    for (int j = 0; j < 8; j++)
+                    {
+                        dr[j + 1] = SampValue1[rowmun, j].ToString();
+                        rownum[j] = dr[j + 1].ToString();
+                    }
+                    rowmun++;
+                    string CMdName = dr[0].ToString();
+                    string CMdName1 = "数据0";
+                    string CMdName2 = "数据1";
+                    string CMdName3 = "数据2";
+                    string CMdName4 = "数据3";
+                    string CMdName5 = "数据4";
+                    string CMdName6 = "数据5";
+                    string CMdName7 = "数据6";
+                    string CMdName8 = "数据7";
 
-                    string sql = "update tbl_cy set " + CMdName1 + "=@p0,"
-                        + CMdName2 + "=@p1,"
-                        + CMdName3 + "=@p2," 
-                        + CMdName4 + "=@p3," 
-                        + CMdName5 + "=@p4," 
-                        + CMdName6 + "=@p5," 
-                        + CMdName7 + "=@p6," 
-                        + CMdName8 + "=@p7 where 地址=@addr";
+                    if (COM.sfxl.Equals("CZ"))
+                    {
 
-                    string commandString = string.Format(sql);
+                        string sql = "update tbl_cy set " + CMdName1 + "=@p0,"
+                            + CMdName2 + "=@p1,"
+                            + CMdName3 + "=@p2," 
+                            + CMdName4 + "=@p3," 
+                            + CMdName5 + "=@p4," 
+                            + CMdName6 + "=@p5," 
+                            + CMdName7 + "=@p6," 
+                            + CMdName8 + "=@p7 where 地址=@addr";
 
-                    SqlCeCommand command = new SqlCeCommand(commandString, conn);
-                    command.Parameters.Clear();
-                    command.Parameters.Add(new SqlCeParameter("@p0", rownum[0]));
-                    command.Parameters.Add(new SqlCeParameter("@p1", rownum[1]));
-                    command.Parameters.Add(new SqlCeParameter("@p2", rownum[2]));
-                    command.Parameters.Add(new SqlCeParameter("@p3", rownum[3]));
-                    command.Parameters.Add(new SqlCeParameter("@p4", rownum[4]));
-                    command.Parameters.Add(new SqlCeParameter("@p5", rownum[5]));
-                    command.Parameters.Add(new SqlCeParameter("@p6", rownum[6]));
-                    command.Parameters.Add(new SqlCeParameter("@p7", rownum[7]));
-                    command.Parameters.Add(new SqlCeParameter("@addr", CMdName));
-                    // Each row gets its own transaction, so a failure partway through leaves the
-                    // earlier rows committed.
-                    SqlCeTransaction transaction = conn.BeginTransaction();
-                    command.Transaction = transaction;
-                    command.ExecuteNonQuery();
-                    transaction.Commit();
+                        string commandString = string.Format(sql);
+
+                        SqlCeCommand command = new SqlCeCommand(commandString, conn);
+                        command.Parameters.Clear();
+                        command.Parameters.Add(new SqlCeParameter("@p0", rownum[0]));
+                        command.Parameters.Add(new SqlCeParameter("@p1", rownum[1]));
+                        command.Parameters.Add(new SqlCeParameter("@p2", rownum[2]));
+                        command.Parameters.Add(new SqlCeParameter("@p3", rownum[3]));
+                        command.Parameters.Add(new SqlCeParameter("@p4", rownum[4]));
+                        command.Parameters.Add(new SqlCeParameter("@p5", rownum[5]));
+                        command.Parameters.Add(new SqlCeParameter("@p6", rownum[6]));
+                        command.Parameters.Add(new SqlCeParameter("@p7", rownum[7]));
+                        command.Parameters.Add(new SqlCeParameter("@addr", CMdName));
+                        // Each row gets its own transaction, so a failure partway through leaves the
+                        // earlier rows committed.
+                        SqlCeTransaction transaction = conn.BeginTransaction();
+                        command.Transaction = transaction;
+                        command.ExecuteNonQuery();
+                        transaction.Commit();
+                    }
                 }
             }
-            conn.Close();
+            finally
+            {
+                conn.Close();
+            }
         }
 
         private void SampValue_Activated(object sender, EventArgs e)
@@ -559,7 +565,7 @@ namespace 串口测试
             {
                 for (int j = 0; j < 8; j++)
                 {
-                    SampValue1[i, j] = long.Parse(dr[j + 1].ToString(), NumberStyles.Integer);
+                    SampValue1[i, j] = dr.IsNull(j + 1) ? 0 : long.Parse(dr[j + 1].ToString(), NumberStyles.Integer);
                 }
                 i++;
             }
@@ -590,7 +596,7 @@ namespace 串口测试
             {
                 for (int j = 0; j < 8; j++)
                 {
-                    SampValue1[i, j] = long.Parse(dr[j + 1].ToString(), NumberStyles.Integer);
+                    SampValue1[i, j] = dr.IsNull(j + 1) ? 0 : long.Parse(dr[j + 1].ToString(), NumberStyles.Integer);
                 }
                 i++;
             }
@@ -622,7 +628,7 @@ namespace 串口测试
             {
                 for (int j = 0; j < 8; j++)
                 {
-                    SampValue1[i, j] = long.Parse(dr[j + 1].ToString(), NumberStyles.Integer);
+                    SampValue1[i, j] = dr.IsNull(j + 1) ? 0 : long.Parse(dr[j + 1].ToString(), NumberStyles.Integer);
                 }
                 i++;
             }
@@ -658,7 +664,7 @@ namespace 串口测试
             {
                 for (int j = 0; j < 8; j++)
                 {
-                    SampValue1[i, j] = long.Parse(dr[j + 1].ToString(), NumberStyles.Integer);
+                    SampValue1[i, j] = dr.IsNull(j + 1) ? 0 : long.Parse(dr[j + 1].ToString(), NumberStyles.Integer);
                 }
                 i++;
             }
@@ -696,6 +702,7 @@ namespace 串口测试
             {
                 return;
             }
+            dataSet1.Tables[0].AcceptChanges();
             try
             {
                 Stream stream;
@@ -706,8 +713,9 @@ namespace 串口测试
 
                 // Each table row consumes one line of the file. Missing fields become 0 and extra
                 // fields are ignored. A file with fewer lines than the table makes ReadLine return
-                // null, and Split then throws. The empty catch swallows that, leaving the earlier
-                // rows changed and the database untouched.
+                // null, and Split then throws. The catch then puts the changed rows back, leaves
+                // the database untouched and shows the error.
+                using (sr)
                 foreach (DataRow dr in dataSet1.Tables[0].Rows)
                 {
                     string str = sr.ReadLine();
@@ -732,6 +740,7 @@ namespace 串口测试
                     }
                     i++;
                 }
+                dataSet1.Tables[0].AcceptChanges();
 
                 conn.Open();
                 int rowmun = 0;
@@ -786,8 +795,11 @@ namespace 串口测试
                 }
                 conn.Close();
             }
-            catch
+            catch (Exception ex)
             {
+                dataSet1.Tables[0].RejectChanges();
+                conn.Close();
+                MessageBox.Show(ex.Message);
             }
 
         }
@@ -801,7 +813,7 @@ namespace 串口测试
             {
                 for (int j = 0; j < 8; j++)
                 {
-                    SampValue1[i, j] = long.Parse(dr[j + 1].ToString(), NumberStyles.Integer);
+                    SampValue1[i, j] = dr.IsNull(j + 1) ? 0 : long.Parse(dr[j + 1].ToString(), NumberStyles.Integer);
                 }
                 i++;
             }

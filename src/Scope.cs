@@ -472,8 +472,11 @@ namespace 串口测试
                             -255, 505);
 
             // The panel shows the freshly drawn bitmap through pictureBox1, which covers the
-            // control at its designer size.
+            // control at its designer size; the picture it replaces is released.
+            g.Dispose();
+            Image old = pictureBox1.Image;
             pictureBox1.Image = bitmap;
+            old?.Dispose();
         }
 
         /************************************************************************
@@ -530,14 +533,14 @@ namespace 串口测试
                 string clipboardData="";
                 int n = 0;
                 // 512 lines of 8 values cover all 4096 samples of curve 0, newest first, each
-                // truncated to int and followed by a comma. curve[0] must exist.
+                // truncated to long and followed by a comma. curve[0] must exist.
                 for (int i = 0; i < 512; i++)
                 {
                     for (int j = 0; j < 8; j++)
                     {
                         if (n >= 0 && n < DATA_LENGTH)
                         {
-                            clipboardData = clipboardData + ((int)curve[0].data_raw[n].Y).ToString() + ",";//save text with ","
+                            clipboardData = clipboardData + ((long)curve[0].data_raw[n].Y).ToString() + ",";//save text with ","
                             n++;
                         }
                         else

@@ -55,6 +55,16 @@ namespace 串口测试.Tests
             return string.Join(",", t.Select("地址='" + addr + "'")[0].ItemArray.Skip(1));
         }
 
+        static void Empty(string addr)
+        {
+            var c = new SqlCeConnection("Data Source=|DataDirectory|\\Database.sdf");
+            var command = new SqlCeCommand("update tbl_cy set 数据0=NULL where 地址=@addr", c);
+            command.Parameters.Add(new SqlCeParameter("@addr", addr));
+            c.Open();
+            command.ExecuteNonQuery();
+            c.Close();
+        }
+
         [Theory]
         [InlineData("位有符号ToolStripMenuItem", "0,123", "-10000,-9999")]
         [InlineData("位无符号ToolStripMenuItem", "0,123", "55536,55537")]
@@ -99,6 +109,9 @@ namespace 串口测试.Tests
             Assert.Equal("7,-8", Cells(s, 48));
             Assert.Equal("0", Ui.Get<DataGridView>(s, "dataGridView1").Rows[48].Cells[3].Value);
             Assert.Equal("7,-8", Db("0X180"));
+            File.WriteAllLines(czd, new[] { "5,6" });
+            Assert.Single(Ui.Messages(() => Ui.FileDialog(() => Click(s, "打开数据文件ToolStripMenuItem"), czd)));
+            Assert.Equal("0,123", Cells(s, 0));
         }
 
         static int[] Counters(TX tx)
@@ -110,7 +123,10 @@ namespace 串口测试.Tests
         [Fact]
         public void GraphsPlotOneToFourChannelsInScopeWindows()
         {
+            Empty("0X180");
             var s = Open();
+            Click(s, "sampData1ToolStripMenuItem");
+            Assert.Equal(new[] { 4096 }, Counters(main.MdiChildren.OfType<TX>().Last()));
             Click(s, "位无符号ToolStripMenuItem1");
             int[][] samples = { new[] { 4096 }, new[] { 2048, 2048 }, new[] { 1366, 1365, 1365 }, new[] { 1024, 1024, 1024, 1024 } };
             for (int n = 0; n < 4; n++)
@@ -120,6 +136,10 @@ namespace 串口测试.Tests
                 Assert.Equal("Sample data graph analysis - sample data" + (n + 1), tx.Text);
                 Assert.Equal(samples[n], Counters(tx));
             }
+            Click(s, "sampData1ToolStripMenuItem");
+            string data = Path.Combine(dir, "d.czd");
+            Ui.Messages(() => Ui.FileDialog(() => main.MdiChildren.OfType<TX>().Last().Controls.OfType<MenuStrip>().Single().Items[1].PerformClick(), data));
+            Assert.StartsWith("4286906368,", File.ReadLines(data).ElementAt(16));
         }
 
         [Fact]
@@ -153,8 +173,11 @@ namespace 串口测试.Tests
             var numbers = controls.OfType<NumericUpDown>().ToArray();
             var channel = controls.OfType<ComboBox>().Single();
             channel.SelectedIndex = 1;
+            Ui.Pump(200);
+            var image = Ui.Get<PictureBox>(scope, "pictureBox1").Image;
             numbers[0].Value = 0.01m; numbers[1].Value = -100; numbers[2].Value = 2; numbers[3].Value = -200;
             Ui.Pump(200);
+            Assert.Throws<ArgumentException>(() => image.Width);
             var curves = Ui.Get<Array>(scope, "curve");
             PointF raw = Ui.Get<PointF[]>(curves.GetValue(1), "data_raw")[10], shown = Ui.Get<PointF[]>(curves.GetValue(1), "data_show")[10];
             Assert.Equal(-180, shown.X, 3);
