@@ -42,7 +42,7 @@ namespace 串口测试
         /// <summary>
         /// 状态栏显示
         /// </summary>
-        public void disstatue(string text)
+        public void disstatus(string text)
         {
             tssl_status.Text = text;
         }

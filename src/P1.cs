@@ -26,7 +26,7 @@ namespace 串口测试
         private string ParaName;
         private string ComName;
         private int baudrate;
-        private ushort SartAddress;
+        private ushort StartAddress;
         private ushort ReadLength;
         private bool needupdata;
         private System.ComponentModel.IContainer components = null;
@@ -172,7 +172,7 @@ namespace 串口测试
 
             public int defaultvalue;
 
-            public int currentvlaue;
+            public int currentvalue;
 
             public int minvalue;
 
@@ -190,7 +190,7 @@ namespace 串口测试
             /// </summary>
             public int dispformat;
 
-            public string declear;
+            public string description;
 
             public string address;
 
@@ -534,7 +534,7 @@ namespace 串口测试
         /// <summary>
         /// The constructor picks the table by ParaName: tbl_P0E for "XT", tbl_P0F for "DJ", and
         /// tbl_P06 for anything else. The grid is bound to dt directly, which replaces the designer
-        /// binding to bindingSource1. SartAddress and ReadLength give the register block that this
+        /// binding to bindingSource1. StartAddress and ReadLength give the register block that this
         /// table mirrors row by row.
         /// </summary>
         public P1(
@@ -542,7 +542,7 @@ namespace 串口测试
             string pParaName,
             string pComName,
             int pbaudrate,
-            ushort pSartAddress,
+            ushort pStartAddress,
             ushort pReadLength,
             bool pneedupdata
             )
@@ -551,7 +551,7 @@ namespace 串口测试
             ParaName = pParaName;
             ComName = pComName;
             baudrate = pbaudrate;
-            SartAddress = pSartAddress;
+            StartAddress = pStartAddress;
             ReadLength = pReadLength;
             needupdata = pneedupdata;
             InitializeComponent();
@@ -633,10 +633,10 @@ namespace 串口测试
                 ParaData[i].name = dr[0].ToString();
                 ParaData[i].address = dr[1].ToString();
                 ParaData[i].defaultvalue = int.Parse(dr[2].ToString(), NumberStyles.Integer);
-                ParaData[i].currentvlaue = int.Parse(dr[3].ToString(), NumberStyles.Integer);
+                ParaData[i].currentvalue = int.Parse(dr[3].ToString(), NumberStyles.Integer);
                 ParaData[i].minvalue = int.Parse(dr[4].ToString(), NumberStyles.Integer);
                 ParaData[i].maxvalue = int.Parse(dr[5].ToString(), NumberStyles.Integer);
-                ParaData[i].declear = dr[6].ToString();
+                ParaData[i].description = dr[6].ToString();
                 ParaData[i].operation = int.Parse(dr[7].ToString(), NumberStyles.Integer);
                 ParaData[i].dispformat = int.Parse(dr[8].ToString(), NumberStyles.HexNumber);
                 i++;
@@ -694,13 +694,13 @@ namespace 串口测试
                 char[] separator = { ',' };
                 string[] valueArray = tableList.Split(separator);
                 ParaData[iTableRowNum].defaultvalue = int.Parse(valueArray[2].ToString(), NumberStyles.Integer);
-                ParaData[iTableRowNum].currentvlaue = int.Parse(valueArray[3].ToString(), NumberStyles.Integer);
+                ParaData[iTableRowNum].currentvalue = int.Parse(valueArray[3].ToString(), NumberStyles.Integer);
                 ParaData[iTableRowNum].minvalue = int.Parse(valueArray[4].ToString(), NumberStyles.Integer);
                 ParaData[iTableRowNum].maxvalue = int.Parse(valueArray[5].ToString(), NumberStyles.Integer);
                 ParaData[iTableRowNum].operation = int.Parse(valueArray[7].ToString(), NumberStyles.Integer);
                 ParaData[iTableRowNum].dispformat = int.Parse(valueArray[8].ToString(), NumberStyles.HexNumber);
 
-                ParaData[iTableRowNum].declear = valueArray[6].ToString();
+                ParaData[iTableRowNum].description = valueArray[6].ToString();
                 ParaData[iTableRowNum].name = valueArray[0].ToString();
                 ParaData[iTableRowNum].address = valueArray[1].ToString();
                 iTableRowNum++;
@@ -717,16 +717,16 @@ namespace 串口测试
                 if ((ParaData[iTableRowNum].dispformat / 128) == 1)
                 {
                     dr[2] = "n." + ParaData[iTableRowNum].defaultvalue.ToString();
-                    dr[3] = "n." + ParaData[iTableRowNum].currentvlaue;
+                    dr[3] = "n." + ParaData[iTableRowNum].currentvalue;
                 }
                 else
                 {
                     dr[2] = ParaData[iTableRowNum].defaultvalue.ToString();
-                    dr[3] = ParaData[iTableRowNum].currentvlaue;
+                    dr[3] = ParaData[iTableRowNum].currentvalue;
                 }
                 dr[4] = ParaData[iTableRowNum].minvalue;
                 dr[5] = ParaData[iTableRowNum].maxvalue;
-                dr[6] = ParaData[iTableRowNum].declear;
+                dr[6] = ParaData[iTableRowNum].description;
                 iTableRowNum++;
             }
         }
@@ -744,7 +744,7 @@ namespace 串口测试
             if (mb.Open(ComName, baudrate, 8, System.IO.Ports.Parity.Even, System.IO.Ports.StopBits.One))
             {
 
-                if (mb.SendFc3(1, 3, SartAddress, ReadLength, ref PData))
+                if (mb.SendFc3(1, 3, StartAddress, ReadLength, ref PData))
                 {
                     int i = 0;
                     while (i < ReadLength)
@@ -754,16 +754,16 @@ namespace 串口测试
                         // as 65534 under 0 and as -2 under 1. Any other value falls back to
                         // unsigned.
                         if ((ParaData[i].dispformat % 128) == 0)
-                            ParaData[i].currentvlaue = PData[i];
+                            ParaData[i].currentvalue = PData[i];
                         else if ((ParaData[i].dispformat % 128) == 1)
-                            ParaData[i].currentvlaue = (short)PData[i];
+                            ParaData[i].currentvalue = (short)PData[i];
                         else
-                            ParaData[i].currentvlaue = PData[i];
+                            ParaData[i].currentvalue = PData[i];
                         i++;
                     }
 
 
-                    // Row k of dt is assumed to be register SartAddress + k and entry k of
+                    // Row k of dt is assumed to be register StartAddress + k and entry k of
                     // ParaData. The table must therefore keep its database order, and it must have
                     // no more rows than ReadLength.
                     int k = 0;
@@ -775,11 +775,11 @@ namespace 串口测试
                         // "n.FFFFFFFE" because the sign-extended int is formatted.
                         if ((ParaData[k].dispformat / 128) == 1)//按位取反格式显示
                         {
-                            dr[3] = "n." + ParaData[k].currentvlaue.ToString("X");
+                            dr[3] = "n." + ParaData[k].currentvalue.ToString("X");
                         }
                         else
                         {
-                            dr[3] = ParaData[k].currentvlaue.ToString();
+                            dr[3] = ParaData[k].currentvalue.ToString();
                         }
 
                         k++;
@@ -791,7 +791,7 @@ namespace 串口测试
             }
 
             Main MainForm = (Main)MdiParent;
-            MainForm.disstatue(ParaName + "-->" + ckczxx + "-->" + mb.modbusStatus);
+            MainForm.disstatus(ParaName + "-->" + ckczxx + "-->" + mb.modbusStatus);
         }
 
         /// <summary>
@@ -810,7 +810,7 @@ namespace 串口测试
             {
             }
             MainForm = (Main)MdiParent;
-            MainForm.disstatue(ParaName + "-->" + ckczxx + "-->" + mb.modbusStatus);
+            MainForm.disstatus(ParaName + "-->" + ckczxx + "-->" + mb.modbusStatus);
         }
 
         /// <summary>
@@ -857,7 +857,7 @@ namespace 串口测试
                         else
                             dgvrow.Value = preEditValue;
                         MainForm = (Main)MdiParent;
-                        MainForm.disstatue(ParaName + "-->" + zdjcq);
+                        MainForm.disstatus(ParaName + "-->" + zdjcq);
                         return;
                     }
 
@@ -866,7 +866,7 @@ namespace 串口测试
                     if ((writeValue < ParaData[dgvrow.RowIndex].minvalue) || (writeValue > ParaData[dgvrow.RowIndex].maxvalue))
                     {
                         MainForm = (Main)MdiParent;
-                        MainForm.disstatue(ParaName + "-->" + szzccfw);
+                        MainForm.disstatus(ParaName + "-->" + szzccfw);
                         dgvrow.Value = (ParaData[dgvrow.RowIndex].dispformat / 128) == 1 ? "n." + preEditValue.ToString("X") : preEditValue.ToString();
                         return;
                     }
@@ -875,12 +875,12 @@ namespace 串口测试
                     // (format 1) register reads back as -2.
                     WData[0] = (ushort)writeValue;
                     // The register address is the block start plus the row index. For example,
-                    // with SartAddress 0x0600, row 9 is written at 0x0609.
-                    if (mb.SendFc16(1, (ushort)(SartAddress + dgvrow.RowIndex), 1, WData))
+                    // with StartAddress 0x0600, row 9 is written at 0x0609.
+                    if (mb.SendFc16(1, (ushort)(StartAddress + dgvrow.RowIndex), 1, WData))
                     {
                         // The readback reuses WData, so WData[0] now holds what the drive actually
                         // stored.
-                        if (mb.SendFc3(1, 3, (ushort)(SartAddress + dgvrow.RowIndex), 1, ref WData))
+                        if (mb.SendFc3(1, 3, (ushort)(StartAddress + dgvrow.RowIndex), 1, ref WData))
                         {
                             writeValue = WData[0];
                             if ((ParaData[dgvrow.RowIndex].dispformat % 128) == 0)
@@ -896,12 +896,12 @@ namespace 串口测试
                                 dgvrow.Value = writeValue;
 
                             MainForm = (Main)MdiParent;
-                            MainForm.disstatue(ParaName + "-->" + szjcqcg + "-->" + mb.modbusStatus);
+                            MainForm.disstatus(ParaName + "-->" + szjcqcg + "-->" + mb.modbusStatus);
                         }
                         else
                         {
                             MainForm = (Main)MdiParent;
-                            MainForm.disstatue(ParaName + "-->" + dqjcqsb + "-->" + mb.modbusStatus);
+                            MainForm.disstatus(ParaName + "-->" + dqjcqsb + "-->" + mb.modbusStatus);
                         }
                     }
                     else
@@ -913,7 +913,7 @@ namespace 串口测试
                         else
                             dgvrow.Value = preEditValue;
                         MainForm = (Main)MdiParent;
-                        MainForm.disstatue(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
+                        MainForm.disstatus(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
                     }
                 }
                 catch
@@ -926,7 +926,7 @@ namespace 串口测试
                         dgvrow.Value = preEditValue;
 
                     MainForm = (Main)MdiParent;
-                    MainForm.disstatue(ParaName + "-->" + sjwx);
+                    MainForm.disstatus(ParaName + "-->" + sjwx);
                 }
             }
         }
@@ -966,7 +966,7 @@ namespace 串口测试
                 {
                     e.Cancel = true;
                     Main MainForm = (Main)MdiParent;
-                    MainForm.disstatue(ParaName + "-->" + sjwx);
+                    MainForm.disstatus(ParaName + "-->" + sjwx);
                 }
             }
         }
@@ -985,7 +985,7 @@ namespace 串口测试
             // successful read, so once it reaches 10 each tick only reports the failure count.
             if (ErrComTimes < 10)
             {
-                if (mb.SendFc3(1, 3, SartAddress, ReadLength, ref PData))
+                if (mb.SendFc3(1, 3, StartAddress, ReadLength, ref PData))
                 {
                     timecount++;
                     ErrComTimes = 0;
@@ -993,11 +993,11 @@ namespace 串口测试
                     while (i < ReadLength)
                     {
                         if ((ParaData[i].dispformat % 128) == 0)
-                            ParaData[i].currentvlaue = PData[i];
+                            ParaData[i].currentvalue = PData[i];
                         else if ((ParaData[i].dispformat % 128) == 1)
-                            ParaData[i].currentvlaue = (short)PData[i];
+                            ParaData[i].currentvalue = (short)PData[i];
                         else
-                            ParaData[i].currentvlaue = PData[i];
+                            ParaData[i].currentvalue = PData[i];
                         i++;
                     }
 
@@ -1007,30 +1007,30 @@ namespace 串口测试
                     {
                         if ((ParaData[k].dispformat / 128) == 1)//按位取反格式显示
                         {
-                            dr[3] = "n." + ParaData[k].currentvlaue.ToString("X");
+                            dr[3] = "n." + ParaData[k].currentvalue.ToString("X");
                         }
                         else
                         {
-                            dr[3] = ParaData[k].currentvlaue.ToString();
+                            dr[3] = ParaData[k].currentvalue.ToString();
                         }
 
                         k++;
                     }
 
                     Main MainForm = (Main)MdiParent;
-                    MainForm.disstatue(ParaName + "-->" + sjgxz + "......" + timecount.ToString());
+                    MainForm.disstatus(ParaName + "-->" + sjgxz + "......" + timecount.ToString());
                 }
                 else
                 {
                     ErrComTimes++;
                     Main MainForm = (Main)MdiParent;
-                    MainForm.disstatue(ParaName + "-->" + gxsjsb + "-->" + mb.modbusStatus);
+                    MainForm.disstatus(ParaName + "-->" + gxsjsb + "-->" + mb.modbusStatus);
                 }
             }
             else
             {
                 Main MainForm = (Main)MdiParent;
-                MainForm.disstatue(ParaName + "-->" + sbcs + ErrComTimes.ToString() + "--> " + mb.modbusStatus);
+                MainForm.disstatus(ParaName + "-->" + sbcs + ErrComTimes.ToString() + "--> " + mb.modbusStatus);
             }
         }
 

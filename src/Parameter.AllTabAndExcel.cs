@@ -334,7 +334,7 @@ namespace 串口测试
                         else
                             clickedCell.Value = preEditValue;
                         Main a1 = (Main)MdiParent;
-                        a1.disstatue(ParaName + "-->" + zdjcq);        //读写有误 
+                        a1.disstatus(ParaName + "-->" + zdjcq);        //读写有误 
                         return;                                       //只读无需操作
 
                     }
@@ -342,7 +342,7 @@ namespace 串口测试
                     if (writeValue < ParaDataAll[clickedCell.RowIndex].minvalue || writeValue > ParaDataAll[clickedCell.RowIndex].maxvalue)
                     {
                         Main b1 = (Main)MdiParent;
-                        b1.disstatue(ParaName + "-->" + szzccfw); //设置值超出范围
+                        b1.disstatus(ParaName + "-->" + szzccfw); //设置值超出范围
                         if (ParaDataAll[clickedCell.RowIndex].dispformat / 128 == 1)
                             clickedCell.Value = preEditValue.ToString("X");
                         else
@@ -466,12 +466,12 @@ namespace 串口测试
                                 }
 
                                 Main b2 = (Main)MdiParent;
-                                b2.disstatue(ParaName + "-->" + szjcqcg + "-->" + mb.modbusStatus);   //写入成功    
+                                b2.disstatus(ParaName + "-->" + szjcqcg + "-->" + mb.modbusStatus);   //写入成功    
                             }
                             else
                             {
                                 Main b3 = (Main)MdiParent;
-                                b3.disstatue(ParaName + "-->" + dqjcqsb + "-->" + mb.modbusStatus);      //读取中断     
+                                b3.disstatus(ParaName + "-->" + dqjcqsb + "-->" + mb.modbusStatus);      //读取中断     
                             }
                         }
                         else
@@ -481,7 +481,7 @@ namespace 串口测试
                             else
                                 clickedCell.Value = preEditValue;
                             Main b4 = (Main)MdiParent;
-                            b4.disstatue(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
+                            b4.disstatus(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
                         }
                     }
                     else
@@ -491,7 +491,7 @@ namespace 串口测试
                         else
                             clickedCell.Value = preEditValue;
                         Main c = (Main)MdiParent;
-                        c.disstatue(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);    //写入SHADOW失败退出  
+                        c.disstatus(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);    //写入SHADOW失败退出  
                     }
                     // The port is closed after a write or a failed open. It is not closed if an
                     // exception is thrown.
@@ -504,7 +504,7 @@ namespace 串口测试
                     else
                         clickedCell.Value = preEditValue;
                     Main d = (Main)MdiParent;
-                    d.disstatue(ParaName + "-->" + sjwx);      //数据无法写入到设备 
+                    d.disstatus(ParaName + "-->" + sjwx);      //数据无法写入到设备 
                 }
                 // Runs after both success and failure, so the database receives whatever value the
                 // cell holds now.
@@ -630,7 +630,7 @@ namespace 串口测试
                 {
                     e.Cancel = true;
                     Main d = (Main)MdiParent;
-                    d.disstatue(ParaName + "-->" + sjwx);      //数据无法写入到设备 
+                    d.disstatus(ParaName + "-->" + sjwx);      //数据无法写入到设备 
                     return;         //返回
                 }
             }

@@ -45,7 +45,7 @@ namespace 串口测试
                     // refused edit, so the edit is not started and a status message is shown.
                     e.Cancel = true;
                     Main mf = (Main)this.MdiParent;
-                    mf.disstatue(ParaName + "-->" + sjwx);
+                    mf.disstatus(ParaName + "-->" + sjwx);
                 }
             }
         }
@@ -89,7 +89,7 @@ namespace 串口测试
                             else
                                 currentCell.Value = preEditValue;
                             Main mf = (Main)this.MdiParent;
-                            mf.disstatue(ParaName + "-->" + zdjcq);
+                            mf.disstatus(ParaName + "-->" + zdjcq);
                             return;
                         }
                         // Out-of-range input is rejected before any serial traffic, so the drive
@@ -98,7 +98,7 @@ namespace 串口测试
                            writeValue > ParaData5[currentCell.RowIndex].maxvalue)
                         {
                             Main mf = (Main)this.MdiParent;
-                            mf.disstatue(ParaName + "-->" + szzccfw);
+                            mf.disstatus(ParaName + "-->" + szzccfw);
                             if (ParaData5[currentCell.RowIndex].dispformat / 128 == 1)
                                 currentCell.Value = preEditValue.ToString("X");
                             else
@@ -141,12 +141,12 @@ namespace 串口测试
                                     else
                                         currentCell.Value = writeValue;
                                     Main mf = (Main)this.MdiParent;
-                                    mf.disstatue(ParaName + "-->" + szjcqcg + "-->" + mb.modbusStatus);
+                                    mf.disstatus(ParaName + "-->" + szjcqcg + "-->" + mb.modbusStatus);
                                 }
                                 else
                                 {
                                     Main mf = (Main)this.MdiParent;
-                                    mf.disstatue(ParaName + "-->" + dqjcqsb + "-->" + mb.modbusStatus);
+                                    mf.disstatus(ParaName + "-->" + dqjcqsb + "-->" + mb.modbusStatus);
                                 }
                             }
                             else
@@ -156,7 +156,7 @@ namespace 串口测试
                                 else
                                     currentCell.Value = preEditValue;
                                 Main mf = (Main)this.MdiParent;
-                                mf.disstatue(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
+                                mf.disstatus(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
                                 mb.Close();
                                 return;
                             }
@@ -168,7 +168,7 @@ namespace 串口测试
                             else
                                 currentCell.Value = preEditValue;
                             Main mf = (Main)this.MdiParent;
-                            mf.disstatue(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
+                            mf.disstatus(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
                         }
                         // The port is closed and the whole P05 table is reloaded after every
                         // write the drive took, and after a failed open. A refused write returns
@@ -185,7 +185,7 @@ namespace 串口测试
                         else
                             currentCell.Value = preEditValue;
                         Main mf = (Main)this.MdiParent;
-                        mf.disstatue(ParaName + "-->" + sjwx);
+                        mf.disstatus(ParaName + "-->" + sjwx);
                     }
                 }
                 else
@@ -221,7 +221,7 @@ namespace 串口测试
                             writeValue > ParaData5[currentCell.RowIndex].maxvalue)
                         {
                             Main mf = (Main)this.MdiParent;
-                            mf.disstatue(ParaName + "-->" + szzccfw);
+                            mf.disstatus(ParaName + "-->" + szzccfw);
                             if (ParaData5[currentCell.RowIndex].dispformat / 128 == 1)
                                 currentCell.Value = preEditValue.ToString("X");
                             else
@@ -249,12 +249,12 @@ namespace 串口测试
                                         currentCell.Value = ((writeValue >> 8) & 0xff).ToString("X");
                                     }
                                     Main mf = (Main)this.MdiParent;
-                                    mf.disstatue(ParaName + "-->" + szjcqcg + "-->" + mb.modbusStatus);
+                                    mf.disstatus(ParaName + "-->" + szjcqcg + "-->" + mb.modbusStatus);
                                 }
                                 else
                                 {
                                     Main mf = (Main)this.MdiParent;
-                                    mf.disstatue(ParaName + "-->" + dqjcqsb + "-->" + mb.modbusStatus);
+                                    mf.disstatus(ParaName + "-->" + dqjcqsb + "-->" + mb.modbusStatus);
                                 }
                             }
                             else
@@ -264,7 +264,7 @@ namespace 串口测试
                                 else
                                     currentCell.Value = preEditValue;
                                 Main mf = (Main)this.MdiParent;
-                                mf.disstatue(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
+                                mf.disstatus(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
                                 mb.Close();
                                 return;
                             }
@@ -276,7 +276,7 @@ namespace 串口测试
                             else
                                 currentCell.Value = preEditValue;
                             Main mf = (Main)this.MdiParent;
-                            mf.disstatue(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
+                            mf.disstatus(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
                         }
                         mb.Close();
                         importP05();
@@ -288,7 +288,7 @@ namespace 串口测试
                         else
                             currentCell.Value = preEditValue;
                         Main mf = (Main)this.MdiParent;
-                        mf.disstatue(ParaName + "-->" + sjwx);
+                        mf.disstatus(ParaName + "-->" + sjwx);
                     }
                 }
             }
@@ -324,7 +324,7 @@ namespace 串口测试
                 {
                     e.Cancel = true;
                     Main mf = (Main)this.MdiParent;
-                    mf.disstatue(ParaName + "-->" + sjwx);
+                    mf.disstatus(ParaName + "-->" + sjwx);
                 }
             }
         }
@@ -362,14 +362,14 @@ namespace 串口测试
                             Main mf = (Main)this.MdiParent;
                             // This message uses the fixed prefix "P8" where the other handlers use
                             // ParaName.
-                            mf.disstatue("P8-->" + zdjcq);
+                            mf.disstatus("P8-->" + zdjcq);
                             return;
                         }
                          if (writeValue < ParaData81[currentCell.RowIndex].minvalue ||
                            writeValue > ParaData81[currentCell.RowIndex].maxvalue)
                         {
                             Main mf = (Main)this.MdiParent;
-                            mf.disstatue("P8-->" + szzccfw);
+                            mf.disstatus("P8-->" + szzccfw);
                             if (ParaData81[currentCell.RowIndex].dispformat / 128 == 1)
                                 currentCell.Value = preEditValue.ToString("X");
                             else
@@ -401,12 +401,12 @@ namespace 串口测试
                                     else
                                         currentCell.Value = writeValue;
                                     Main mf = (Main)this.MdiParent;
-                                    mf.disstatue(ParaName + "-->" + szjcqcg + "-->" + mb.modbusStatus);
+                                    mf.disstatus(ParaName + "-->" + szjcqcg + "-->" + mb.modbusStatus);
                                 }
                                 else
                                 {
                                     Main mf = (Main)this.MdiParent;
-                                    mf.disstatue(ParaName + "-->" + dqjcqsb + "-->" + mb.modbusStatus);
+                                    mf.disstatus(ParaName + "-->" + dqjcqsb + "-->" + mb.modbusStatus);
                                 }
                             }
                             else
@@ -416,7 +416,7 @@ namespace 串口测试
                                 else
                                     currentCell.Value = preEditValue;
                                 Main mf = (Main)this.MdiParent;
-                                mf.disstatue(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
+                                mf.disstatus(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
                                 mb.Close();
                                 return;
                             }
@@ -428,7 +428,7 @@ namespace 串口测试
                             else
                                 currentCell.Value = preEditValue;
                             Main mf = (Main)this.MdiParent;
-                            mf.disstatue(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
+                            mf.disstatus(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
                         }
                         mb.Close();
                         // The P08 grid is reloaded after every write the drive took, so the display
@@ -442,7 +442,7 @@ namespace 串口测试
                         else
                             currentCell.Value = preEditValue;
                         Main mf = (Main)this.MdiParent;
-                        mf.disstatue(ParaName + "-->" + sjwx);
+                        mf.disstatus(ParaName + "-->" + sjwx);
                     }
                 }
             }
@@ -476,7 +476,7 @@ namespace 串口测试
                 {
                     e.Cancel = true;
                     Main mf = (Main)this.MdiParent;
-                    mf.disstatue(ParaName + "-->" + sjwx);
+                    mf.disstatus(ParaName + "-->" + sjwx);
                 }
             }
         }
@@ -511,14 +511,14 @@ namespace 串口测试
                         else
                             currentCell.Value = preEditValue;
                         Main mf = (Main)this.MdiParent;
-                        mf.disstatue(ParaName + "-->" + zdjcq);
+                        mf.disstatus(ParaName + "-->" + zdjcq);
                         return;
                     }
                     if (writeValue < ParaData1[currentCell.RowIndex].minvalue ||
                       writeValue > ParaData1[currentCell.RowIndex].maxvalue)
                     {
                         Main mf = (Main)this.MdiParent;
-                        mf.disstatue(ParaName + "-->" + szzccfw);
+                        mf.disstatus(ParaName + "-->" + szzccfw);
                         if (ParaData1[currentCell.RowIndex].dispformat / 128 == 1)
                             currentCell.Value = preEditValue.ToString("X");
                         else
@@ -549,12 +549,12 @@ namespace 串口测试
                                 else
                                     currentCell.Value = writeValue;
                                 Main mf = (Main)this.MdiParent;
-                                mf.disstatue(ParaName + "-->" + szjcqcg + "-->" + mb.modbusStatus);
+                                mf.disstatus(ParaName + "-->" + szjcqcg + "-->" + mb.modbusStatus);
                             }
                             else
                             {
                                 Main mf = (Main)this.MdiParent;
-                                mf.disstatue(ParaName + "-->" + dqjcqsb + "-->" + mb.modbusStatus);
+                                mf.disstatus(ParaName + "-->" + dqjcqsb + "-->" + mb.modbusStatus);
                             }
                         }
                         else
@@ -564,7 +564,7 @@ namespace 串口测试
                             else
                                 currentCell.Value = preEditValue;
                             Main mf = (Main)this.MdiParent;
-                            mf.disstatue(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
+                            mf.disstatus(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
                             mb.Close();
                             return;
                         }
@@ -576,7 +576,7 @@ namespace 串口测试
                         else
                             currentCell.Value = preEditValue;
                         Main mf = (Main)this.MdiParent;
-                        mf.disstatue(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
+                        mf.disstatus(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
                     }
                     mb.Close();
                     // The P01 grid is reloaded after every write the drive took.
@@ -589,7 +589,7 @@ namespace 串口测试
                     else
                         currentCell.Value = preEditValue;
                     Main mf = (Main)this.MdiParent;
-                    mf.disstatue(ParaName + "-->" + sjwx);
+                    mf.disstatus(ParaName + "-->" + sjwx);
                 }
             }
             if (e.ColumnIndex == 4)

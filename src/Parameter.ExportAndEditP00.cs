@@ -61,21 +61,21 @@ namespace 串口测试
                     // The block write failed but the port did open, so it is closed again before
                     // reporting.
                     Main pForm = (Main)MdiParent;
-                    pForm.disstatue("P2-->" + szjcqsb + "-->" + mb.modbusStatus);
+                    pForm.disstatus("P2-->" + szjcqsb + "-->" + mb.modbusStatus);
                     mb.Close();
                     return 0;
                 }
                 else
                 {
                     Main pForm = (Main)MdiParent;
-                    pForm.disstatue("P2-->" + szjcqsb + "-->" + mb.modbusStatus);
+                    pForm.disstatus("P2-->" + szjcqsb + "-->" + mb.modbusStatus);
                     return 0;
                 }
             }
             catch
             {
                 Main pForm = (Main)MdiParent;
-                pForm.disstatue("P2-->" + sjwx);
+                pForm.disstatus("P2-->" + sjwx);
                 mb.Close();
                 return 0;
             }
@@ -153,14 +153,14 @@ namespace 串口测试
                 else
                 {
                     Main pForm = (Main)MdiParent;
-                    pForm.disstatue("P3-->" + szjcqsb + "-->" + mb.modbusStatus);
+                    pForm.disstatus("P3-->" + szjcqsb + "-->" + mb.modbusStatus);
                     return 0;
                 }
             }
             catch
             {
                 Main pForm = (Main)MdiParent;
-                pForm.disstatue("P3-->" + sjwx);
+                pForm.disstatus("P3-->" + sjwx);
                 mb.Close();
                 return 0;
             }
@@ -229,14 +229,14 @@ namespace 串口测试
                 else
                 {
                     Main pForm = (Main)MdiParent;
-                    pForm.disstatue("P4-->" + szjcqsb + "-->" + mb.modbusStatus);
+                    pForm.disstatus("P4-->" + szjcqsb + "-->" + mb.modbusStatus);
                     return 0;
                 }
             }
             catch
             {
                 Main pForm = (Main)MdiParent;
-                pForm.disstatue("P4-->" + sjwx);
+                pForm.disstatus("P4-->" + sjwx);
                 mb.Close();
                 return 0;
             }
@@ -321,14 +321,14 @@ namespace 串口测试
                 else
                 {
                     Main pForm = (Main)MdiParent;
-                    pForm.disstatue("P5-->" + szjcqsb + "-->" + mb.modbusStatus);
+                    pForm.disstatus("P5-->" + szjcqsb + "-->" + mb.modbusStatus);
                     return 0;
                 }
             }
             catch
             {
                 Main pForm = (Main)MdiParent;
-                pForm.disstatue("P5-->" + sjwx);
+                pForm.disstatus("P5-->" + sjwx);
                 mb.Close();
                 return 0;
             }
@@ -402,14 +402,14 @@ namespace 串口测试
                 else
                 {
                     Main pForm = (Main)MdiParent;
-                    pForm.disstatue("P8-->" + szjcqsb + "-->" + mb.modbusStatus);
+                    pForm.disstatus("P8-->" + szjcqsb + "-->" + mb.modbusStatus);
                     return 0;
                 }
             }
             catch
             {
                 Main pForm = (Main)MdiParent;
-                pForm.disstatue("P8-->" + sjwx);
+                pForm.disstatus("P8-->" + sjwx);
                 mb.Close();
                 return 0;
             }
@@ -449,7 +449,7 @@ namespace 串口测试
                     // refused edit, so the edit is not started.
                     e.Cancel = true;
                     Main pForm = (Main)MdiParent;
-                    pForm.disstatue("P0-->" + sjwx);
+                    pForm.disstatus("P0-->" + sjwx);
                     return;
                 }
 
@@ -494,7 +494,7 @@ namespace 串口测试
                             else
                                 c.Value = preEditValue;
                             Main pForm = (Main)MdiParent;
-                            pForm.disstatue("P0-->" + zdjcq);
+                            pForm.disstatus("P0-->" + zdjcq);
                             return;
                         }
 
@@ -503,7 +503,7 @@ namespace 串口测试
                         if ((writeValue < ParaData[c.RowIndex].minvalue) || (writeValue > (ParaData[c.RowIndex].maxvalue)))//范围禁止写
                         {
                             Main pForm = (Main)MdiParent;
-                            pForm.disstatue("P0-->" + szzccfw);
+                            pForm.disstatus("P0-->" + szzccfw);
                             if (ParaData[c.RowIndex].dispformat / 128 == 1)
                                 c.Value = preEditValue.ToString("X");
                             else
@@ -546,13 +546,13 @@ namespace 串口测试
                                     mb.Close();
                                     importP00();
                                     Main pForm = (Main)MdiParent;
-                                    pForm.disstatue("P0-->" + szjcqcg + "-->" + mb.modbusStatus);
+                                    pForm.disstatus("P0-->" + szjcqcg + "-->" + mb.modbusStatus);
                                 }
                                 else
                                 {
                                     mb.Close();
                                     Main pForm = (Main)MdiParent;
-                                    pForm.disstatue("P0-->" + dqjcqsb + "-->" + mb.modbusStatus);
+                                    pForm.disstatus("P0-->" + dqjcqsb + "-->" + mb.modbusStatus);
                                 }
                             }
                             else
@@ -562,7 +562,7 @@ namespace 串口测试
                                 else
                                     c.Value = preEditValue;
                                 Main pForm = (Main)MdiParent;
-                                pForm.disstatue("P0-->" + szjcqsb + "-->" + mb.modbusStatus);
+                                pForm.disstatus("P0-->" + szjcqsb + "-->" + mb.modbusStatus);
                                 mb.Close();
                             }
 
@@ -574,7 +574,7 @@ namespace 串口测试
                             else
                                 c.Value = preEditValue;
                             Main pForm = (Main)MdiParent;
-                            pForm.disstatue("P0-->" + szjcqsb + "-->" + mb.modbusStatus);
+                            pForm.disstatus("P0-->" + szjcqsb + "-->" + mb.modbusStatus);
                         }
                     }
                     catch
@@ -584,7 +584,7 @@ namespace 串口测试
                         else
                             c.Value = preEditValue;
                         Main pForm = (Main)MdiParent;
-                        pForm.disstatue("P0-->" + sjwx);
+                        pForm.disstatus("P0-->" + sjwx);
                         return;
                     }
                 }

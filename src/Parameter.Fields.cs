@@ -15,9 +15,9 @@ namespace 串口测试
         /// </summary>
         private System.ComponentModel.IContainer components = null;
         private string wjydk = "文件已打开";
-        private string p0dqsb = "读取失败";
-        private string p0bfdqsb = "部分读取失败";
-        private string p0dqcg = "读取成功";
+        private string dqsb = "读取失败";
+        private string bfdqsb = "部分读取失败";
+        private string dqcg = "读取成功";
         private string tishi = "提示";
         private string chenggong = "成功！";
         private string shibai = "失败！";

@@ -61,9 +61,9 @@ namespace 串口测试
                     if ((ParaData[i].dispformat % 128) == 0)
                     {
                         if ((ParaData[i].dispformat / 128) == 1)
-                            ParaData[i].currentvlaue = data[i].ToString("X");
+                            ParaData[i].currentvalue = data[i].ToString("X");
                         else
-                            ParaData[i].currentvlaue = data[i].ToString();
+                            ParaData[i].currentvalue = data[i].ToString();
                     }
                     else
                     {
@@ -73,16 +73,16 @@ namespace 串口测试
                         if ((ParaData[i].dispformat % 128) == 1)
                         {
                             if ((ParaData[i].dispformat / 128) == 1)
-                                ParaData[i].currentvlaue = ((short)data[i]).ToString("X");
+                                ParaData[i].currentvalue = ((short)data[i]).ToString("X");
                             else
-                                ParaData[i].currentvlaue = ((short)data[i]).ToString();
+                                ParaData[i].currentvalue = ((short)data[i]).ToString();
                         }
                         else
                         {
                             if ((ParaData[i].dispformat / 128) == 1)
-                                ParaData[i].currentvlaue = data[i].ToString("X");
+                                ParaData[i].currentvalue = data[i].ToString("X");
                             else
-                                ParaData[i].currentvlaue = data[i].ToString();
+                                ParaData[i].currentvalue = data[i].ToString();
                         }
                     }
                 }
@@ -94,7 +94,7 @@ namespace 串口测试
                 {
                     // This is written first, so the bound grid cell read into cvalue below already
                     // holds the new text.
-                    dr[3] = ParaData[k].currentvlaue;
+                    dr[3] = ParaData[k].currentvalue;
 
                     // The address column is used as the key in the UPDATE statement.
                     string addstr = dgv_P00.Rows[k].Cells[1].Value.ToString();
@@ -234,7 +234,7 @@ namespace 串口测试
                     // An empty str2 means every register read on the retry.
                     if (str2 == "")
                     {
-                        mainform.disstatue("P0" + p0dqcg);
+                        mainform.disstatus("P0" + dqcg);
                         dqt = dqt + " P0 ";
                     }
                     else
@@ -243,13 +243,13 @@ namespace 串口测试
                         // name lists in a message box and adds the group to dqf.
                         if(str1 == "")
                         {
-                            mainform.disstatue("P0" + p0dqsb);
+                            mainform.disstatus("P0" + dqsb);
                             dqf = dqf + " P0 ";
                         }
                         else
                         {
-                            mainform.disstatue("P0" + p0bfdqsb);
-                            System.Windows.Forms.MessageBox.Show(p0dqcg + ":" + str1 + "\r\n" + p0dqsb + ":" + str2, tishi, MessageBoxButtons.OK,
+                            mainform.disstatus("P0" + bfdqsb);
+                            System.Windows.Forms.MessageBox.Show(dqcg + ":" + str1 + "\r\n" + dqsb + ":" + str2, tishi, MessageBoxButtons.OK,
     MessageBoxIcon.Asterisk,
     MessageBoxDefaultButton.Button1);
                             dqf = dqf + " P0 ";
@@ -260,7 +260,7 @@ namespace 串口测试
                 else
                 {
                     // When the block read succeeds, the whole group is reported as read.
-                    mainform.disstatue("P0" + p0dqcg);
+                    mainform.disstatus("P0" + dqcg);
                     dqt = dqt + " P0 ";
                 }
                
@@ -270,7 +270,7 @@ namespace 串口测试
                 // If the port cannot be opened, no data is read or stored, and the group is added
                 // to dqf.
                 Main mainform =  (Main)this.MdiParent;
-                mainform.disstatue("P0" + p0dqsb);
+                mainform.disstatus("P0" + dqsb);
 
                 dqf = dqf + " P0 ";
             }
@@ -300,25 +300,25 @@ namespace 串口测试
                     if ((ParaData1[i].dispformat % 128) == 0)
                     {
                         if ((ParaData1[i].dispformat / 128) == 1)
-                            ParaData1[i].currentvlaue = data[i].ToString("X");
+                            ParaData1[i].currentvalue = data[i].ToString("X");
                         else
-                            ParaData1[i].currentvlaue = data[i].ToString();
+                            ParaData1[i].currentvalue = data[i].ToString();
                     }
                     else
                     {
                         if ((ParaData1[i].dispformat % 128) == 1)
                         {
                             if ((ParaData1[i].dispformat / 128) == 1)
-                                ParaData1[i].currentvlaue = ((short)data[i]).ToString("X");
+                                ParaData1[i].currentvalue = ((short)data[i]).ToString("X");
                             else
-                                ParaData1[i].currentvlaue = ((short)data[i]).ToString();
+                                ParaData1[i].currentvalue = ((short)data[i]).ToString();
                         }
                         else
                         {
                             if ((ParaData1[i].dispformat / 128) == 1)
-                                ParaData1[i].currentvlaue = data[i].ToString("X");
+                                ParaData1[i].currentvalue = data[i].ToString("X");
                             else
-                                ParaData1[i].currentvlaue = data[i].ToString();
+                                ParaData1[i].currentvalue = data[i].ToString();
                         }
                     }
                 }
@@ -327,7 +327,7 @@ namespace 串口测试
                 foreach (DataRow dr in databaseDataSet1.Tables[0].Rows)
                 {
                     // The row text is set before the grid cell is read back into cvalue.
-                    dr[3] = ParaData1[k].currentvlaue;
+                    dr[3] = ParaData1[k].currentvalue;
 
                     string addstr = dgv_P01.Rows[k].Cells[1].Value.ToString();
 
@@ -452,20 +452,20 @@ namespace 串口测试
                     // Status strings reuse the P0 texts with a "P1" prefix.
                     if (str2 == "")
                     {
-                        mainform.disstatue("P1" + p0dqcg);
+                        mainform.disstatus("P1" + dqcg);
                         dqt = dqt + " P1 ";
                     }
                     else
                     {
                         if (str1 == "")
                         {
-                            mainform.disstatue("P1" + p0dqsb);
+                            mainform.disstatus("P1" + dqsb);
                             dqf = dqf + " P1 ";
                         }
                         else
                         {
-                            mainform.disstatue("P1" + p0bfdqsb);
-                            System.Windows.Forms.MessageBox.Show(p0dqcg + ":" + str1 + "\r\n" + p0dqsb + ":" + str2, tishi, MessageBoxButtons.OK,
+                            mainform.disstatus("P1" + bfdqsb);
+                            System.Windows.Forms.MessageBox.Show(dqcg + ":" + str1 + "\r\n" + dqsb + ":" + str2, tishi, MessageBoxButtons.OK,
     MessageBoxIcon.Asterisk,
     MessageBoxDefaultButton.Button1);
                             dqf = dqf + " P1 ";
@@ -475,7 +475,7 @@ namespace 串口测试
                 }
                 else
                 {
-                    mainform.disstatue("P1" + p0dqcg);
+                    mainform.disstatus("P1" + dqcg);
                     dqt = dqt + " P1 ";
                 }
 
@@ -483,7 +483,7 @@ namespace 串口测试
             else
             {
                 Main mainform = (Main)this.MdiParent;
-                mainform.disstatue("P1" + p0dqsb);
+                mainform.disstatus("P1" + dqsb);
 
                 dqf = dqf + " P1 ";
             }
@@ -523,25 +523,25 @@ namespace 串口测试
                     if ((ParaData2[i].dispformat % 128) == 0)
                     {
                         if ((ParaData2[i].dispformat / 128) == 1)
-                            ParaData2[i].currentvlaue = data[i].ToString("X");
+                            ParaData2[i].currentvalue = data[i].ToString("X");
                         else
-                            ParaData2[i].currentvlaue = data[i].ToString();
+                            ParaData2[i].currentvalue = data[i].ToString();
                     }
                     else
                     {
                         if ((ParaData2[i].dispformat % 128) == 1)
                         {
                             if ((ParaData2[i].dispformat / 128) == 1)
-                                ParaData2[i].currentvlaue = ((short)data[i]).ToString("X");
+                                ParaData2[i].currentvalue = ((short)data[i]).ToString("X");
                             else
-                                ParaData2[i].currentvlaue = ((short)data[i]).ToString();
+                                ParaData2[i].currentvalue = ((short)data[i]).ToString();
                         }
                         else
                         {
                             if ((ParaData2[i].dispformat / 128) == 1)
-                                ParaData2[i].currentvlaue = data[i].ToString("X");
+                                ParaData2[i].currentvalue = data[i].ToString("X");
                             else
-                                ParaData2[i].currentvlaue = data[i].ToString();
+                                ParaData2[i].currentvalue = data[i].ToString();
                         }
                     }
                 }
@@ -550,7 +550,7 @@ namespace 串口测试
                 foreach (DataRow dr in databaseDataSet2.Tables[0].Rows)
                 {
                     // The row text is set before the grid cell is read back.
-                    dr[3] = ParaData2[k].currentvlaue;
+                    dr[3] = ParaData2[k].currentvalue;
 
 
                     string addstr = dgv_P02.Rows[k].Cells[1].Value.ToString();
@@ -668,20 +668,20 @@ namespace 串口测试
                     }
                     if (str2 == "")
                     {
-                        mainform.disstatue("P2" + p0dqcg);
+                        mainform.disstatus("P2" + dqcg);
                         dqt = dqt + " P2 ";
                     }
                     else
                     {
                         if (str1 == "")
                         {
-                            mainform.disstatue("P2" + p0dqsb);
+                            mainform.disstatus("P2" + dqsb);
                             dqf = dqf + " P2 ";
                         }
                         else
                         {
-                            mainform.disstatue("P2" + p0bfdqsb);
-                            System.Windows.Forms.MessageBox.Show(p0dqcg + ":" + str1 + "\r\n" + p0dqsb + ":" + str2, tishi, MessageBoxButtons.OK,
+                            mainform.disstatus("P2" + bfdqsb);
+                            System.Windows.Forms.MessageBox.Show(dqcg + ":" + str1 + "\r\n" + dqsb + ":" + str2, tishi, MessageBoxButtons.OK,
     MessageBoxIcon.Asterisk,
     MessageBoxDefaultButton.Button1);
                             dqf = dqf + " P2 ";
@@ -691,7 +691,7 @@ namespace 串口测试
                 }
                 else
                 {
-                    mainform.disstatue("P2" + p0dqcg);
+                    mainform.disstatus("P2" + dqcg);
                     dqt = dqt + " P2 ";
                 }
 
@@ -699,7 +699,7 @@ namespace 串口测试
             else
             {
                 Main mainform = (Main)this.MdiParent;
-                mainform.disstatue("P2" + p0dqsb);
+                mainform.disstatus("P2" + dqsb);
                 dqf = dqf + " P2 ";
             }
              mb.Close();
@@ -729,25 +729,25 @@ namespace 串口测试
                     if ((ParaData3[i].dispformat % 128) == 0)
                     {
                         if ((ParaData3[i].dispformat / 128) == 1)
-                            ParaData3[i].currentvlaue = data[i].ToString("X");
+                            ParaData3[i].currentvalue = data[i].ToString("X");
                         else
-                            ParaData3[i].currentvlaue = data[i].ToString();
+                            ParaData3[i].currentvalue = data[i].ToString();
                     }
                     else
                     {
                         if ((ParaData3[i].dispformat % 128) == 1)
                         {
                             if ((ParaData3[i].dispformat / 128) == 1)
-                                ParaData3[i].currentvlaue = ((short)data[i]).ToString("X");
+                                ParaData3[i].currentvalue = ((short)data[i]).ToString("X");
                             else
-                                ParaData3[i].currentvlaue = ((short)data[i]).ToString();
+                                ParaData3[i].currentvalue = ((short)data[i]).ToString();
                         }
                         else
                         {
                             if ((ParaData3[i].dispformat / 128) == 1)
-                                ParaData3[i].currentvlaue = data[i].ToString("X");
+                                ParaData3[i].currentvalue = data[i].ToString("X");
                             else
-                                ParaData3[i].currentvlaue = data[i].ToString();
+                                ParaData3[i].currentvalue = data[i].ToString();
                         }
                     }
                 }
@@ -756,7 +756,7 @@ namespace 串口测试
                 foreach (DataRow dr in databaseDataSet3.Tables[0].Rows)
                 {
                     // The row text is set before the grid cell is read into cvalue.
-                    dr[3] = ParaData3[k].currentvlaue;
+                    dr[3] = ParaData3[k].currentvalue;
 
                     string addstr = dgv_P03.Rows[k].Cells[1].Value.ToString();
 
@@ -878,20 +878,20 @@ namespace 串口测试
                     }
                     if (str2 == "")
                     {
-                        mainform.disstatue("P3" + p0dqcg);
+                        mainform.disstatus("P3" + dqcg);
                         dqt = dqt + " P3 ";
                     }
                     else
                     {
                         if (str1 == "")
                         {
-                            mainform.disstatue("P3" + p0dqsb);
+                            mainform.disstatus("P3" + dqsb);
                             dqf = dqf + " P3 ";
                         }
                         else
                         {
-                            mainform.disstatue("P3" + p0bfdqsb);
-                            System.Windows.Forms.MessageBox.Show(p0dqcg + ":" + str1 + "\r\n" + p0dqsb + ":" + str2, tishi, MessageBoxButtons.OK,
+                            mainform.disstatus("P3" + bfdqsb);
+                            System.Windows.Forms.MessageBox.Show(dqcg + ":" + str1 + "\r\n" + dqsb + ":" + str2, tishi, MessageBoxButtons.OK,
     MessageBoxIcon.Asterisk,
     MessageBoxDefaultButton.Button1);
                             dqf = dqf + " P3 ";
@@ -901,7 +901,7 @@ namespace 串口测试
                 }
                 else
                 {
-                    mainform.disstatue("P3" + p0dqcg);
+                    mainform.disstatus("P3" + dqcg);
                     dqt = dqt + " P3 ";
                 }
 
@@ -911,7 +911,7 @@ namespace 串口测试
                 Main mainform = (Main)this.MdiParent;
 
 
-                mainform.disstatue("P3" + p0dqsb);
+                mainform.disstatus("P3" + dqsb);
 
                 dqf = dqf + " P3 ";
             }

@@ -44,22 +44,22 @@ namespace 串口测试
                     {
                         if (ParaData4[i].dispformat / 128 == 1)
                         {
-                            ParaData4[i].currentvlaue = usValue[i].ToString("X");
+                            ParaData4[i].currentvalue = usValue[i].ToString("X");
                         }
                         else
                         {
-                            ParaData4[i].currentvlaue = usValue[i].ToString();
+                            ParaData4[i].currentvalue = usValue[i].ToString();
                         }
                     }
                     else if (ParaData4[i].dispformat % 128 == 1)
                     {
                         if (ParaData4[i].dispformat / 128 == 1)
                         {
-                            ParaData4[i].currentvlaue = ((short)usValue[i]).ToString("X");
+                            ParaData4[i].currentvalue = ((short)usValue[i]).ToString("X");
                         }
                         else
                         {
-                            ParaData4[i].currentvlaue = ((short)usValue[i]).ToString();
+                            ParaData4[i].currentvalue = ((short)usValue[i]).ToString();
                         }
 
                     }
@@ -67,11 +67,11 @@ namespace 串口测试
                     {
                         if (ParaData4[i].dispformat / 128 == 1)
                         {
-                            ParaData4[i].currentvlaue = usValue[i].ToString("X");
+                            ParaData4[i].currentvalue = usValue[i].ToString("X");
                         }
                         else
                         {
-                            ParaData4[i].currentvlaue = usValue[i].ToString();
+                            ParaData4[i].currentvalue = usValue[i].ToString();
                         }
 
                     }
@@ -82,7 +82,7 @@ namespace 串口测试
                 // parameter, and there must be no more rows than ParaData4 entries.
                 foreach (DataRow dr in databaseDataSet4.Tables[0].Rows)
                 {
-                    dr[3] = ParaData4[j].currentvlaue.ToString();
+                    dr[3] = ParaData4[j].currentvalue.ToString();
                     string dizhi = dgv_P04.Rows[j].Cells[1].Value.ToString();
                     string leixing = dgv_P04.Columns[3].DataPropertyName;
                     // The value saved to the database is read back from grid cell 3 after dr[3] is
@@ -159,8 +159,8 @@ namespace 串口测试
                     string validDataName = "";
                      foreach (DataRow dr in databaseDataSet4.Tables[0].Rows)
                     {
-                        // Rows whose bValid flag is set are listed under p0dqcg, and the rest
-                        // under p0dqsb. bValid must have at least as many entries as the data set
+                        // Rows whose bValid flag is set are listed under dqcg, and the rest
+                        // under dqsb. bValid must have at least as many entries as the data set
                         // has rows.
                         if (bValid[n])
                         {
@@ -172,24 +172,24 @@ namespace 串口测试
                         }
                         n++;
                     }
-                    // No unflagged rows reports p0dqcg, and no flagged rows reports p0dqsb. Both
+                    // No unflagged rows reports dqcg, and no flagged rows reports dqsb. Both
                     // of these add P4 to dqt. A mix shows the two lists and adds P4 to dqf.
                     if (validDataName == "")
                     {
-                        parent.disstatue("P4" + this.p0dqcg);
+                        parent.disstatus("P4" + this.dqcg);
                         dqt += " P4 ";
                     }
                     else
                     {
                         if (invalidDataName == "")
                         {
-                            parent.disstatue("P4" + this.p0dqsb);
+                            parent.disstatus("P4" + this.dqsb);
                             dqf += " P4 ";
                         }
                         else
                         {
-                            parent.disstatue("P4" + this.p0bfdqsb);
-                            MessageBox.Show(this.p0dqcg + ":" + invalidDataName + "\r\n" + this.p0dqsb + ":" + validDataName, tishi,
+                            parent.disstatus("P4" + this.bfdqsb);
+                            MessageBox.Show(this.dqcg + ":" + invalidDataName + "\r\n" + this.dqsb + ":" + validDataName, tishi,
                             MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                             dqf += " P4 ";
                         }
@@ -197,8 +197,8 @@ namespace 串口测试
                 }
                 else
                 {
-                    // A full block read reports p0dqcg without checking any row.
-                    parent.disstatue("P4" + this.p0dqcg);
+                    // A full block read reports dqcg without checking any row.
+                    parent.disstatus("P4" + this.dqcg);
                     dqt += " P4 ";
 
                 }
@@ -207,7 +207,7 @@ namespace 串口测试
             {
                 Main parent = this.MdiParent as Main;
                 // When the port cannot be opened, nothing is read or saved, and P4 goes into dqf.
-                parent.disstatue("P4" + this.p0dqsb);
+                parent.disstatus("P4" + this.dqsb);
                 dqf += " P4 ";
             }
             // Close runs whether or not Open succeeded.
@@ -246,22 +246,22 @@ namespace 串口测试
                         {
                             if (ParaData5[i].dispformat / 128 == 1)
                             {
-                                ParaData5[i].currentvlaue = usValue[i].ToString("X");
+                                ParaData5[i].currentvalue = usValue[i].ToString("X");
                             }
                             else
                             {
-                                ParaData5[i].currentvlaue = usValue[i].ToString();
+                                ParaData5[i].currentvalue = usValue[i].ToString();
                             }
                         }
                         else if (ParaData5[i].dispformat % 128 == 1)
                         {
                             if (ParaData5[i].dispformat / 128 == 1)
                             {
-                                ParaData5[i].currentvlaue = ((short)usValue[i]).ToString("X");
+                                ParaData5[i].currentvalue = ((short)usValue[i]).ToString("X");
                             }
                             else
                             {
-                                ParaData5[i].currentvlaue = ((short)usValue[i]).ToString();
+                                ParaData5[i].currentvalue = ((short)usValue[i]).ToString();
                             }
 
                         }
@@ -269,11 +269,11 @@ namespace 串口测试
                         {
                             if (ParaData5[i].dispformat / 128 == 1)
                             {
-                                ParaData5[i].currentvlaue = usValue[i].ToString("X");
+                                ParaData5[i].currentvalue = usValue[i].ToString("X");
                             }
                             else
                             {
-                                ParaData5[i].currentvlaue = usValue[i].ToString();
+                                ParaData5[i].currentvalue = usValue[i].ToString();
                             }
 
                         }
@@ -283,8 +283,8 @@ namespace 串口测试
                         // For registers 10 to 26, the low byte goes to entry 2i-10 and the high
                         // byte to entry 2i-9, both in hex. Register 10 fills entries 10 and 11,
                         // and register 26 fills 42 and 43, so ParaData5 needs 44 entries.
-                        ParaData5[i * 2 - 10].currentvlaue = ((byte)usValue[i]).ToString("X");
-                        ParaData5[i * 2 - 9].currentvlaue = ((byte)(usValue[i] >> 8)).ToString("X");
+                        ParaData5[i * 2 - 10].currentvalue = ((byte)usValue[i]).ToString("X");
+                        ParaData5[i * 2 - 9].currentvalue = ((byte)(usValue[i] >> 8)).ToString("X");
                     }
                 }
                 //更新到DATASET(数据库)
@@ -293,7 +293,7 @@ namespace 串口测试
                 // ParaData5 entries in the same order.
                 foreach (DataRow dr in databaseDataSet5.Tables[0].Rows)
                 {
-                    dr[3] = ParaData5[j].currentvlaue.ToString();
+                    dr[3] = ParaData5[j].currentvalue.ToString();
                     string dizhi = dgv_P05.Rows[j].Cells[1].Value.ToString();
                     string leixing = dgv_P05.Columns[3].DataPropertyName;
                     string ziduan = dgv_P05.Rows[j].Cells[3].Value.ToString();
@@ -398,20 +398,20 @@ namespace 串口测试
                     // a mix that also shows a message box.
                     if (validDataName == "")
                     {
-                        parent.disstatue("P5" + this.p0dqcg);
+                        parent.disstatus("P5" + this.dqcg);
                         dqt += " P5 ";
                     }
                     else
                     {
                         if (invalidDataName == "")
                         {
-                            parent.disstatue("P5" + this.p0dqsb);
+                            parent.disstatus("P5" + this.dqsb);
                             dqf += " P5 ";
                         }
                         else
                         {
-                            parent.disstatue("P5" + this.p0bfdqsb);
-                            MessageBox.Show(this.p0dqcg + ":" + invalidDataName + "\r\n" + this.p0dqsb + ":" + validDataName, tishi,
+                            parent.disstatus("P5" + this.bfdqsb);
+                            MessageBox.Show(this.dqcg + ":" + invalidDataName + "\r\n" + this.dqsb + ":" + validDataName, tishi,
                             MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                             dqf += " P5 ";
                         }
@@ -420,15 +420,15 @@ namespace 串口测试
                 }
                 else
                 {
-                    // A full block read reports p0dqcg for the whole page.
-                    parent.disstatue("P5" + this.p0dqcg);
+                    // A full block read reports dqcg for the whole page.
+                    parent.disstatus("P5" + this.dqcg);
                     dqt += " P5 ";
                 }
             }//对应if(mb.Open）
             else//无串口时
             {
                 Main parent = this.MdiParent as Main;
-                parent.disstatue("P5" + this.p0dqsb);
+                parent.disstatus("P5" + this.dqsb);
                 dqf += " P5 ";
             }
             mb.Close();
@@ -457,22 +457,22 @@ namespace 串口测试
                         {
                             if (ParaData7[i].dispformat / 128 == 1)
                             {
-                                ParaData7[i].currentvlaue = usValue[i].ToString("X");
+                                ParaData7[i].currentvalue = usValue[i].ToString("X");
                             }
                             else
                             {
-                                ParaData7[i].currentvlaue = usValue[i].ToString();
+                                ParaData7[i].currentvalue = usValue[i].ToString();
                             }
                         }
                         else if (ParaData7[i].dispformat % 128 == 1)
                         {
                             if (ParaData7[i].dispformat / 128 == 1)
                             {
-                                ParaData7[i].currentvlaue = ((short)usValue[i]).ToString("X");
+                                ParaData7[i].currentvalue = ((short)usValue[i]).ToString("X");
                             }
                             else
                             {
-                                ParaData7[i].currentvlaue = ((short)usValue[i]).ToString();
+                                ParaData7[i].currentvalue = ((short)usValue[i]).ToString();
                             }
 
                         }
@@ -480,11 +480,11 @@ namespace 串口测试
                         {
                             if (ParaData7[i].dispformat / 128 == 1)
                             {
-                                ParaData7[i].currentvlaue = usValue[i].ToString("X");
+                                ParaData7[i].currentvalue = usValue[i].ToString("X");
                             }
                             else
                             {
-                                ParaData7[i].currentvlaue = usValue[i].ToString();
+                                ParaData7[i].currentvalue = usValue[i].ToString();
                             }
 
                         }
@@ -495,7 +495,7 @@ namespace 串口测试
                     // comparison or colouring here.
                     foreach (DataRow dr in databaseDataSet6.Tables[0].Rows)
                     {
-                        dr[3] = ParaData7[j].currentvlaue.ToString();
+                        dr[3] = ParaData7[j].currentvalue.ToString();
                         string dizhi = dgv_P07.Rows[j].Cells[1].Value.ToString();
                         string leixing = dgv_P07.Columns[3].DataPropertyName;
                         string ziduan = dgv_P07.Rows[j].Cells[3].Value.ToString();
@@ -575,22 +575,22 @@ namespace 串口测试
                     {
                         if (ParaData81[i].dispformat / 128 == 1)
                         {
-                            ParaData81[i].currentvlaue = usValue[i].ToString("X");
+                            ParaData81[i].currentvalue = usValue[i].ToString("X");
                         }
                         else
                         {
-                            ParaData81[i].currentvlaue = usValue[i].ToString(); 
+                            ParaData81[i].currentvalue = usValue[i].ToString(); 
                         }
                     }
                     else if (ParaData81[i].dispformat % 128 == 1)
                     {
                         if (ParaData81[i].dispformat / 128 == 1)
                         {
-                            ParaData81[i].currentvlaue = ((short)usValue[i]).ToString("X");
+                            ParaData81[i].currentvalue = ((short)usValue[i]).ToString("X");
                         }
                         else
                         {
-                            ParaData81[i].currentvlaue = ((short)usValue[i]).ToString();
+                            ParaData81[i].currentvalue = ((short)usValue[i]).ToString();
                         }
 
                     }
@@ -598,11 +598,11 @@ namespace 串口测试
                     {
                         if (ParaData81[i].dispformat / 128 == 1)
                         {
-                            ParaData81[i].currentvlaue = usValue[i].ToString("X");
+                            ParaData81[i].currentvalue = usValue[i].ToString("X");
                         }
                         else
                         {
-                            ParaData81[i].currentvlaue = usValue[i].ToString(); 
+                            ParaData81[i].currentvalue = usValue[i].ToString(); 
                         }
 
                     }
@@ -614,7 +614,7 @@ namespace 串口测试
                 // with ParaData81[j].
                 foreach (DataRow dr in dataSet8.Tables[0].Rows)
                 {
-                    dr[3] = ParaData81[j].currentvlaue.ToString();
+                    dr[3] = ParaData81[j].currentvalue.ToString();
                     string dizhi = dataGridView2.Rows[j].Cells[1].Value.ToString();
                     string leixing = dataGridView2.Columns[3].DataPropertyName;
                     string ziduan = dataGridView2.Rows[j].Cells[3].Value.ToString();
@@ -697,20 +697,20 @@ namespace 串口测试
                     // or dqf.
                     if (validDataName == "")
                     {
-                        parent.disstatue("P8" + this.p0dqcg);
+                        parent.disstatus("P8" + this.dqcg);
                         dqt += " P8 ";
                     }
                     else
                     {
                         if (invalidDataName == "")
                         {
-                            parent.disstatue("P8" + this.p0dqsb);
+                            parent.disstatus("P8" + this.dqsb);
                             dqf += " P8 ";
                         }
                         else
                         {
-                            parent.disstatue("P8" + this.p0bfdqsb);
-                            MessageBox.Show(this.p0dqcg + ":" + invalidDataName + "\r\n" + this.p0dqsb + ":" + validDataName, tishi,
+                            parent.disstatus("P8" + this.bfdqsb);
+                            MessageBox.Show(this.dqcg + ":" + invalidDataName + "\r\n" + this.dqsb + ":" + validDataName, tishi,
                             MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                             dqf += " P8 ";
                         }
@@ -718,17 +718,17 @@ namespace 串口测试
                 }
                 else
                 {
-                    parent.disstatue("P8" + this.p0dqcg);
+                    parent.disstatus("P8" + this.dqcg);
                     dqt += " P8 ";
 
                 }
             }//对应if(mb.Open）
             else//无串口时
             {
-                // If the port cannot be opened, P8 is reported as p0dqsb and added to dqf with
+                // If the port cannot be opened, P8 is reported as dqsb and added to dqf with
                 // nothing read.
                 Main parent = this.MdiParent as Main;
-                parent.disstatue("P8" + this.p0dqsb);
+                parent.disstatus("P8" + this.dqsb);
                 dqf += " P8 ";
             }
             mb.Close();

@@ -543,11 +543,11 @@ namespace 串口测试
                 {
                     DataRow dr = dt.Rows[j];
                     ParaData[i].defaultvalue = dr[2].ToString();
-                    ParaData[i].currentvlaue = dr[3].ToString();
+                    ParaData[i].currentvalue = dr[3].ToString();
                     ParaData[i].filevalue = dr[4].ToString();
                     ParaData[i].minvalue = int.Parse(dr[5].ToString());
                     ParaData[i].maxvalue = int.Parse(dr[6].ToString());
-                    ParaData[i].declear = dr[8].ToString();
+                    ParaData[i].description = dr[8].ToString();
                     ParaData[i].name = dr[0].ToString();
                     ParaData[i].address = dr[1].ToString();
                     ParaData[i].operation = short.Parse(dr[9].ToString());
@@ -566,11 +566,11 @@ namespace 串口测试
                 {
                     DataRow dr = dt.Rows[j];
                     ParaData[i].defaultvalue = dr["默认值"].ToString();
-                    ParaData[i].currentvlaue = dr["当前值"].ToString();
+                    ParaData[i].currentvalue = dr["当前值"].ToString();
                     ParaData[i].filevalue = dr["文件数据"].ToString();
                     ParaData[i].minvalue = int.Parse(dr["最小值"].ToString());
                     ParaData[i].maxvalue = int.Parse(dr["最大值"].ToString());
-                    ParaData[i].declear = dr["参数说明"].ToString();
+                    ParaData[i].description = dr["参数说明"].ToString();
                     ParaData[i].name = dr["名称"].ToString();
                     ParaData[i].address = dr["地址"].ToString();
                     ParaData[i].operation = short.Parse(dr["权限"].ToString());
@@ -588,11 +588,11 @@ namespace 串口测试
                 row[0] = ParaData[i].name;
                 row[1] = ParaData[i].address;
                 row[2] = ParaData[i].defaultvalue;
-                row[3] = ParaData[i].currentvlaue;
+                row[3] = ParaData[i].currentvalue;
                 row[4] = ParaData[i].filevalue;
                 row[5] = ParaData[i].minvalue;
                 row[6] = ParaData[i].maxvalue;
-                row[7] = ParaData[i].declear;
+                row[7] = ParaData[i].description;
 
                 i++;
 
@@ -618,11 +618,11 @@ namespace 串口测试
                 {
                     DataRow dr = dt.Rows[j];
                     ParaData1[i].defaultvalue = dr["默认值"].ToString();
-                    ParaData1[i].currentvlaue = dr["当前值"].ToString();
+                    ParaData1[i].currentvalue = dr["当前值"].ToString();
                     ParaData1[i].filevalue = dr["文件数据"].ToString();
                     ParaData1[i].minvalue = int.Parse(dr["最小值"].ToString());
                     ParaData1[i].maxvalue = int.Parse(dr["最大值"].ToString());
-                    ParaData1[i].declear = dr["参数说明"].ToString();
+                    ParaData1[i].description = dr["参数说明"].ToString();
                     ParaData1[i].name = dr["名称"].ToString();
                     ParaData1[i].address = dr["地址"].ToString();
                     ParaData1[i].operation = short.Parse(dr["权限"].ToString());
@@ -639,11 +639,11 @@ namespace 串口测试
                 {
                     DataRow dr = dt.Rows[j];
                     ParaData1[i].defaultvalue = dr["默认值"].ToString();
-                    ParaData1[i].currentvlaue = dr["当前值"].ToString();
+                    ParaData1[i].currentvalue = dr["当前值"].ToString();
                     ParaData1[i].filevalue = dr["文件数据"].ToString();
                     ParaData1[i].minvalue = int.Parse(dr["最小值"].ToString());
                     ParaData1[i].maxvalue = int.Parse(dr["最大值"].ToString());
-                    ParaData1[i].declear = dr["参数说明"].ToString();
+                    ParaData1[i].description = dr["参数说明"].ToString();
                     ParaData1[i].name = dr["名称"].ToString();
                     ParaData1[i].address = dr["地址"].ToString();
                     ParaData1[i].operation = short.Parse(dr["权限"].ToString());
@@ -657,11 +657,11 @@ namespace 串口测试
                 row[0] = ParaData1[i].name;
                 row[1] = ParaData1[i].address;
                 row[2] = ParaData1[i].defaultvalue;
-                row[3] = ParaData1[i].currentvlaue;
+                row[3] = ParaData1[i].currentvalue;
                 row[4] = ParaData1[i].filevalue;
                 row[5] = ParaData1[i].minvalue;
                 row[6] = ParaData1[i].maxvalue;
-                row[7] = ParaData1[i].declear;
+                row[7] = ParaData1[i].description;
 
                 i++;
             }

@@ -31,14 +31,14 @@ namespace 串口测试
                 {
                     DataRow screw = dt2.Rows[j];
                     ParaData2[i].defaultvalue = screw["默认值"].ToString();
-                    ParaData2[i].currentvlaue = screw["当前值"].ToString();
+                    ParaData2[i].currentvalue = screw["当前值"].ToString();
                     ParaData2[i].filevalue = screw["文件数据"].ToString();
                     // The min and max columns must parse as int, and permission and data type as
                     // short; an empty or non-numeric cell throws FormatException and stops the
                     // load partway, leaving earlier entries updated.
                     ParaData2[i].minvalue = int.Parse(screw["最小值"].ToString());
                     ParaData2[i].maxvalue = int.Parse(screw["最大值"].ToString());
-                    ParaData2[i].declear = screw["参数说明"].ToString();
+                    ParaData2[i].description = screw["参数说明"].ToString();
                     ParaData2[i].name = screw["名称"].ToString();
                     ParaData2[i].address = screw["地址"].ToString();
                     ParaData2[i].operation = short.Parse(screw["权限"].ToString());
@@ -58,11 +58,11 @@ namespace 串口测试
                 {
                     DataRow screw = dt2.Rows[j];
                     ParaData2[i].defaultvalue = screw["默认值"].ToString();
-                    ParaData2[i].currentvlaue = screw["当前值"].ToString();
+                    ParaData2[i].currentvalue = screw["当前值"].ToString();
                     ParaData2[i].filevalue = screw["文件数据"].ToString();
                     ParaData2[i].minvalue = int.Parse(screw["最小值"].ToString());
                     ParaData2[i].maxvalue = int.Parse(screw["最大值"].ToString());
-                    ParaData2[i].declear = screw["参数说明"].ToString();
+                    ParaData2[i].description = screw["参数说明"].ToString();
                     ParaData2[i].name = screw["名称"].ToString();
                     ParaData2[i].address = screw["地址"].ToString();
                     ParaData2[i].operation = short.Parse(screw["权限"].ToString());
@@ -80,11 +80,11 @@ namespace 串口测试
                 screw[0] = ParaData2[i].name;
                 screw[1] = ParaData2[i].address;
                 screw[2] = ParaData2[i].defaultvalue;
-                screw[3] = ParaData2[i].currentvlaue;
+                screw[3] = ParaData2[i].currentvalue;
                 screw[4] = ParaData2[i].filevalue;
                 screw[5] = ParaData2[i].minvalue;
                 screw[6] = ParaData2[i].maxvalue;
-                screw[7] = ParaData2[i].declear;
+                screw[7] = ParaData2[i].description;
                 i++;
             }
         }
@@ -107,11 +107,11 @@ namespace 串口测试
                 {
                     DataRow screw = dt3.Rows[j];
                     ParaData3[i].defaultvalue = screw["默认值"].ToString();
-                    ParaData3[i].currentvlaue = screw["当前值"].ToString();
+                    ParaData3[i].currentvalue = screw["当前值"].ToString();
                     ParaData3[i].filevalue = screw["文件数据"].ToString();
                     ParaData3[i].minvalue = int.Parse(screw["最小值"].ToString());
                     ParaData3[i].maxvalue = int.Parse(screw["最大值"].ToString());
-                    ParaData3[i].declear = screw["参数说明"].ToString();
+                    ParaData3[i].description = screw["参数说明"].ToString();
                     ParaData3[i].name = screw["名称"].ToString();
                     ParaData3[i].address = screw["地址"].ToString();
                     ParaData3[i].operation = short.Parse(screw["权限"].ToString());
@@ -131,11 +131,11 @@ namespace 串口测试
                 {
                     DataRow screw = dt3.Rows[j];
                     ParaData3[i].defaultvalue = screw["默认值"].ToString();
-                    ParaData3[i].currentvlaue = screw["当前值"].ToString();
+                    ParaData3[i].currentvalue = screw["当前值"].ToString();
                     ParaData3[i].filevalue = screw["文件数据"].ToString();
                     ParaData3[i].minvalue = int.Parse(screw["最小值"].ToString());
                     ParaData3[i].maxvalue = int.Parse(screw["最大值"].ToString());
-                    ParaData3[i].declear = screw["参数说明"].ToString();
+                    ParaData3[i].description = screw["参数说明"].ToString();
                     ParaData3[i].name = screw["名称"].ToString();
                     ParaData3[i].address = screw["地址"].ToString();
                     ParaData3[i].operation = short.Parse(screw["权限"].ToString());
@@ -154,11 +154,11 @@ namespace 串口测试
                 screw[0] = ParaData3[i].name;
                 screw[1] = ParaData3[i].address;
                 screw[2] = ParaData3[i].defaultvalue;
-                screw[3] = ParaData3[i].currentvlaue;
+                screw[3] = ParaData3[i].currentvalue;
                 screw[4] = ParaData3[i].filevalue;
                 screw[5] = ParaData3[i].minvalue;
                 screw[6] = ParaData3[i].maxvalue;
-                screw[7] = ParaData3[i].declear;
+                screw[7] = ParaData3[i].description;
                 i++;
             }
         }
@@ -181,11 +181,11 @@ namespace 串口测试
                 {
                     DataRow screw = dt4.Rows[j];
                     ParaData4[i].defaultvalue = screw["默认值"].ToString();
-                    ParaData4[i].currentvlaue = screw["当前值"].ToString();
+                    ParaData4[i].currentvalue = screw["当前值"].ToString();
                     ParaData4[i].filevalue = screw["文件数据"].ToString();
                     ParaData4[i].minvalue = int.Parse(screw["最小值"].ToString());
                     ParaData4[i].maxvalue = int.Parse(screw["最大值"].ToString());
-                    ParaData4[i].declear = screw["参数说明"].ToString();
+                    ParaData4[i].description = screw["参数说明"].ToString();
                     ParaData4[i].name = screw["名称"].ToString();
                     ParaData4[i].address = screw["地址"].ToString();
                     ParaData4[i].operation = short.Parse(screw["权限"].ToString());
@@ -205,11 +205,11 @@ namespace 串口测试
                 {
                     DataRow screw = dt4.Rows[j];
                     ParaData4[i].defaultvalue = screw["默认值"].ToString();
-                    ParaData4[i].currentvlaue = screw["当前值"].ToString();
+                    ParaData4[i].currentvalue = screw["当前值"].ToString();
                     ParaData4[i].filevalue = screw["文件数据"].ToString();
                     ParaData4[i].minvalue = int.Parse(screw["最小值"].ToString());
                     ParaData4[i].maxvalue = int.Parse(screw["最大值"].ToString());
-                    ParaData4[i].declear = screw["参数说明"].ToString();
+                    ParaData4[i].description = screw["参数说明"].ToString();
                     ParaData4[i].name = screw["名称"].ToString();
                     ParaData4[i].address = screw["地址"].ToString();
                     ParaData4[i].operation = short.Parse(screw["权限"].ToString());
@@ -225,11 +225,11 @@ namespace 串口测试
                 screw[0] = ParaData4[i].name;
                 screw[1] = ParaData4[i].address;
                 screw[2] = ParaData4[i].defaultvalue;
-                screw[3] = ParaData4[i].currentvlaue;
+                screw[3] = ParaData4[i].currentvalue;
                 screw[4] = ParaData4[i].filevalue;
                 screw[5] = ParaData4[i].minvalue;
                 screw[6] = ParaData4[i].maxvalue;
-                screw[7] = ParaData4[i].declear;
+                screw[7] = ParaData4[i].description;
                 i++;
             }
         }
@@ -252,11 +252,11 @@ namespace 串口测试
                 {
                     DataRow screw = dt5.Rows[j];
                     ParaData5[i].defaultvalue = screw["默认值"].ToString();
-                    ParaData5[i].currentvlaue = screw["当前值"].ToString();
+                    ParaData5[i].currentvalue = screw["当前值"].ToString();
                     ParaData5[i].filevalue = screw["文件数据"].ToString();
                     ParaData5[i].minvalue = int.Parse(screw["最小值"].ToString());
                     ParaData5[i].maxvalue = int.Parse(screw["最大值"].ToString());
-                    ParaData5[i].declear = screw["参数说明"].ToString();
+                    ParaData5[i].description = screw["参数说明"].ToString();
                     ParaData5[i].name = screw["名称"].ToString();
                     ParaData5[i].address = screw["地址"].ToString();
                     ParaData5[i].operation = short.Parse(screw["权限"].ToString());
@@ -276,11 +276,11 @@ namespace 串口测试
                 {
                     DataRow screw = dt5.Rows[j];
                     ParaData5[i].defaultvalue = screw["默认值"].ToString();
-                    ParaData5[i].currentvlaue = screw["当前值"].ToString();
+                    ParaData5[i].currentvalue = screw["当前值"].ToString();
                     ParaData5[i].filevalue = screw["文件数据"].ToString();
                     ParaData5[i].minvalue = int.Parse(screw["最小值"].ToString());
                     ParaData5[i].maxvalue = int.Parse(screw["最大值"].ToString());
-                    ParaData5[i].declear = screw["参数说明"].ToString();
+                    ParaData5[i].description = screw["参数说明"].ToString();
                     ParaData5[i].name = screw["名称"].ToString();
                     ParaData5[i].address = screw["地址"].ToString();
                     ParaData5[i].operation = short.Parse(screw["权限"].ToString());
@@ -297,11 +297,11 @@ namespace 串口测试
                 screw[0] = ParaData5[i].name;
                 screw[1] = ParaData5[i].address;
                 screw[2] = ParaData5[i].defaultvalue;
-                screw[3] = ParaData5[i].currentvlaue;
+                screw[3] = ParaData5[i].currentvalue;
                 screw[4] = ParaData5[i].filevalue;
                 screw[5] = ParaData5[i].minvalue;
                 screw[6] = ParaData5[i].maxvalue;
-                screw[7] = ParaData5[i].declear;
+                screw[7] = ParaData5[i].description;
                 i++;
             }
         }
@@ -325,11 +325,11 @@ namespace 串口测试
                 {
                     DataRow screw = dt6.Rows[j];
                     ParaData7[i].defaultvalue = screw["默认值"].ToString();
-                    ParaData7[i].currentvlaue = screw["当前值"].ToString();
+                    ParaData7[i].currentvalue = screw["当前值"].ToString();
                     ParaData7[i].filevalue = screw["文件数据"].ToString();
                     ParaData7[i].minvalue = int.Parse(screw["最小值"].ToString());
                     ParaData7[i].maxvalue = int.Parse(screw["最大值"].ToString());
-                    ParaData7[i].declear = screw["参数说明"].ToString();
+                    ParaData7[i].description = screw["参数说明"].ToString();
                     ParaData7[i].name = screw["名称"].ToString();
                     ParaData7[i].address = screw["地址"].ToString();
                     ParaData7[i].operation = short.Parse(screw["权限"].ToString());
@@ -349,11 +349,11 @@ namespace 串口测试
                 {
                     DataRow screw = dt6.Rows[j];
                     ParaData7[i].defaultvalue = screw["默认值"].ToString();
-                    ParaData7[i].currentvlaue = screw["当前值"].ToString();
+                    ParaData7[i].currentvalue = screw["当前值"].ToString();
                     ParaData7[i].filevalue = screw["文件数据"].ToString();
                     ParaData7[i].minvalue = int.Parse(screw["最小值"].ToString());
                     ParaData7[i].maxvalue = int.Parse(screw["最大值"].ToString());
-                    ParaData7[i].declear = screw["参数说明"].ToString();
+                    ParaData7[i].description = screw["参数说明"].ToString();
                     ParaData7[i].name = screw["名称"].ToString();
                     ParaData7[i].address = screw["地址"].ToString();
                     ParaData7[i].operation = short.Parse(screw["权限"].ToString());
@@ -371,11 +371,11 @@ namespace 串口测试
                 screw[0] = ParaData7[i].name;
                 screw[1] = ParaData7[i].address;
                 screw[2] = ParaData7[i].defaultvalue;
-                screw[3] = ParaData7[i].currentvlaue;
+                screw[3] = ParaData7[i].currentvalue;
                 screw[4] = ParaData7[i].filevalue;
                 screw[5] = ParaData7[i].minvalue;
                 screw[6] = ParaData7[i].maxvalue;
-                screw[7] = ParaData7[i].declear;
+                screw[7] = ParaData7[i].description;
                 i++;
             }
         }
@@ -399,11 +399,11 @@ namespace 串口测试
                 {
                     DataRow screw = dt7.Rows[j];
                     ParaData8[i].defaultvalue = screw["默认值"].ToString();
-                    ParaData8[i].currentvlaue = screw["当前值"].ToString();
+                    ParaData8[i].currentvalue = screw["当前值"].ToString();
                     ParaData8[i].filevalue = screw["文件数据"].ToString();
                     ParaData8[i].minvalue = int.Parse(screw["最小值"].ToString());
                     ParaData8[i].maxvalue = int.Parse(screw["最大值"].ToString());
-                    ParaData8[i].declear = screw["参数说明"].ToString();
+                    ParaData8[i].description = screw["参数说明"].ToString();
                     ParaData8[i].name = screw["名称"].ToString();
                     ParaData8[i].address = screw["地址"].ToString();
                     ParaData8[i].operation = short.Parse(screw["权限"].ToString());
@@ -423,11 +423,11 @@ namespace 串口测试
                 {
                     DataRow screw = dt7.Rows[j];
                     ParaData8[i].defaultvalue = screw["默认值"].ToString();
-                    ParaData8[i].currentvlaue = screw["当前值"].ToString();
+                    ParaData8[i].currentvalue = screw["当前值"].ToString();
                     ParaData8[i].filevalue = screw["文件数据"].ToString();
                     ParaData8[i].minvalue = int.Parse(screw["最小值"].ToString());
                     ParaData8[i].maxvalue = int.Parse(screw["最大值"].ToString());
-                    ParaData8[i].declear = screw["参数说明"].ToString();
+                    ParaData8[i].description = screw["参数说明"].ToString();
                     ParaData8[i].name = screw["名称"].ToString();
                     ParaData8[i].address = screw["地址"].ToString();
                     ParaData8[i].operation = short.Parse(screw["权限"].ToString());
@@ -443,11 +443,11 @@ namespace 串口测试
                 screw[0] = ParaData8[i].name;
                 screw[1] = ParaData8[i].address;
                 screw[2] = ParaData8[i].defaultvalue;
-                screw[3] = ParaData8[i].currentvlaue;
+                screw[3] = ParaData8[i].currentvalue;
                 screw[4] = ParaData8[i].filevalue;
                 screw[5] = ParaData8[i].minvalue;
                 screw[6] = ParaData8[i].maxvalue;
-                screw[7] = ParaData8[i].declear;
+                screw[7] = ParaData8[i].description;
                 i++;
             }
 
@@ -472,11 +472,11 @@ namespace 串口测试
                 {
                     DataRow screw = dt8.Rows[j];
                     ParaData81[i].defaultvalue = screw["默认值"].ToString();
-                    ParaData81[i].currentvlaue = screw["当前值"].ToString();
+                    ParaData81[i].currentvalue = screw["当前值"].ToString();
                     ParaData81[i].filevalue = screw["文件数据"].ToString();
                     ParaData81[i].minvalue = int.Parse(screw["最小值"].ToString());
                     ParaData81[i].maxvalue = int.Parse(screw["最大值"].ToString());
-                    ParaData81[i].declear = screw["参数说明"].ToString();
+                    ParaData81[i].description = screw["参数说明"].ToString();
                     ParaData81[i].name = screw["名称"].ToString();
                     ParaData81[i].address = screw["地址"].ToString();
                     ParaData81[i].operation = short.Parse(screw["权限"].ToString());
@@ -496,11 +496,11 @@ namespace 串口测试
                 {
                     DataRow screw = dt8.Rows[j];
                     ParaData81[i].defaultvalue = screw["默认值"].ToString();
-                    ParaData81[i].currentvlaue = screw["当前值"].ToString();
+                    ParaData81[i].currentvalue = screw["当前值"].ToString();
                     ParaData81[i].filevalue = screw["文件数据"].ToString();
                     ParaData81[i].minvalue = int.Parse(screw["最小值"].ToString());
                     ParaData81[i].maxvalue = int.Parse(screw["最大值"].ToString());
-                    ParaData81[i].declear = screw["参数说明"].ToString();
+                    ParaData81[i].description = screw["参数说明"].ToString();
                     ParaData81[i].name = screw["名称"].ToString();
                     ParaData81[i].address = screw["地址"].ToString();
                     ParaData81[i].operation = short.Parse(screw["权限"].ToString());
@@ -517,11 +517,11 @@ namespace 串口测试
                 screw[0] = ParaData81[i].name;
                 screw[1] = ParaData81[i].address;
                 screw[2] = ParaData81[i].defaultvalue;
-                screw[3] = ParaData81[i].currentvlaue;
+                screw[3] = ParaData81[i].currentvalue;
                 screw[4] = ParaData81[i].filevalue;
                 screw[5] = ParaData81[i].minvalue;
                 screw[6] = ParaData81[i].maxvalue;
-                screw[7] = ParaData81[i].declear;
+                screw[7] = ParaData81[i].description;
                 i++;
             }
 
@@ -529,7 +529,7 @@ namespace 串口测试
 
         /// <summary>
         /// Rebuilds ParaDataAll from every row of dt using column positions rather than names.
-        /// Column 7 is skipped here; declear is taken from column 8, operation from 9, data type
+        /// Column 7 is skipped here; description is taken from column 8, operation from 9, data type
         /// from 10, and column 11 goes into wenjian. Reordering dt's columns breaks this mapping.
         /// </summary>
         private void SetRowsall()
@@ -542,13 +542,13 @@ namespace 串口测试
                 ParaDataAll[j].name = screw[0].ToString();
                 ParaDataAll[j].address = screw[1].ToString();
                 ParaDataAll[j].defaultvalue = screw[2].ToString();
-                ParaDataAll[j].currentvlaue = screw[3].ToString();
+                ParaDataAll[j].currentvalue = screw[3].ToString();
                 ParaDataAll[j].filevalue = screw[4].ToString();
                 // Columns 5, 6, 9 and 10 must hold numeric text; an empty cell throws and leaves
                 // the arrays partly refreshed.
                 ParaDataAll[j].minvalue = int.Parse(screw[5].ToString());
                 ParaDataAll[j].maxvalue = int.Parse(screw[6].ToString());
-                ParaDataAll[j].declear = screw[8].ToString();
+                ParaDataAll[j].description = screw[8].ToString();
                 ParaDataAll[j].operation = short.Parse(screw[9].ToString());
                 ParaDataAll[j].dispformat = short.Parse(screw[10].ToString());
                 wenjian[j] = screw[11].ToString();

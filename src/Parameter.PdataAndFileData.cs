@@ -18,13 +18,13 @@ namespace 串口测试
         public struct Pdata
             {
                 public string defaultvalue;                     //默认值
-                public string currentvlaue;                     //当前值
+                public string currentvalue;                     //当前值
                 public string filevalue;                        //文件值
                 public int minvalue;                            //最小值
                 public int maxvalue;                            //最大值
                 public short operation;                         //读写权
                 public short dispformat;                        //显示格式
-                public string declear;                          //参数名称
+                public string description;                      //参数说明
                 public string address;
                 public string name;
             }
@@ -32,13 +32,13 @@ namespace 串口测试
         {
 
             public string defaultvalue;                     //默认值
-            public int currentvlaue;                        //当前值
+            public int currentvalue;                        //当前值
             public int filevalue;                           //文件值
             public int minvalue;                            //最小值
             public int maxvalue;                            //最大值
             public short operation;                         //读写权
             public short dispformat;                        //显示格式
-            public string declear;                          //参数名称
+            public string description;                      //参数说明
             public string address;
             public string name;
         }

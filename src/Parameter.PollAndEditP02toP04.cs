@@ -121,11 +121,11 @@ namespace 串口测试
                                 {
                                     if (ParaData7[i].dispformat / 128 == 1)
                                     {
-                                        ParaData7[i].currentvlaue = (receiveData[i]).ToString("X");
+                                        ParaData7[i].currentvalue = (receiveData[i]).ToString("X");
                                     }
                                     else
                                     {
-                                        ParaData7[i].currentvlaue = receiveData[i].ToString();
+                                        ParaData7[i].currentvalue = receiveData[i].ToString();
                                     }
                                 }
                                 else if (ParaData7[i].dispformat % 128 == 1)//有符号数
@@ -136,22 +136,22 @@ namespace 串口测试
                                     // "FFFE".
                                     if(ParaData7[i].dispformat / 128 == 1) //显示十六进制 有符号数必须显示为带符号的十六进制显示出带负号的
                                     {
-                                        ParaData7[i].currentvlaue = ((short)receiveData[i]).ToString("X");
+                                        ParaData7[i].currentvalue = ((short)receiveData[i]).ToString("X");
                                     }
                                     else////显示十进制带符号的
                                     {
-                                        ParaData7[i].currentvlaue = ((short)receiveData[i]).ToString();
+                                        ParaData7[i].currentvalue = ((short)receiveData[i]).ToString();
                                     }
                                 }
                                 else//无符号数
                                 {
                                     if (ParaData7[i].dispformat / 128 == 1) //显示十六进制
                                     {
-                                        ParaData7[i].currentvlaue = (receiveData[i]).ToString("X");
+                                        ParaData7[i].currentvalue = (receiveData[i]).ToString("X");
                                     }
                                     else//显示十进制
                                     {
-                                        ParaData7[i].currentvlaue = receiveData[i].ToString();
+                                        ParaData7[i].currentvalue = receiveData[i].ToString();
                                     }
                                 }
                             }
@@ -161,13 +161,13 @@ namespace 串口测试
                             rowcount = 0;
                             foreach (DataRow row in databaseDataSet6.Tables[0].Rows)
                             {
-                                row[3] = ParaData7[rowcount].currentvlaue.ToString();
+                                row[3] = ParaData7[rowcount].currentvalue.ToString();
                                 rowcount++;
                             }
                             // Only works while this form is an MDI child of Main. Otherwise the
                             // cast fails.
                             Main mdi = (Main)MdiParent;
-                            mdi.disstatue("P7-->" + sjgxz + "......" + timecount.ToString());
+                            mdi.disstatus("P7-->" + sjgxz + "......" + timecount.ToString());
                             //如果报警状态，则显示出来
                             timer2_Tick(receiveData[22], e);
                         }
@@ -175,14 +175,14 @@ namespace 串口测试
                         {
                             ErrComTimes++;
                             Main mdi = (Main)MdiParent;
-                            mdi.disstatue("P7-->" + gxsjsb + "-->" + mb.modbusStatus);  
+                            mdi.disstatus("P7-->" + gxsjsb + "-->" + mb.modbusStatus);  
                         }
                     }
                     else
                     {
                         ErrComTimes++;
                         Main mdi = (Main)MdiParent;
-                        mdi.disstatue("P7-->" + gxsjsb + "-->" + mb.modbusStatus);  
+                        mdi.disstatus("P7-->" + gxsjsb + "-->" + mb.modbusStatus);  
                     }
                     // Closed after the alarm handling, because timer2_Tick reads the servo-on
                     // register through the port that is still open.
@@ -191,7 +191,7 @@ namespace 串口测试
                 else
                 {
                     Main mdi = (Main)MdiParent;
-                    mdi.disstatue("P7-->"+ sbcs + ErrComTimes.ToString() + "-->" + mb.modbusStatus);
+                    mdi.disstatus("P7-->"+ sbcs + ErrComTimes.ToString() + "-->" + mb.modbusStatus);
                     timer1.Enabled = false;
                 }
             }
@@ -215,44 +215,44 @@ namespace 串口测试
                                 {
                                     if (ParaData8[i].dispformat / 128 == 1)
                                     {
-                                        ParaData8[i].currentvlaue = (receiveData[i]).ToString("X");
+                                        ParaData8[i].currentvalue = (receiveData[i]).ToString("X");
                                     }
                                     else
                                     {
-                                        ParaData8[i].currentvlaue = receiveData[i].ToString();
+                                        ParaData8[i].currentvalue = receiveData[i].ToString();
                                     }
                                 }
                                 else if (ParaData8[i].dispformat % 128 == 1)//有符号数
                                 {
                                     if (ParaData8[i].dispformat / 128 == 1) //显示十六进制 有符号数必须显示为带符号的十六进制显示出带负号的
                                     {
-                                        ParaData8[i].currentvlaue = ((short)receiveData[i]).ToString("X");
+                                        ParaData8[i].currentvalue = ((short)receiveData[i]).ToString("X");
                                     }
                                     else////显示十进制带符号的
                                     {
-                                        ParaData8[i].currentvlaue = ((short)receiveData[i]).ToString();
+                                        ParaData8[i].currentvalue = ((short)receiveData[i]).ToString();
                                     }
                                 }
                                 else//无符号数
                                 {
                                     if (ParaData8[i].dispformat / 128 == 1) //显示十六进制
                                     {
-                                        ParaData8[i].currentvlaue = (receiveData[i]).ToString("X");
+                                        ParaData8[i].currentvalue = (receiveData[i]).ToString("X");
                                     }
                                     else//显示十进制
                                     {
-                                        ParaData8[i].currentvlaue = receiveData[i].ToString();
+                                        ParaData8[i].currentvalue = receiveData[i].ToString();
                                     }
                                 }
                             }
                             rowcount = 0;
                             foreach (DataRow row in databaseDataSet7.Tables[0].Rows)
                             {
-                                row[3] = ParaData8[rowcount].currentvlaue.ToString();
+                                row[3] = ParaData8[rowcount].currentvalue.ToString();
                                 rowcount++;
                             }
                             Main mdi = (Main)MdiParent;
-                            mdi.disstatue("P8-->" + sjgxz + "......" + timecount.ToString()); 
+                            mdi.disstatus("P8-->" + sjgxz + "......" + timecount.ToString()); 
                             //显示伺服に対する操作状态
                             if (receiveData[0] == 0)
                             {
@@ -269,7 +269,7 @@ namespace 串口测试
                         {
                             ErrComTimes++;
                             Main mdi = (Main)MdiParent;
-                            mdi.disstatue("P8-->" + gxsjsb + "-->" + mb.modbusStatus); 
+                            mdi.disstatus("P8-->" + gxsjsb + "-->" + mb.modbusStatus); 
                         }
                         //-------------------------------------------显示警报信息
                         ushort[] tmp=new ushort[1];
@@ -309,14 +309,14 @@ namespace 串口测试
                     {
                         ErrComTimes++;
                         Main mdi = (Main)MdiParent;
-                        mdi.disstatue("P8-->" + gxsjsb + "-->" + mb.modbusStatus); 
+                        mdi.disstatus("P8-->" + gxsjsb + "-->" + mb.modbusStatus); 
                     }
                     mb.Close();
                 }
                 else
                 {
                     Main mdi = (Main)MdiParent;
-                    mdi.disstatue("P8-->" + sbcs + ErrComTimes.ToString() + "-->" + mb.modbusStatus);
+                    mdi.disstatus("P8-->" + sbcs + ErrComTimes.ToString() + "-->" + mb.modbusStatus);
                     timer1.Enabled = false;
                 }
             }
@@ -502,7 +502,7 @@ namespace 串口测试
                         else cell.Value = preEditValue;
 
                         Main mdi = (Main)MdiParent;
-                        mdi.disstatue(ParaName + "-->" + zdjcq);
+                        mdi.disstatus(ParaName + "-->" + zdjcq);
 
                         return;
                     }
@@ -513,7 +513,7 @@ namespace 串口测试
                          || writeValue > ParaData2[cell.RowIndex].maxvalue)
                     {
                         Main mdi = (Main)MdiParent;
-                        mdi.disstatue(ParaName + "-->" + szzccfw);
+                        mdi.disstatus(ParaName + "-->" + szzccfw);
                         if (ParaData2[cell.RowIndex].dispformat / 128 == 1)//恢复原来数据，否则后续逻辑会出错
                             cell.Value = preEditValue.ToString("X");
                         else cell.Value = preEditValue;
@@ -555,12 +555,12 @@ namespace 串口测试
                                     cell.Value = writeValue;
 
                                 Main mdi = (Main)MdiParent;
-                                mdi.disstatue(ParaName + "-->" + szjcqcg + "-->" + mb.modbusStatus);
+                                mdi.disstatus(ParaName + "-->" + szjcqcg + "-->" + mb.modbusStatus);
                             }
                             else
                             {
                                 Main mdi = (Main)MdiParent;
-                                mdi.disstatue(ParaName + "-->" + dqjcqsb + "-->" + mb.modbusStatus);
+                                mdi.disstatus(ParaName + "-->" + dqjcqsb + "-->" + mb.modbusStatus);
                             }
                         }
                         else
@@ -570,7 +570,7 @@ namespace 串口测试
                             else cell.Value = preEditValue;
 
                             Main mdi = (Main)MdiParent;
-                            mdi.disstatue(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
+                            mdi.disstatus(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
                             mb.Close();
                             return;
                         }
@@ -582,7 +582,7 @@ namespace 串口测试
                         else cell.Value = preEditValue;
 
                         Main mdi = (Main)MdiParent;
-                        mdi.disstatue(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
+                        mdi.disstatus(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
                     }
                     // The whole group is reloaded after every write the drive took so all rows
                     // match the device again. A refused write returns above with the pre-edit value.
@@ -599,7 +599,7 @@ namespace 串口测试
                     else cell.Value = preEditValue;
 
                     Main mdi = (Main)MdiParent;
-                    mdi.disstatue(ParaName + "-->" + sjwx);
+                    mdi.disstatus(ParaName + "-->" + sjwx);
                 }
             }
             // A format change in column 4 recolors the table and redraws the current row's value.
@@ -645,7 +645,7 @@ namespace 串口测试
                 {
                     e.Cancel = true;
                     Main mdi = (Main)MdiParent;
-                    mdi.disstatue(ParaName + "-->" + sjwx);
+                    mdi.disstatus(ParaName + "-->" + sjwx);
                 }
             }
         }
@@ -677,7 +677,7 @@ namespace 串口测试
                 {
                     e.Cancel = true;
                     Main mdi = (Main)MdiParent;
-                    mdi.disstatue(ParaName + "-->" + sjwx);
+                    mdi.disstatus(ParaName + "-->" + sjwx);
                 }
             }
         }
@@ -721,7 +721,7 @@ namespace 串口测试
                         else cell.Value = preEditValue;
 
                         Main mdi = (Main)MdiParent;
-                        mdi.disstatue(ParaName + "-->" + zdjcq);
+                        mdi.disstatus(ParaName + "-->" + zdjcq);
 
                         return;
                     }
@@ -731,7 +731,7 @@ namespace 串口测试
                          || writeValue > ParaData3[cell.RowIndex].maxvalue)
                     {
                         Main mdi = (Main)MdiParent;
-                        mdi.disstatue(ParaName + "-->" + szzccfw);
+                        mdi.disstatus(ParaName + "-->" + szzccfw);
                         if (ParaData3[cell.RowIndex].dispformat / 128 == 1)//恢复原来数据，否则后续逻辑会出错
                             cell.Value = preEditValue.ToString("X");
                         else cell.Value = preEditValue;
@@ -771,12 +771,12 @@ namespace 串口测试
                                     cell.Value = writeValue;
 
                                 Main mdi = (Main)MdiParent;
-                                mdi.disstatue(ParaName + "-->" + szjcqcg + "-->" + mb.modbusStatus);
+                                mdi.disstatus(ParaName + "-->" + szjcqcg + "-->" + mb.modbusStatus);
                             }
                             else
                             {
                                 Main mdi = (Main)MdiParent;
-                                mdi.disstatue(ParaName + "-->" + dqjcqsb + "-->" + mb.modbusStatus);
+                                mdi.disstatus(ParaName + "-->" + dqjcqsb + "-->" + mb.modbusStatus);
                             }
                         }
                         else
@@ -786,7 +786,7 @@ namespace 串口测试
                             else cell.Value = preEditValue;
 
                             Main mdi = (Main)MdiParent;
-                            mdi.disstatue(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
+                            mdi.disstatus(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
                             mb.Close();
                             return;
                         }
@@ -798,7 +798,7 @@ namespace 串口测试
                         else cell.Value = preEditValue;
 
                         Main mdi = (Main)MdiParent;
-                        mdi.disstatue(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
+                        mdi.disstatus(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
                     }
                     // Runs after a write the drive took or a failed open, so that importP03
                     // reloads with the port closed.
@@ -813,7 +813,7 @@ namespace 串口测试
                     else cell.Value = preEditValue;
 
                     Main mdi = (Main)MdiParent;
-                    mdi.disstatue(ParaName + "-->" + sjwx);
+                    mdi.disstatus(ParaName + "-->" + sjwx);
                 }
             }
             if (e.ColumnIndex == 4)//格式切换，如果数据写入则重新读取   
@@ -850,7 +850,7 @@ namespace 串口测试
                 {
                     e.Cancel = true;
                     Main mdi = (Main)MdiParent;
-                    mdi.disstatue(ParaName + "-->" + sjwx);
+                    mdi.disstatus(ParaName + "-->" + sjwx);
                 }
             }
         }
@@ -894,7 +894,7 @@ namespace 串口测试
                         else cell.Value = preEditValue;
 
                         Main mdi = (Main)MdiParent;
-                        mdi.disstatue(ParaName + "-->" + zdjcq);
+                        mdi.disstatus(ParaName + "-->" + zdjcq);
 
                         return;
                     }
@@ -903,7 +903,7 @@ namespace 串口测试
                          || writeValue > ParaData4[cell.RowIndex].maxvalue)
                     {
                         Main mdi = (Main)MdiParent;
-                        mdi.disstatue(ParaName + "-->" + szzccfw);
+                        mdi.disstatus(ParaName + "-->" + szzccfw);
                         if (ParaData4[cell.RowIndex].dispformat / 128 == 1)//恢复原来数据，否则后续逻辑会出错
                             cell.Value = preEditValue.ToString("X");
                         else cell.Value = preEditValue;
@@ -944,12 +944,12 @@ namespace 串口测试
                                     cell.Value = writeValue;
 
                                 Main mdi = (Main)MdiParent;
-                                mdi.disstatue(ParaName + "-->" + szjcqcg + "-->" + mb.modbusStatus);
+                                mdi.disstatus(ParaName + "-->" + szjcqcg + "-->" + mb.modbusStatus);
                             }
                             else
                             {
                                 Main mdi = (Main)MdiParent;
-                                mdi.disstatue(ParaName + "-->" + dqjcqsb + "-->" + mb.modbusStatus);
+                                mdi.disstatus(ParaName + "-->" + dqjcqsb + "-->" + mb.modbusStatus);
                             }
                         }
                         else
@@ -959,7 +959,7 @@ namespace 串口测试
                             else cell.Value = preEditValue;
 
                             Main mdi = (Main)MdiParent;
-                            mdi.disstatue(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
+                            mdi.disstatus(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
                             mb.Close();
                             return;
                         }
@@ -971,7 +971,7 @@ namespace 串口测试
                         else cell.Value = preEditValue;
 
                         Main mdi = (Main)MdiParent;
-                        mdi.disstatue(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
+                        mdi.disstatus(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
                     }
                     mb.Close();
                     //重新读所有参数
@@ -984,7 +984,7 @@ namespace 串口测试
                     else cell.Value = preEditValue;
 
                     Main mdi = (Main)MdiParent;
-                    mdi.disstatue(ParaName + "-->" + sjwx);
+                    mdi.disstatus(ParaName + "-->" + sjwx);
                 }
             }
             // A format change only redraws. No value is sent to the drive.

@@ -12,9 +12,9 @@ namespace 串口测试
             this.wjydk = "File is open";
             // The leading space separates this text from whatever is placed before it; the Chinese
             // texts have no leading space.
-            this.p0dqsb = " Read failed";
-            this.p0bfdqsb = " Partial read failure";
-            this.p0dqcg = " Read successfully";
+            this.dqsb = " Read failed";
+            this.bfdqsb = " Partial read failure";
+            this.dqcg = " Read successfully";
             this.tishi = "Prompt";
             this.chenggong = " Success!";
             this.shibai = " Fail!";
@@ -54,9 +54,9 @@ namespace 串口测试
             // This sets the same fields as PromptEN. Any field added to one method must be added
             // to the other, or it keeps the text of the language last shown.
             this.wjydk = "文件已打开";
-            this.p0dqsb = "读取失败";
-            this.p0bfdqsb = "部分读取失败";
-            this.p0dqcg = "读取成功";
+            this.dqsb = "读取失败";
+            this.bfdqsb = "部分读取失败";
+            this.dqcg = "读取成功";
             this.tishi = "提示";
             this.chenggong = "成功！";
             this.shibai = "失败！";

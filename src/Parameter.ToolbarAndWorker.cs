@@ -403,15 +403,15 @@ namespace 串口测试
                 // nothing failed, and both lists otherwise.
                 if (dqt == "")
                 {
-                    main.disstatue(dqf + p0dqsb);
+                    main.disstatus(dqf + dqsb);
                 }
                 else if (dqf == "")
                 {
-                    main.disstatue(dqt + p0dqcg);
+                    main.disstatus(dqt + dqcg);
                 }
                 else
                 {
-                    main.disstatue(dqf + p0dqsb + ", " + dqt + p0dqcg);
+                    main.disstatus(dqf + dqsb + ", " + dqt + dqcg);
                 }
                 
                 timer1.Enabled = true;
@@ -742,7 +742,7 @@ namespace 串口测试
         private void backgroundWorker1_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
             Main main = (Main)this.MdiParent;
-            main.disstatue(e.UserState.ToString());
+            main.disstatus(e.UserState.ToString());
         }
         /// <summary>
         /// Builds the 15 P00 values from column 4 and writes them with a single function 16 request

@@ -302,12 +302,12 @@ namespace 串口测试
                     f = (Main)(this.MdiParent);
                     // The status text joins the group label, the szjcqsb text and the Modbus
                     // status left by the failed send.
-                    f.disstatue("P0-->" + szjcqsb + "-->" + mb.modbusStatus);
+                    f.disstatus("P0-->" + szjcqsb + "-->" + mb.modbusStatus);
                     mb.Close();
                     return 0;
                 }
                 f = (Main)(this.MdiParent);
-                f.disstatue("P0-->" + szjcqsb + "-->" + mb.modbusStatus);
+                f.disstatus("P0-->" + szjcqsb + "-->" + mb.modbusStatus);
                 return 0;
             }
             catch
@@ -315,7 +315,7 @@ namespace 串口测试
                 f = (Main)(this.MdiParent);
                 // Exceptions report with sjwx in place of the Modbus status. Parse errors never
                 // reach this point, because parsing happens before the try.
-                f.disstatue("P0-->" + sjwx);
+                f.disstatus("P0-->" + sjwx);
                 return 0;
             }
         }
@@ -400,13 +400,13 @@ namespace 串口测试
                     return 2;
                 }
                 f = (Main)(this.MdiParent);
-                f.disstatue("P0-->" + szjcqsb + "-->" + mb.modbusStatus);
+                f.disstatus("P0-->" + szjcqsb + "-->" + mb.modbusStatus);
                 return 0;
             }
             catch
             {
                 f = (Main)(this.MdiParent);
-                f.disstatue("P0-->" + sjwx);
+                f.disstatus("P0-->" + sjwx);
                 mb.Close();
                 return 0;
             }
@@ -482,13 +482,13 @@ namespace 串口测试
                     return 2;
                 }
                 f = (Main)(this.MdiParent);
-                f.disstatue("P1-->" + szjcqsb + "-->" + mb.modbusStatus);
+                f.disstatus("P1-->" + szjcqsb + "-->" + mb.modbusStatus);
                 return 0;
             }
             catch
             {
                 f = (Main)(this.MdiParent);
-                f.disstatue("P1-->" + sjwx);
+                f.disstatus("P1-->" + sjwx);
                 mb.Close();
                 return 0;
             }
@@ -669,18 +669,18 @@ namespace 串口测试
                     // Reached only when the second block succeeded but writF holds failures from
                     // the first block.
                     f = (Main)(this.MdiParent);
-                    f.disstatue("P2-->" + szjcqsb + "-->" + mb.modbusStatus);
+                    f.disstatus("P2-->" + szjcqsb + "-->" + mb.modbusStatus);
                     mb.Close();
                     return 2;
                 }
                 f = (Main)(this.MdiParent);
-                f.disstatue("P2-->" + szjcqsb + "-->" + mb.modbusStatus);
+                f.disstatus("P2-->" + szjcqsb + "-->" + mb.modbusStatus);
                 return 0;
             }
             catch
             {
                 f = (Main)(this.MdiParent);
-                f.disstatue("P2-->" + sjwx);
+                f.disstatus("P2-->" + sjwx);
                 mb.Close();
                 return 0;
             }
@@ -720,18 +720,18 @@ namespace 串口测试
                         return 1;
                     }
                     f = (Main)(this.MdiParent);
-                    f.disstatue("P2-->" + szjcqsb + "-->" + mb.modbusStatus);
+                    f.disstatus("P2-->" + szjcqsb + "-->" + mb.modbusStatus);
                     mb.Close();
                     return 0;
                 }
                 f = (Main)(this.MdiParent);
-                f.disstatue("P2-->" + szjcqsb + "-->" + mb.modbusStatus);
+                f.disstatus("P2-->" + szjcqsb + "-->" + mb.modbusStatus);
                 return 0;
             }
             catch
             {
                 f = (Main)(this.MdiParent);
-                f.disstatue("P2-->" + sjwx);
+                f.disstatus("P2-->" + sjwx);
                 return 0;
             }
         }

@@ -25,7 +25,7 @@ namespace 串口测试
         private string ParaName;
         private string ComName;
         private int baudrate;
-        private UInt16 SartAddress;
+        private UInt16 StartAddress;
         private UInt16 ReadLength;
 
         modbus mb = new modbus();
@@ -182,12 +182,12 @@ namespace 串口测试
 
 
         /// <summary>
-        /// pSartAddress and pReadLength are aligned down to 8 before use. The table is filled from
+        /// pStartAddress and pReadLength are aligned down to 8 before use. The table is filled from
         /// the database before the form is shown, and the Load handler then parses every cell.
         /// Because of that, each data cell in tbl_cy must hold integer text or NULL, read as 0.
         /// </summary>
         public SampValue(int pFormFlag, string pParaName, string pComName,
-            int pbaudrate, UInt16 pSartAddress, UInt16 pReadLength)
+            int pbaudrate, UInt16 pStartAddress, UInt16 pReadLength)
         {
             FormFlag = pFormFlag;
 
@@ -195,7 +195,7 @@ namespace 串口测试
             ComName = pComName;
             baudrate = pbaudrate;
             //对齐处理
-            SartAddress = (UInt16)(pSartAddress - pSartAddress % 8);
+            StartAddress = (UInt16)(pStartAddress - pStartAddress % 8);
             // Both values are rounded down to a multiple of 8, because each table row holds 8
             // registers. For example, a start of 4107 becomes 4104 and a length of 70 becomes 64.
             // A length below 8 would round to 0, so it is forced up to one row of 8.
@@ -295,11 +295,11 @@ namespace 串口测试
                                 ReadValue[(StartAddress - 4096 + ReadNum * 64) / 8 + i, j] = receiveData[i * 8 + j];
                             }
                         }
-                        ((Main)MdiParent).disstatue(ParaName + "-->" + dqcysj + "-->" + di + ReadNum.ToString("0") + sjkcg + mb.modbusStatus);
+                        ((Main)MdiParent).disstatus(ParaName + "-->" + dqcysj + "-->" + di + ReadNum.ToString("0") + sjkcg + mb.modbusStatus);
                     }
                     else
                     {
-                        ((Main)MdiParent).disstatue(ParaName + "-->" + dqcysj + "-->" + di + ReadNum.ToString("0") + sjksb + mb.modbusStatus);
+                        ((Main)MdiParent).disstatus(ParaName + "-->" + dqcysj + "-->" + di + ReadNum.ToString("0") + sjksb + mb.modbusStatus);
                         return false;
                     }
                 }
@@ -320,18 +320,18 @@ namespace 串口测试
                                     receiveData[i * 8 + j];
                             }
                         }
-                        ((Main)MdiParent).disstatue(ParaName + "-->" + dqcysj + "-->" + di + ReadNum.ToString("0") + sjkcg + mb.modbusStatus);
+                        ((Main)MdiParent).disstatus(ParaName + "-->" + dqcysj + "-->" + di + ReadNum.ToString("0") + sjkcg + mb.modbusStatus);
                     }
                     else
                     {
-                        ((Main)MdiParent).disstatue(ParaName + "-->" + dqcysj + "-->" + di + ReadNum.ToString("0") + sjksb + mb.modbusStatus);
+                        ((Main)MdiParent).disstatus(ParaName + "-->" + dqcysj + "-->" + di + ReadNum.ToString("0") + sjksb + mb.modbusStatus);
                         return false;
                     }
                 }
             }
             else
             {
-                ((Main)MdiParent).disstatue(ParaName + "-->" + ckczxx + "-->" + ckwdk);
+                ((Main)MdiParent).disstatus(ParaName + "-->" + ckczxx + "-->" + ckwdk);
                 return false;
             }
             return true;
@@ -342,7 +342,7 @@ namespace 串口测试
             // Every read option reads the whole aligned range first. The table and database are
             // updated only when all blocks arrive; on any failure the handler returns before
             // touching SampValue1.
-            bool ReceiveOK = ReadDataFromCom1(SartAddress, ReadLength);
+            bool ReceiveOK = ReadDataFromCom1(StartAddress, ReadLength);
             if (!ReceiveOK) return;
 
             int i = 0;
@@ -362,7 +362,7 @@ namespace 串口测试
 
         private void 位无符号ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            bool ReceiveOK = ReadDataFromCom1(SartAddress, ReadLength);
+            bool ReceiveOK = ReadDataFromCom1(StartAddress, ReadLength);
             if (!ReceiveOK) return;
 
             int i = 0;
@@ -380,7 +380,7 @@ namespace 串口测试
 
         private void 位有符号ToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            bool ReceiveOK = ReadDataFromCom1(SartAddress, ReadLength);
+            bool ReceiveOK = ReadDataFromCom1(StartAddress, ReadLength);
             if (!ReceiveOK) return;
 
             int i = 0; int k = 0;
@@ -422,7 +422,7 @@ namespace 串口测试
 
         private void 位无符号ToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            bool ReceiveOK = ReadDataFromCom1(SartAddress, ReadLength);
+            bool ReceiveOK = ReadDataFromCom1(StartAddress, ReadLength);
             if (!ReceiveOK) return;
 
             int i = 0; int k = 0;
@@ -539,14 +539,14 @@ namespace 串口测试
                 openComm = false;
             }
 
-            ((Main)MdiParent).disstatue(ParaName + "-->" + ckczxx + "-->" + mb.modbusStatus);
+            ((Main)MdiParent).disstatus(ParaName + "-->" + ckczxx + "-->" + mb.modbusStatus);
         }
 
         private void SampValue_Deactivate(object sender, EventArgs e)
         {
             mb.Close();
 
-            ((Main)MdiParent).disstatue(ParaName + "-->" + ckczxx + "-->" + mb.modbusStatus);
+            ((Main)MdiParent).disstatus(ParaName + "-->" + ckczxx + "-->" + mb.modbusStatus);
         }
 
         private void sampData1ToolStripMenuItem_Click(object sender, EventArgs e)

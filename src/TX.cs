@@ -17,7 +17,7 @@ namespace 串口测试
         // Each channel's Y zoom and offset, shown again when the channel is picked.
         private decimal[] zoomsY = { 1, 1, 1, 1 }, offsetsY = new decimal[4];
 
-        public TX(int pFormFlag, string pParaName, string pComName, int pbaudrate, ushort pSartAddress, ushort pReadLength)
+        public TX(int pFormFlag, string pParaName, string pComName, int pbaudrate, ushort pStartAddress, ushort pReadLength)
         {
             MenuStrip menuStrip1 = new MenuStrip { AllowMerge = false };
             menuStrip1.Items.Add("Save picture", null, scope1.saveToolStripMenuItem_Click);

@@ -207,7 +207,7 @@ namespace 串口测试.Tests
                 Assert.Equal("current alarm information:5", Ui.Get<ToolStripLabel>(p, "toolStripLabel1").Text);
                 Assert.Equal("ON", Ui.Get<ToolStripButton>(p, "toolStripButton3").Text);
                 Ui.Call(p, "tbtn_import_Click", p, EventArgs.Empty);
-                main.disstatue("");
+                main.disstatus("");
                 Ui.Pump(1500);
                 Assert.StartsWith("P7-->data update......", Ui.Status(main));
                 ClickTab(p, "tp_P08");

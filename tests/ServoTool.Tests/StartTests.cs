@@ -15,7 +15,7 @@ namespace 串口测试.Tests
             using (var main = new Main())
             {
                 main.Show();
-                main.disstatue("P0-00 --> Read successfully");
+                main.disstatus("P0-00 --> Read successfully");
                 Assert.True(main.IsMdiContainer);
                 Assert.Equal(new[] { "Settings", "Windows" }, main.MainMenuStrip.Items.Cast<ToolStripItem>().Select(i => i.Text));
                 Assert.Equal("P0-00 --> Read successfully", Ui.Status(main));
