@@ -29,20 +29,20 @@ namespace 串口测试
                 // rows are ignored.
                 for (int j = 0; j < 47; j++)
                 {
-                    DataRow screw = dt2.Rows[j];
-                    ParaData2[i].defaultvalue = screw["默认值"].ToString();
-                    ParaData2[i].currentvalue = screw["当前值"].ToString();
-                    ParaData2[i].filevalue = screw["文件数据"].ToString();
+                    DataRow dr = dt2.Rows[j];
+                    ParaData2[i].defaultvalue = dr["默认值"].ToString();
+                    ParaData2[i].currentvalue = dr["当前值"].ToString();
+                    ParaData2[i].filevalue = dr["文件数据"].ToString();
                     // The min and max columns must parse as int, and permission and data type as
                     // short; an empty or non-numeric cell throws FormatException and stops the
                     // load partway, leaving earlier entries updated.
-                    ParaData2[i].minvalue = int.Parse(screw["最小值"].ToString());
-                    ParaData2[i].maxvalue = int.Parse(screw["最大值"].ToString());
-                    ParaData2[i].description = screw["参数说明"].ToString();
-                    ParaData2[i].name = screw["名称"].ToString();
-                    ParaData2[i].address = screw["地址"].ToString();
-                    ParaData2[i].operation = short.Parse(screw["权限"].ToString());
-                    ParaData2[i].dispformat = short.Parse(screw["数据类型"].ToString());
+                    ParaData2[i].minvalue = int.Parse(dr["最小值"].ToString());
+                    ParaData2[i].maxvalue = int.Parse(dr["最大值"].ToString());
+                    ParaData2[i].description = dr["参数说明"].ToString();
+                    ParaData2[i].name = dr["名称"].ToString();
+                    ParaData2[i].address = dr["地址"].ToString();
+                    ParaData2[i].operation = short.Parse(dr["权限"].ToString());
+                    ParaData2[i].dispformat = short.Parse(dr["数据类型"].ToString());
                     i++;
 
                 }
@@ -56,17 +56,17 @@ namespace 串口测试
 
                 for (int j = 0; j < 47; j++)
                 {
-                    DataRow screw = dt2.Rows[j];
-                    ParaData2[i].defaultvalue = screw["默认值"].ToString();
-                    ParaData2[i].currentvalue = screw["当前值"].ToString();
-                    ParaData2[i].filevalue = screw["文件数据"].ToString();
-                    ParaData2[i].minvalue = int.Parse(screw["最小值"].ToString());
-                    ParaData2[i].maxvalue = int.Parse(screw["最大值"].ToString());
-                    ParaData2[i].description = screw["参数说明"].ToString();
-                    ParaData2[i].name = screw["名称"].ToString();
-                    ParaData2[i].address = screw["地址"].ToString();
-                    ParaData2[i].operation = short.Parse(screw["权限"].ToString());
-                    ParaData2[i].dispformat = short.Parse(screw["数据类型"].ToString());
+                    DataRow dr = dt2.Rows[j];
+                    ParaData2[i].defaultvalue = dr["默认值"].ToString();
+                    ParaData2[i].currentvalue = dr["当前值"].ToString();
+                    ParaData2[i].filevalue = dr["文件数据"].ToString();
+                    ParaData2[i].minvalue = int.Parse(dr["最小值"].ToString());
+                    ParaData2[i].maxvalue = int.Parse(dr["最大值"].ToString());
+                    ParaData2[i].description = dr["参数说明"].ToString();
+                    ParaData2[i].name = dr["名称"].ToString();
+                    ParaData2[i].address = dr["地址"].ToString();
+                    ParaData2[i].operation = short.Parse(dr["权限"].ToString());
+                    ParaData2[i].dispformat = short.Parse(dr["数据类型"].ToString());
                     i++;
 
                 }
@@ -75,16 +75,16 @@ namespace 串口测试
             // Writes one ParaData2 entry per row of the bound table, so that table must not have
             // more rows than ParaData2 has entries. Only columns 0 to 7 are set; operation and
             // dispformat stay out of the grid.
-            foreach (DataRow screw in databaseDataSet2.Tables[0].Rows)
+            foreach (DataRow row in databaseDataSet2.Tables[0].Rows)
             {
-                screw[0] = ParaData2[i].name;
-                screw[1] = ParaData2[i].address;
-                screw[2] = ParaData2[i].defaultvalue;
-                screw[3] = ParaData2[i].currentvalue;
-                screw[4] = ParaData2[i].filevalue;
-                screw[5] = ParaData2[i].minvalue;
-                screw[6] = ParaData2[i].maxvalue;
-                screw[7] = ParaData2[i].description;
+                row[0] = ParaData2[i].name;
+                row[1] = ParaData2[i].address;
+                row[2] = ParaData2[i].defaultvalue;
+                row[3] = ParaData2[i].currentvalue;
+                row[4] = ParaData2[i].filevalue;
+                row[5] = ParaData2[i].minvalue;
+                row[6] = ParaData2[i].maxvalue;
+                row[7] = ParaData2[i].description;
                 i++;
             }
         }
@@ -105,17 +105,17 @@ namespace 串口测试
                 // A fixed count of 13; the table must hold at least that many rows.
                 for (int j = 0; j < 13; j++)
                 {
-                    DataRow screw = dt3.Rows[j];
-                    ParaData3[i].defaultvalue = screw["默认值"].ToString();
-                    ParaData3[i].currentvalue = screw["当前值"].ToString();
-                    ParaData3[i].filevalue = screw["文件数据"].ToString();
-                    ParaData3[i].minvalue = int.Parse(screw["最小值"].ToString());
-                    ParaData3[i].maxvalue = int.Parse(screw["最大值"].ToString());
-                    ParaData3[i].description = screw["参数说明"].ToString();
-                    ParaData3[i].name = screw["名称"].ToString();
-                    ParaData3[i].address = screw["地址"].ToString();
-                    ParaData3[i].operation = short.Parse(screw["权限"].ToString());
-                    ParaData3[i].dispformat = short.Parse(screw["数据类型"].ToString());
+                    DataRow dr = dt3.Rows[j];
+                    ParaData3[i].defaultvalue = dr["默认值"].ToString();
+                    ParaData3[i].currentvalue = dr["当前值"].ToString();
+                    ParaData3[i].filevalue = dr["文件数据"].ToString();
+                    ParaData3[i].minvalue = int.Parse(dr["最小值"].ToString());
+                    ParaData3[i].maxvalue = int.Parse(dr["最大值"].ToString());
+                    ParaData3[i].description = dr["参数说明"].ToString();
+                    ParaData3[i].name = dr["名称"].ToString();
+                    ParaData3[i].address = dr["地址"].ToString();
+                    ParaData3[i].operation = short.Parse(dr["权限"].ToString());
+                    ParaData3[i].dispformat = short.Parse(dr["数据类型"].ToString());
                     i++;
 
                 }
@@ -129,17 +129,17 @@ namespace 串口测试
 
                 for (int j = 0; j < 13; j++)
                 {
-                    DataRow screw = dt3.Rows[j];
-                    ParaData3[i].defaultvalue = screw["默认值"].ToString();
-                    ParaData3[i].currentvalue = screw["当前值"].ToString();
-                    ParaData3[i].filevalue = screw["文件数据"].ToString();
-                    ParaData3[i].minvalue = int.Parse(screw["最小值"].ToString());
-                    ParaData3[i].maxvalue = int.Parse(screw["最大值"].ToString());
-                    ParaData3[i].description = screw["参数说明"].ToString();
-                    ParaData3[i].name = screw["名称"].ToString();
-                    ParaData3[i].address = screw["地址"].ToString();
-                    ParaData3[i].operation = short.Parse(screw["权限"].ToString());
-                    ParaData3[i].dispformat = short.Parse(screw["数据类型"].ToString());
+                    DataRow dr = dt3.Rows[j];
+                    ParaData3[i].defaultvalue = dr["默认值"].ToString();
+                    ParaData3[i].currentvalue = dr["当前值"].ToString();
+                    ParaData3[i].filevalue = dr["文件数据"].ToString();
+                    ParaData3[i].minvalue = int.Parse(dr["最小值"].ToString());
+                    ParaData3[i].maxvalue = int.Parse(dr["最大值"].ToString());
+                    ParaData3[i].description = dr["参数说明"].ToString();
+                    ParaData3[i].name = dr["名称"].ToString();
+                    ParaData3[i].address = dr["地址"].ToString();
+                    ParaData3[i].operation = short.Parse(dr["权限"].ToString());
+                    ParaData3[i].dispformat = short.Parse(dr["数据类型"].ToString());
                     i++;
 
                 }
@@ -149,16 +149,16 @@ namespace 串口测试
             i = 0;
             // Row order of databaseDataSet3 has to match the database row order, because both are
             // matched only by index.
-            foreach (DataRow screw in databaseDataSet3.Tables[0].Rows)
+            foreach (DataRow row in databaseDataSet3.Tables[0].Rows)
             {
-                screw[0] = ParaData3[i].name;
-                screw[1] = ParaData3[i].address;
-                screw[2] = ParaData3[i].defaultvalue;
-                screw[3] = ParaData3[i].currentvalue;
-                screw[4] = ParaData3[i].filevalue;
-                screw[5] = ParaData3[i].minvalue;
-                screw[6] = ParaData3[i].maxvalue;
-                screw[7] = ParaData3[i].description;
+                row[0] = ParaData3[i].name;
+                row[1] = ParaData3[i].address;
+                row[2] = ParaData3[i].defaultvalue;
+                row[3] = ParaData3[i].currentvalue;
+                row[4] = ParaData3[i].filevalue;
+                row[5] = ParaData3[i].minvalue;
+                row[6] = ParaData3[i].maxvalue;
+                row[7] = ParaData3[i].description;
                 i++;
             }
         }
@@ -179,17 +179,17 @@ namespace 串口测试
 
                 for (int j = 0; j < 11; j++)
                 {
-                    DataRow screw = dt4.Rows[j];
-                    ParaData4[i].defaultvalue = screw["默认值"].ToString();
-                    ParaData4[i].currentvalue = screw["当前值"].ToString();
-                    ParaData4[i].filevalue = screw["文件数据"].ToString();
-                    ParaData4[i].minvalue = int.Parse(screw["最小值"].ToString());
-                    ParaData4[i].maxvalue = int.Parse(screw["最大值"].ToString());
-                    ParaData4[i].description = screw["参数说明"].ToString();
-                    ParaData4[i].name = screw["名称"].ToString();
-                    ParaData4[i].address = screw["地址"].ToString();
-                    ParaData4[i].operation = short.Parse(screw["权限"].ToString());
-                    ParaData4[i].dispformat = short.Parse(screw["数据类型"].ToString());
+                    DataRow dr = dt4.Rows[j];
+                    ParaData4[i].defaultvalue = dr["默认值"].ToString();
+                    ParaData4[i].currentvalue = dr["当前值"].ToString();
+                    ParaData4[i].filevalue = dr["文件数据"].ToString();
+                    ParaData4[i].minvalue = int.Parse(dr["最小值"].ToString());
+                    ParaData4[i].maxvalue = int.Parse(dr["最大值"].ToString());
+                    ParaData4[i].description = dr["参数说明"].ToString();
+                    ParaData4[i].name = dr["名称"].ToString();
+                    ParaData4[i].address = dr["地址"].ToString();
+                    ParaData4[i].operation = short.Parse(dr["权限"].ToString());
+                    ParaData4[i].dispformat = short.Parse(dr["数据类型"].ToString());
                     i++;
 
                 }
@@ -203,33 +203,33 @@ namespace 串口测试
 
                 for (int j = 0; j < 11; j++)
                 {
-                    DataRow screw = dt4.Rows[j];
-                    ParaData4[i].defaultvalue = screw["默认值"].ToString();
-                    ParaData4[i].currentvalue = screw["当前值"].ToString();
-                    ParaData4[i].filevalue = screw["文件数据"].ToString();
-                    ParaData4[i].minvalue = int.Parse(screw["最小值"].ToString());
-                    ParaData4[i].maxvalue = int.Parse(screw["最大值"].ToString());
-                    ParaData4[i].description = screw["参数说明"].ToString();
-                    ParaData4[i].name = screw["名称"].ToString();
-                    ParaData4[i].address = screw["地址"].ToString();
-                    ParaData4[i].operation = short.Parse(screw["权限"].ToString());
-                    ParaData4[i].dispformat = short.Parse(screw["数据类型"].ToString());
+                    DataRow dr = dt4.Rows[j];
+                    ParaData4[i].defaultvalue = dr["默认值"].ToString();
+                    ParaData4[i].currentvalue = dr["当前值"].ToString();
+                    ParaData4[i].filevalue = dr["文件数据"].ToString();
+                    ParaData4[i].minvalue = int.Parse(dr["最小值"].ToString());
+                    ParaData4[i].maxvalue = int.Parse(dr["最大值"].ToString());
+                    ParaData4[i].description = dr["参数说明"].ToString();
+                    ParaData4[i].name = dr["名称"].ToString();
+                    ParaData4[i].address = dr["地址"].ToString();
+                    ParaData4[i].operation = short.Parse(dr["权限"].ToString());
+                    ParaData4[i].dispformat = short.Parse(dr["数据类型"].ToString());
                     i++;
 
                 }
             }
 
             i = 0;
-            foreach (DataRow screw in databaseDataSet4.Tables[0].Rows)
+            foreach (DataRow row in databaseDataSet4.Tables[0].Rows)
             {
-                screw[0] = ParaData4[i].name;
-                screw[1] = ParaData4[i].address;
-                screw[2] = ParaData4[i].defaultvalue;
-                screw[3] = ParaData4[i].currentvalue;
-                screw[4] = ParaData4[i].filevalue;
-                screw[5] = ParaData4[i].minvalue;
-                screw[6] = ParaData4[i].maxvalue;
-                screw[7] = ParaData4[i].description;
+                row[0] = ParaData4[i].name;
+                row[1] = ParaData4[i].address;
+                row[2] = ParaData4[i].defaultvalue;
+                row[3] = ParaData4[i].currentvalue;
+                row[4] = ParaData4[i].filevalue;
+                row[5] = ParaData4[i].minvalue;
+                row[6] = ParaData4[i].maxvalue;
+                row[7] = ParaData4[i].description;
                 i++;
             }
         }
@@ -250,17 +250,17 @@ namespace 串口测试
 
                 for (int j = 0; j < 44; j++)
                 {
-                    DataRow screw = dt5.Rows[j];
-                    ParaData5[i].defaultvalue = screw["默认值"].ToString();
-                    ParaData5[i].currentvalue = screw["当前值"].ToString();
-                    ParaData5[i].filevalue = screw["文件数据"].ToString();
-                    ParaData5[i].minvalue = int.Parse(screw["最小值"].ToString());
-                    ParaData5[i].maxvalue = int.Parse(screw["最大值"].ToString());
-                    ParaData5[i].description = screw["参数说明"].ToString();
-                    ParaData5[i].name = screw["名称"].ToString();
-                    ParaData5[i].address = screw["地址"].ToString();
-                    ParaData5[i].operation = short.Parse(screw["权限"].ToString());
-                    ParaData5[i].dispformat = short.Parse(screw["数据类型"].ToString());
+                    DataRow dr = dt5.Rows[j];
+                    ParaData5[i].defaultvalue = dr["默认值"].ToString();
+                    ParaData5[i].currentvalue = dr["当前值"].ToString();
+                    ParaData5[i].filevalue = dr["文件数据"].ToString();
+                    ParaData5[i].minvalue = int.Parse(dr["最小值"].ToString());
+                    ParaData5[i].maxvalue = int.Parse(dr["最大值"].ToString());
+                    ParaData5[i].description = dr["参数说明"].ToString();
+                    ParaData5[i].name = dr["名称"].ToString();
+                    ParaData5[i].address = dr["地址"].ToString();
+                    ParaData5[i].operation = short.Parse(dr["权限"].ToString());
+                    ParaData5[i].dispformat = short.Parse(dr["数据类型"].ToString());
                     i++;
 
                 }
@@ -274,17 +274,17 @@ namespace 串口测试
 
                 for (int j = 0; j < 44; j++)
                 {
-                    DataRow screw = dt5.Rows[j];
-                    ParaData5[i].defaultvalue = screw["默认值"].ToString();
-                    ParaData5[i].currentvalue = screw["当前值"].ToString();
-                    ParaData5[i].filevalue = screw["文件数据"].ToString();
-                    ParaData5[i].minvalue = int.Parse(screw["最小值"].ToString());
-                    ParaData5[i].maxvalue = int.Parse(screw["最大值"].ToString());
-                    ParaData5[i].description = screw["参数说明"].ToString();
-                    ParaData5[i].name = screw["名称"].ToString();
-                    ParaData5[i].address = screw["地址"].ToString();
-                    ParaData5[i].operation = short.Parse(screw["权限"].ToString());
-                    ParaData5[i].dispformat = short.Parse(screw["数据类型"].ToString());
+                    DataRow dr = dt5.Rows[j];
+                    ParaData5[i].defaultvalue = dr["默认值"].ToString();
+                    ParaData5[i].currentvalue = dr["当前值"].ToString();
+                    ParaData5[i].filevalue = dr["文件数据"].ToString();
+                    ParaData5[i].minvalue = int.Parse(dr["最小值"].ToString());
+                    ParaData5[i].maxvalue = int.Parse(dr["最大值"].ToString());
+                    ParaData5[i].description = dr["参数说明"].ToString();
+                    ParaData5[i].name = dr["名称"].ToString();
+                    ParaData5[i].address = dr["地址"].ToString();
+                    ParaData5[i].operation = short.Parse(dr["权限"].ToString());
+                    ParaData5[i].dispformat = short.Parse(dr["数据类型"].ToString());
                     i++;
 
                 }
@@ -292,16 +292,16 @@ namespace 串口测试
 
 
             i = 0;
-            foreach (DataRow screw in databaseDataSet5.Tables[0].Rows)
+            foreach (DataRow row in databaseDataSet5.Tables[0].Rows)
             {
-                screw[0] = ParaData5[i].name;
-                screw[1] = ParaData5[i].address;
-                screw[2] = ParaData5[i].defaultvalue;
-                screw[3] = ParaData5[i].currentvalue;
-                screw[4] = ParaData5[i].filevalue;
-                screw[5] = ParaData5[i].minvalue;
-                screw[6] = ParaData5[i].maxvalue;
-                screw[7] = ParaData5[i].description;
+                row[0] = ParaData5[i].name;
+                row[1] = ParaData5[i].address;
+                row[2] = ParaData5[i].defaultvalue;
+                row[3] = ParaData5[i].currentvalue;
+                row[4] = ParaData5[i].filevalue;
+                row[5] = ParaData5[i].minvalue;
+                row[6] = ParaData5[i].maxvalue;
+                row[7] = ParaData5[i].description;
                 i++;
             }
         }
@@ -323,17 +323,17 @@ namespace 串口测试
 
                 for (int j = 0; j < 58; j++)
                 {
-                    DataRow screw = dt6.Rows[j];
-                    ParaData7[i].defaultvalue = screw["默认值"].ToString();
-                    ParaData7[i].currentvalue = screw["当前值"].ToString();
-                    ParaData7[i].filevalue = screw["文件数据"].ToString();
-                    ParaData7[i].minvalue = int.Parse(screw["最小值"].ToString());
-                    ParaData7[i].maxvalue = int.Parse(screw["最大值"].ToString());
-                    ParaData7[i].description = screw["参数说明"].ToString();
-                    ParaData7[i].name = screw["名称"].ToString();
-                    ParaData7[i].address = screw["地址"].ToString();
-                    ParaData7[i].operation = short.Parse(screw["权限"].ToString());
-                    ParaData7[i].dispformat = short.Parse(screw["数据类型"].ToString());
+                    DataRow dr = dt6.Rows[j];
+                    ParaData7[i].defaultvalue = dr["默认值"].ToString();
+                    ParaData7[i].currentvalue = dr["当前值"].ToString();
+                    ParaData7[i].filevalue = dr["文件数据"].ToString();
+                    ParaData7[i].minvalue = int.Parse(dr["最小值"].ToString());
+                    ParaData7[i].maxvalue = int.Parse(dr["最大值"].ToString());
+                    ParaData7[i].description = dr["参数说明"].ToString();
+                    ParaData7[i].name = dr["名称"].ToString();
+                    ParaData7[i].address = dr["地址"].ToString();
+                    ParaData7[i].operation = short.Parse(dr["权限"].ToString());
+                    ParaData7[i].dispformat = short.Parse(dr["数据类型"].ToString());
                     i++;
 
                 }
@@ -347,17 +347,17 @@ namespace 串口测试
 
                 for (int j = 0; j < 58; j++)
                 {
-                    DataRow screw = dt6.Rows[j];
-                    ParaData7[i].defaultvalue = screw["默认值"].ToString();
-                    ParaData7[i].currentvalue = screw["当前值"].ToString();
-                    ParaData7[i].filevalue = screw["文件数据"].ToString();
-                    ParaData7[i].minvalue = int.Parse(screw["最小值"].ToString());
-                    ParaData7[i].maxvalue = int.Parse(screw["最大值"].ToString());
-                    ParaData7[i].description = screw["参数说明"].ToString();
-                    ParaData7[i].name = screw["名称"].ToString();
-                    ParaData7[i].address = screw["地址"].ToString();
-                    ParaData7[i].operation = short.Parse(screw["权限"].ToString());
-                    ParaData7[i].dispformat = short.Parse(screw["数据类型"].ToString());
+                    DataRow dr = dt6.Rows[j];
+                    ParaData7[i].defaultvalue = dr["默认值"].ToString();
+                    ParaData7[i].currentvalue = dr["当前值"].ToString();
+                    ParaData7[i].filevalue = dr["文件数据"].ToString();
+                    ParaData7[i].minvalue = int.Parse(dr["最小值"].ToString());
+                    ParaData7[i].maxvalue = int.Parse(dr["最大值"].ToString());
+                    ParaData7[i].description = dr["参数说明"].ToString();
+                    ParaData7[i].name = dr["名称"].ToString();
+                    ParaData7[i].address = dr["地址"].ToString();
+                    ParaData7[i].operation = short.Parse(dr["权限"].ToString());
+                    ParaData7[i].dispformat = short.Parse(dr["数据类型"].ToString());
                     i++;
 
                 }
@@ -366,16 +366,16 @@ namespace 串口测试
 
             i = 0;
             // databaseDataSet6 is the table bound for group P07, not P06.
-            foreach (DataRow screw in databaseDataSet6.Tables[0].Rows)
+            foreach (DataRow row in databaseDataSet6.Tables[0].Rows)
             {
-                screw[0] = ParaData7[i].name;
-                screw[1] = ParaData7[i].address;
-                screw[2] = ParaData7[i].defaultvalue;
-                screw[3] = ParaData7[i].currentvalue;
-                screw[4] = ParaData7[i].filevalue;
-                screw[5] = ParaData7[i].minvalue;
-                screw[6] = ParaData7[i].maxvalue;
-                screw[7] = ParaData7[i].description;
+                row[0] = ParaData7[i].name;
+                row[1] = ParaData7[i].address;
+                row[2] = ParaData7[i].defaultvalue;
+                row[3] = ParaData7[i].currentvalue;
+                row[4] = ParaData7[i].filevalue;
+                row[5] = ParaData7[i].minvalue;
+                row[6] = ParaData7[i].maxvalue;
+                row[7] = ParaData7[i].description;
                 i++;
             }
         }
@@ -397,17 +397,17 @@ namespace 串口测试
 
                 for (int j = 0; j < 32; j++)
                 {
-                    DataRow screw = dt7.Rows[j];
-                    ParaData8[i].defaultvalue = screw["默认值"].ToString();
-                    ParaData8[i].currentvalue = screw["当前值"].ToString();
-                    ParaData8[i].filevalue = screw["文件数据"].ToString();
-                    ParaData8[i].minvalue = int.Parse(screw["最小值"].ToString());
-                    ParaData8[i].maxvalue = int.Parse(screw["最大值"].ToString());
-                    ParaData8[i].description = screw["参数说明"].ToString();
-                    ParaData8[i].name = screw["名称"].ToString();
-                    ParaData8[i].address = screw["地址"].ToString();
-                    ParaData8[i].operation = short.Parse(screw["权限"].ToString());
-                    ParaData8[i].dispformat = short.Parse(screw["数据类型"].ToString());
+                    DataRow dr = dt7.Rows[j];
+                    ParaData8[i].defaultvalue = dr["默认值"].ToString();
+                    ParaData8[i].currentvalue = dr["当前值"].ToString();
+                    ParaData8[i].filevalue = dr["文件数据"].ToString();
+                    ParaData8[i].minvalue = int.Parse(dr["最小值"].ToString());
+                    ParaData8[i].maxvalue = int.Parse(dr["最大值"].ToString());
+                    ParaData8[i].description = dr["参数说明"].ToString();
+                    ParaData8[i].name = dr["名称"].ToString();
+                    ParaData8[i].address = dr["地址"].ToString();
+                    ParaData8[i].operation = short.Parse(dr["权限"].ToString());
+                    ParaData8[i].dispformat = short.Parse(dr["数据类型"].ToString());
                     i++;
 
                 }
@@ -421,33 +421,33 @@ namespace 串口测试
 
                 for (int j = 0; j < 32; j++)
                 {
-                    DataRow screw = dt7.Rows[j];
-                    ParaData8[i].defaultvalue = screw["默认值"].ToString();
-                    ParaData8[i].currentvalue = screw["当前值"].ToString();
-                    ParaData8[i].filevalue = screw["文件数据"].ToString();
-                    ParaData8[i].minvalue = int.Parse(screw["最小值"].ToString());
-                    ParaData8[i].maxvalue = int.Parse(screw["最大值"].ToString());
-                    ParaData8[i].description = screw["参数说明"].ToString();
-                    ParaData8[i].name = screw["名称"].ToString();
-                    ParaData8[i].address = screw["地址"].ToString();
-                    ParaData8[i].operation = short.Parse(screw["权限"].ToString());
-                    ParaData8[i].dispformat = short.Parse(screw["数据类型"].ToString());
+                    DataRow dr = dt7.Rows[j];
+                    ParaData8[i].defaultvalue = dr["默认值"].ToString();
+                    ParaData8[i].currentvalue = dr["当前值"].ToString();
+                    ParaData8[i].filevalue = dr["文件数据"].ToString();
+                    ParaData8[i].minvalue = int.Parse(dr["最小值"].ToString());
+                    ParaData8[i].maxvalue = int.Parse(dr["最大值"].ToString());
+                    ParaData8[i].description = dr["参数说明"].ToString();
+                    ParaData8[i].name = dr["名称"].ToString();
+                    ParaData8[i].address = dr["地址"].ToString();
+                    ParaData8[i].operation = short.Parse(dr["权限"].ToString());
+                    ParaData8[i].dispformat = short.Parse(dr["数据类型"].ToString());
                     i++;
 
                 }
             }
 
             i = 0;
-            foreach (DataRow screw in databaseDataSet7.Tables[0].Rows)
+            foreach (DataRow row in databaseDataSet7.Tables[0].Rows)
             {
-                screw[0] = ParaData8[i].name;
-                screw[1] = ParaData8[i].address;
-                screw[2] = ParaData8[i].defaultvalue;
-                screw[3] = ParaData8[i].currentvalue;
-                screw[4] = ParaData8[i].filevalue;
-                screw[5] = ParaData8[i].minvalue;
-                screw[6] = ParaData8[i].maxvalue;
-                screw[7] = ParaData8[i].description;
+                row[0] = ParaData8[i].name;
+                row[1] = ParaData8[i].address;
+                row[2] = ParaData8[i].defaultvalue;
+                row[3] = ParaData8[i].currentvalue;
+                row[4] = ParaData8[i].filevalue;
+                row[5] = ParaData8[i].minvalue;
+                row[6] = ParaData8[i].maxvalue;
+                row[7] = ParaData8[i].description;
                 i++;
             }
 
@@ -470,17 +470,17 @@ namespace 串口测试
 
                 for (int j = 0; j < 32; j++)
                 {
-                    DataRow screw = dt8.Rows[j];
-                    ParaData81[i].defaultvalue = screw["默认值"].ToString();
-                    ParaData81[i].currentvalue = screw["当前值"].ToString();
-                    ParaData81[i].filevalue = screw["文件数据"].ToString();
-                    ParaData81[i].minvalue = int.Parse(screw["最小值"].ToString());
-                    ParaData81[i].maxvalue = int.Parse(screw["最大值"].ToString());
-                    ParaData81[i].description = screw["参数说明"].ToString();
-                    ParaData81[i].name = screw["名称"].ToString();
-                    ParaData81[i].address = screw["地址"].ToString();
-                    ParaData81[i].operation = short.Parse(screw["权限"].ToString());
-                    ParaData81[i].dispformat = short.Parse(screw["数据类型"].ToString());
+                    DataRow dr = dt8.Rows[j];
+                    ParaData81[i].defaultvalue = dr["默认值"].ToString();
+                    ParaData81[i].currentvalue = dr["当前值"].ToString();
+                    ParaData81[i].filevalue = dr["文件数据"].ToString();
+                    ParaData81[i].minvalue = int.Parse(dr["最小值"].ToString());
+                    ParaData81[i].maxvalue = int.Parse(dr["最大值"].ToString());
+                    ParaData81[i].description = dr["参数说明"].ToString();
+                    ParaData81[i].name = dr["名称"].ToString();
+                    ParaData81[i].address = dr["地址"].ToString();
+                    ParaData81[i].operation = short.Parse(dr["权限"].ToString());
+                    ParaData81[i].dispformat = short.Parse(dr["数据类型"].ToString());
                     i++;
 
                 }
@@ -494,17 +494,17 @@ namespace 串口测试
 
                 for (int j = 0; j < 32; j++)
                 {
-                    DataRow screw = dt8.Rows[j];
-                    ParaData81[i].defaultvalue = screw["默认值"].ToString();
-                    ParaData81[i].currentvalue = screw["当前值"].ToString();
-                    ParaData81[i].filevalue = screw["文件数据"].ToString();
-                    ParaData81[i].minvalue = int.Parse(screw["最小值"].ToString());
-                    ParaData81[i].maxvalue = int.Parse(screw["最大值"].ToString());
-                    ParaData81[i].description = screw["参数说明"].ToString();
-                    ParaData81[i].name = screw["名称"].ToString();
-                    ParaData81[i].address = screw["地址"].ToString();
-                    ParaData81[i].operation = short.Parse(screw["权限"].ToString());
-                    ParaData81[i].dispformat = short.Parse(screw["数据类型"].ToString());
+                    DataRow dr = dt8.Rows[j];
+                    ParaData81[i].defaultvalue = dr["默认值"].ToString();
+                    ParaData81[i].currentvalue = dr["当前值"].ToString();
+                    ParaData81[i].filevalue = dr["文件数据"].ToString();
+                    ParaData81[i].minvalue = int.Parse(dr["最小值"].ToString());
+                    ParaData81[i].maxvalue = int.Parse(dr["最大值"].ToString());
+                    ParaData81[i].description = dr["参数说明"].ToString();
+                    ParaData81[i].name = dr["名称"].ToString();
+                    ParaData81[i].address = dr["地址"].ToString();
+                    ParaData81[i].operation = short.Parse(dr["权限"].ToString());
+                    ParaData81[i].dispformat = short.Parse(dr["数据类型"].ToString());
                     i++;
 
                 }
@@ -512,16 +512,16 @@ namespace 串口测试
 
             // dataSet8 follows a different naming from the databaseDataSetN sets used above.
             i = 0;
-            foreach (DataRow screw in dataSet8.Tables[0].Rows)
+            foreach (DataRow row in dataSet8.Tables[0].Rows)
             {
-                screw[0] = ParaData81[i].name;
-                screw[1] = ParaData81[i].address;
-                screw[2] = ParaData81[i].defaultvalue;
-                screw[3] = ParaData81[i].currentvalue;
-                screw[4] = ParaData81[i].filevalue;
-                screw[5] = ParaData81[i].minvalue;
-                screw[6] = ParaData81[i].maxvalue;
-                screw[7] = ParaData81[i].description;
+                row[0] = ParaData81[i].name;
+                row[1] = ParaData81[i].address;
+                row[2] = ParaData81[i].defaultvalue;
+                row[3] = ParaData81[i].currentvalue;
+                row[4] = ParaData81[i].filevalue;
+                row[5] = ParaData81[i].minvalue;
+                row[6] = ParaData81[i].maxvalue;
+                row[7] = ParaData81[i].description;
                 i++;
             }
 
@@ -535,23 +535,22 @@ namespace 串口测试
         private void SetRowsall()
         {
             int j = 0;
-            j = 0;
             // ParaDataAll and wenjian must each have at least dt.Rows.Count entries.
-            foreach (DataRow screw in dt.Rows)
+            foreach (DataRow dr in dt.Rows)
             {
-                ParaDataAll[j].name = screw[0].ToString();
-                ParaDataAll[j].address = screw[1].ToString();
-                ParaDataAll[j].defaultvalue = screw[2].ToString();
-                ParaDataAll[j].currentvalue = screw[3].ToString();
-                ParaDataAll[j].filevalue = screw[4].ToString();
+                ParaDataAll[j].name = dr[0].ToString();
+                ParaDataAll[j].address = dr[1].ToString();
+                ParaDataAll[j].defaultvalue = dr[2].ToString();
+                ParaDataAll[j].currentvalue = dr[3].ToString();
+                ParaDataAll[j].filevalue = dr[4].ToString();
                 // Columns 5, 6, 9 and 10 must hold numeric text; an empty cell throws and leaves
                 // the arrays partly refreshed.
-                ParaDataAll[j].minvalue = int.Parse(screw[5].ToString());
-                ParaDataAll[j].maxvalue = int.Parse(screw[6].ToString());
-                ParaDataAll[j].description = screw[8].ToString();
-                ParaDataAll[j].operation = short.Parse(screw[9].ToString());
-                ParaDataAll[j].dispformat = short.Parse(screw[10].ToString());
-                wenjian[j] = screw[11].ToString();
+                ParaDataAll[j].minvalue = int.Parse(dr[5].ToString());
+                ParaDataAll[j].maxvalue = int.Parse(dr[6].ToString());
+                ParaDataAll[j].description = dr[8].ToString();
+                ParaDataAll[j].operation = short.Parse(dr[9].ToString());
+                ParaDataAll[j].dispformat = short.Parse(dr[10].ToString());
+                wenjian[j] = dr[11].ToString();
                 j++;
             }
         }
