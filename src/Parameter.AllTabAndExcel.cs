@@ -66,7 +66,7 @@ namespace 串口测试
                         string pcontent = dr[1].ToString();    //对应操作数据库的主键
                         string article = "文件数据";   //数据库名称
                         string articleValue = dr[3].ToString();  //数据库对应值
-                        string sqlStatement = string.Format("update " + tableName[i] + " set " + article + "=@value where 地址=@address");//拼装SQL
+                        string sqlStatement = "update " + tableName[i] + " set " + article + "=@value where 地址=@address";//拼装SQL
                         SqlCeCommand cmd = new SqlCeCommand(sqlStatement, conn); //用SQL与用对应数据库建立连接
                         cmd.Parameters.Clear();   //清除参数
                         cmd.Parameters.Add(new SqlCeParameter("@value", articleValue));  //添加对应参数名称数值
@@ -270,7 +270,7 @@ namespace 串口测试
                 string articleValue = clickedCell.Value.ToString();  //数据库对应值
                 // The table name is chosen only for "CZ" and "AM". With any other model tbletp stays
                 // empty.
-                string sqlStatement = string.Format("update " + tbletp + " set " + article + "=@value where 地址=@address");//拼装SQL
+                string sqlStatement = "update " + tbletp + " set " + article + "=@value where 地址=@address";//拼装SQL
                 SqlCeCommand cmd = new SqlCeCommand(sqlStatement, conn); //用SQL与用对应数据库建立连接
                 cmd.Parameters.Clear();   //清除参数
                 cmd.Parameters.Add(new SqlCeParameter("@value", articleValue));  //添加对应参数名称数值
@@ -820,7 +820,7 @@ namespace 串口测试
                 SqlCeTransaction transaction;
                 if (COM.sfxl.Equals("CZ"))//匹配型号时候具备不同的操作方法
                 {
-                    sqlStatement = string.Format("update tbl_all01 set " + article + "=@value where 地址=@address");//拼装SQL
+                    sqlStatement = "update tbl_all01 set " + article + "=@value where 地址=@address";//拼装SQL
                     conn.Open();
                     cmd = new SqlCeCommand(sqlStatement, conn); //用SQL与用对应数据库建立连接
                     cmd.Parameters.Clear();   //清除参数
@@ -836,7 +836,7 @@ namespace 串口测试
                 {
                     if (COM.sfxl.Equals("AM"))//匹配型号时候具备不同的操作方法
                     {
-                        sqlStatement = string.Format("update tbl_all02 set " + article + "=@value where 地址=@address");//拼装SQL
+                        sqlStatement = "update tbl_all02 set " + article + "=@value where 地址=@address";//拼装SQL
                         conn.Open();
                         cmd = new SqlCeCommand(sqlStatement, conn); //用SQL与用对应数据库建立连接
                         cmd.Parameters.Clear();   //清除参数

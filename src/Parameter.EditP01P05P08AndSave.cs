@@ -627,7 +627,6 @@ namespace 串口测试
                         string filename = "文件名";
                         string lin = wenjian[i];
                         string sql = "update tbl_all01 set " + filename + "=@" + filename + " where 地址=@地址";
-                        sql = string.Format(sql);
                         // The connection is opened and closed for each row, so each update commits
                         // on its own. The first row can be saved even if the second one fails.
                         conn.Open();
@@ -692,7 +691,6 @@ namespace 串口测试
                             string lin = wenjian[i];
                             // This is the same update as the CZ branch, against tbl_all02.
                             string sql = "update tbl_all02 set " + filename + "=@" + filename + " where 地址=@地址";
-                            sql = string.Format(sql);
                             conn.Open();
                             SqlCeCommand Command = new SqlCeCommand(sql, conn);
                             Command.Parameters.Clear();

@@ -116,7 +116,7 @@ namespace 串口测试
                     {
                         // The column name comes from the grid's binding and is joined into the SQL
                         // text, while the values go in as parameters.
-                        string text = string.Format("update tbl_P04 set " + leixing + "=@ziduan where " + "地址" + "=@dizhi");
+                        string text = "update tbl_P04 set " + leixing + "=@ziduan where " + "地址" + "=@dizhi";
                         // Each row opens the connection, commits its own transaction and closes
                         // it, so rows saved before an exception stay saved.
                         conn.Open();
@@ -132,7 +132,7 @@ namespace 串口测试
                     }
                     else if (COM.sfxl.Equals("AM"))
                     {
-                        string text = string.Format("update tbl_P041 set " + leixing + "=@ziduan where " + "地址" + "=@dizhi");
+                        string text = "update tbl_P041 set " + leixing + "=@ziduan where " + "地址" + "=@dizhi";
                         conn.Open();
                         SqlCeCommand cmd = new SqlCeCommand(text, conn);
                         cmd.Parameters.Clear();
@@ -322,7 +322,7 @@ namespace 串口测试
                     // the database.
                     if (COM.sfxl.Equals("CZ"))
                     {
-                        string text = string.Format("update tbl_P05 set " + leixing + "=@ziduan where " + "地址" + "=@dizhi");
+                        string text = "update tbl_P05 set " + leixing + "=@ziduan where " + "地址" + "=@dizhi";
                         conn.Open();
                         SqlCeCommand cmd = new SqlCeCommand(text, conn);
                         cmd.Parameters.Clear();
@@ -336,7 +336,7 @@ namespace 串口测试
                     }
                     else if (COM.sfxl.Equals("AM"))
                     {
-                        string text = string.Format("update tbl_P051 set " + leixing + "=@ziduan where " + "地址" + "=@dizhi");
+                        string text = "update tbl_P051 set " + leixing + "=@ziduan where " + "地址" + "=@dizhi";
                         conn.Open();
                         SqlCeCommand cmd = new SqlCeCommand(text, conn);
                         cmd.Parameters.Clear();
@@ -502,7 +502,7 @@ namespace 串口测试
                         // "CZ" writes tbl_P07 and "AM" writes tbl_P071.
                         if (COM.sfxl.Equals("CZ"))
                         {
-                            string text = string.Format("update tbl_P07 set " + leixing + "=@ziduan where " + "地址" + "=@dizhi");
+                            string text = "update tbl_P07 set " + leixing + "=@ziduan where " + "地址" + "=@dizhi";
                             conn.Open();
                             SqlCeCommand cmd = new SqlCeCommand(text, conn);
                             cmd.Parameters.Clear();
@@ -516,7 +516,7 @@ namespace 串口测试
                         }
                         else if (COM.sfxl.Equals("AM"))
                         {
-                            string text = string.Format("update tbl_P071 set " + leixing + "=@ziduan where " + "地址" + "=@dizhi");
+                            string text = "update tbl_P071 set " + leixing + "=@ziduan where " + "地址" + "=@dizhi";
                             conn.Open();
                             SqlCeCommand cmd = new SqlCeCommand(text, conn);
                             cmd.Parameters.Clear();
@@ -643,7 +643,7 @@ namespace 串口测试
                         // database.
                         if (COM.sfxl.Equals("CZ"))
                         {
-                            string text = string.Format("update tbl_P08 set " + leixing + "=@ziduan where " + "地址" + "=@dizhi");
+                            string text = "update tbl_P08 set " + leixing + "=@ziduan where " + "地址" + "=@dizhi";
                             conn.Open();
                             SqlCeCommand cmd = new SqlCeCommand(text, conn);
                             cmd.Parameters.Clear();
@@ -657,7 +657,7 @@ namespace 串口测试
                         }
                         else if (COM.sfxl.Equals("AM"))
                         {
-                            string text = string.Format("update tbl_P081 set " + leixing + "=@ziduan where " + "地址" + "=@dizhi");
+                            string text = "update tbl_P081 set " + leixing + "=@ziduan where " + "地址" + "=@dizhi";
                             conn.Open();
                             SqlCeCommand cmd = new SqlCeCommand(text, conn);
                             cmd.Parameters.Clear();

@@ -595,7 +595,7 @@ namespace 串口测试
             // drt and drf collect the names of the groups that succeeded and failed;
             // RunWorkerCompleted reads them to pick the final message.
             drt = "";drf = "";
-            bgWorker.ReportProgress(5, string.Format(dryhsj + " P0 ... "));
+            bgWorker.ReportProgress(5, dryhsj + " P0 ... ");
             if (intp00())
             {
                 drt += "P0 ";
@@ -603,10 +603,10 @@ namespace 串口测试
             else
             {
                 drf += "P0 ";
-                bgWorker.ReportProgress(10, string.Format(dryhsj + "P0" + shibai));
+                bgWorker.ReportProgress(10, dryhsj + "P0" + shibai);
             }
 
-            bgWorker.ReportProgress(10, string.Format(dryhsj + " P1 ... "));
+            bgWorker.ReportProgress(10, dryhsj + " P1 ... ");
             if (intp01())
             {
                 drt += "P1 ";
@@ -614,10 +614,10 @@ namespace 串口测试
             else
             {
                 drf += "P1 ";
-                bgWorker.ReportProgress(20, string.Format(dryhsj + "P1" + shibai));
+                bgWorker.ReportProgress(20, dryhsj + "P1" + shibai);
             }
 
-            bgWorker.ReportProgress(20, string.Format(dryhsj + " P2 ... "));
+            bgWorker.ReportProgress(20, dryhsj + " P2 ... ");
             // The single & makes both P2 writes always run, even when the first fails; && would
             // skip intp021 after a failure.
             if (intp02() & intp021())
@@ -627,10 +627,10 @@ namespace 串口测试
             else
             {
                 drf += "P2 ";
-                bgWorker.ReportProgress(30, string.Format(dryhsj + "P2" + shibai));
+                bgWorker.ReportProgress(30, dryhsj + "P2" + shibai);
             }
 
-            bgWorker.ReportProgress(30, string.Format(dryhsj + " P3 ... "));
+            bgWorker.ReportProgress(30, dryhsj + " P3 ... ");
             if (intp03())
             {
                 drt += "P3 ";
@@ -638,10 +638,10 @@ namespace 串口测试
             else
             {
                 drf += "P3 ";
-                bgWorker.ReportProgress(40, string.Format(dryhsj + "P3" + shibai));
+                bgWorker.ReportProgress(40, dryhsj + "P3" + shibai);
             }
 
-            bgWorker.ReportProgress(40, string.Format(dryhsj + " P4 ... "));
+            bgWorker.ReportProgress(40, dryhsj + " P4 ... ");
             if (intp04())
             {
                 drt += "P4 ";
@@ -649,10 +649,10 @@ namespace 串口测试
             else
             {
                 drf += "P4 ";
-                bgWorker.ReportProgress(50, string.Format(dryhsj + "P4" + shibai));
+                bgWorker.ReportProgress(50, dryhsj + "P4" + shibai);
             }
 
-            bgWorker.ReportProgress(50, string.Format(dryhsj + " P5 ... "));
+            bgWorker.ReportProgress(50, dryhsj + " P5 ... ");
             if (intp05())
             {
                 drt += "P5 ";
@@ -660,19 +660,19 @@ namespace 串口测试
             else
             {
                 drf += "P5 ";
-                bgWorker.ReportProgress(60, string.Format(dryhsj + "P5" + shibai));
+                bgWorker.ReportProgress(60, dryhsj + "P5" + shibai);
             }
             
-            bgWorker.ReportProgress(60, string.Format(dryhsj + " P8 ... "));
+            bgWorker.ReportProgress(60, dryhsj + " P8 ... ");
             if (intp08())
             {
                 drt += "P8 ";
-                bgWorker.ReportProgress(80, string.Format(dryhsj + "P8" + chenggong));
+                bgWorker.ReportProgress(80, dryhsj + "P8" + chenggong);
             }
             else
             {
                 drf += "P8 ";
-                bgWorker.ReportProgress(80, string.Format(dryhsj + "P8" + shibai));
+                bgWorker.ReportProgress(80, dryhsj + "P8" + shibai);
             }
 
             // After every write, all groups are read back and the overview is rebuilt, so the
@@ -690,7 +690,7 @@ namespace 串口测试
                 importPAll();
             });
 
-            bgWorker.ReportProgress(100, string.Format(drwc));
+            bgWorker.ReportProgress(100, drwc);
         }
         /// <summary>
         /// flg is not used. While a full write runs, another click starts nothing. The worker is

@@ -241,8 +241,7 @@ namespace 串口测试
                 // and adds 512 rows each time it is called.
                 rowdata[i] = "0X" + (j * 8).ToString("X");
                 string sql = "INSERT INTO tbl_cy VALUES ( @addr,NULL,NULL,NULL,NULL,NULL,NULL,NULL,NULL) ";
-                string commandString = string.Format(sql);
-                SqlCeCommand command = new SqlCeCommand(commandString, conn);
+                SqlCeCommand command = new SqlCeCommand(sql, conn);
                 command.Parameters.Add(new SqlCeParameter("@addr", rowdata[i]));
                 command.ExecuteNonQuery();
                 i++;
@@ -499,9 +498,7 @@ namespace 串口测试
                             + CMdName7 + "=@p6," 
                             + CMdName8 + "=@p7 where 地址=@addr";
 
-                        string commandString = string.Format(sql);
-
-                        SqlCeCommand command = new SqlCeCommand(commandString, conn);
+                        SqlCeCommand command = new SqlCeCommand(sql, conn);
                         command.Parameters.Clear();
                         command.Parameters.Add(new SqlCeParameter("@p0", rownum[0]));
                         command.Parameters.Add(new SqlCeParameter("@p1", rownum[1]));
@@ -774,9 +771,7 @@ namespace 串口测试
                             + CMdName7 + "=@p6,"
                             + CMdName8 + "=@p7 where 地址=@addr";
 
-                        string commandString = string.Format(sql);
-
-                        SqlCeCommand command = new SqlCeCommand(commandString, conn);
+                        SqlCeCommand command = new SqlCeCommand(sql, conn);
                         command.Parameters.Clear();
                         command.Parameters.Add(new SqlCeParameter("@p0", rownum[0]));
                         command.Parameters.Add(new SqlCeParameter("@p1", rownum[1]));
