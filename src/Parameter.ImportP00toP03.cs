@@ -102,7 +102,7 @@ namespace 串口测试
                     // The column name comes from the grid binding. It is spliced into the SQL text
                     // because a parameter cannot name a column. Only the value and the address go
                     // in as parameters.
-                    string strin = dgv_P00.Columns[3].DataPropertyName;
+                    string columnName = dgv_P00.Columns[3].DataPropertyName;
 
                     string cvalue = dgv_P00.Rows[k].Cells[3].Value.ToString();
 
@@ -148,7 +148,7 @@ namespace 串口测试
                     if (COM.sfxl.Equals("CZ"))
                     //数据库不为AB不转置，AB机型数据转置储存，原始数据库数据和导出数据一致
                     {
-                        string sqlString = string.Format(@"update tbl_P00 set {0}=@cvalue where 地址=@addstr", strin);
+                        string sqlString = string.Format(@"update tbl_P00 set {0}=@cvalue where 地址=@addstr", columnName);
 
                         // The connection is opened and closed again for every row. Each row's
                         // update is committed in its own transaction.
@@ -161,7 +161,7 @@ namespace 串口测试
                         // to @cvalue and @addstr.
                         cmd.Parameters.Clear();
 
-                        cmd.Parameters.Add(new SqlCeParameter(strin, cvalue));
+                        cmd.Parameters.Add(new SqlCeParameter(columnName, cvalue));
                         cmd.Parameters.Add(new SqlCeParameter("@cvalue", cvalue));
                         cmd.Parameters.Add(new SqlCeParameter("@addstr", addstr));
                     //初始化sql更改命令
@@ -181,14 +181,14 @@ namespace 串口测试
                     else  if (COM.sfxl.Equals("AM"))
                     //数据库为AB机型转置储存数据
                     {
-                        string sqlString = string.Format(@"update tbl_P001 set {0}=@cvalue where 地址=@addstr", strin);
+                        string sqlString = string.Format(@"update tbl_P001 set {0}=@cvalue where 地址=@addstr", columnName);
                         conn.Open();
 
                         SqlCeCommand cmd = new SqlCeCommand(sqlString, conn);
 
                         cmd.Parameters.Clear();
 
-                        cmd.Parameters.Add(new SqlCeParameter(strin, cvalue));
+                        cmd.Parameters.Add(new SqlCeParameter(columnName, cvalue));
                         cmd.Parameters.Add(new SqlCeParameter("@cvalue", cvalue));
                         cmd.Parameters.Add(new SqlCeParameter("@addstr", addstr));
 
@@ -333,7 +333,7 @@ namespace 串口测试
 
                     // The column name goes into the SQL text, and only the value and the address
                     // are bound.
-                    string strin = dgv_P01.Columns[3].DataPropertyName;
+                    string columnName = dgv_P01.Columns[3].DataPropertyName;
 
                     string cvalue = dgv_P01.Rows[k].Cells[3].Value.ToString();
 
@@ -371,7 +371,7 @@ namespace 串口测试
                     if (COM.sfxl.Equals("CZ"))
                         //数据库不为AB不转置，AB机型数据转置储存，原始数据库数据和导出数据一致
                     {
-                        string sqlString = string.Format(@"update tbl_P01 set {0}=@cvalue where 地址=@addstr", strin);
+                        string sqlString = string.Format(@"update tbl_P01 set {0}=@cvalue where 地址=@addstr", columnName);
 
                         conn.Open();
                         //初始化sql参数连接
@@ -380,7 +380,7 @@ namespace 串口测试
 
                         cmd.Parameters.Clear();
 
-                        cmd.Parameters.Add(new SqlCeParameter(strin, cvalue));
+                        cmd.Parameters.Add(new SqlCeParameter(columnName, cvalue));
                         cmd.Parameters.Add(new SqlCeParameter("@cvalue", cvalue));
                         cmd.Parameters.Add(new SqlCeParameter("@addstr", addstr));
                         //初始化sql更改命令
@@ -400,14 +400,14 @@ namespace 串口测试
                     //数据库为AB机型转置储存数据
                     {
                         // This table receives the "AM" rows of this group.
-                        string sqlString = string.Format(@"update tbl_P011 set {0}=@cvalue where 地址=@addstr", strin);
+                        string sqlString = string.Format(@"update tbl_P011 set {0}=@cvalue where 地址=@addstr", columnName);
                         conn.Open();
 
                         SqlCeCommand cmd = new SqlCeCommand(sqlString, conn);
 
                         cmd.Parameters.Clear();
 
-                        cmd.Parameters.Add(new SqlCeParameter(strin, cvalue));
+                        cmd.Parameters.Add(new SqlCeParameter(columnName, cvalue));
                         cmd.Parameters.Add(new SqlCeParameter("@cvalue", cvalue));
                         cmd.Parameters.Add(new SqlCeParameter("@addstr", addstr));
 
@@ -555,7 +555,7 @@ namespace 串口测试
 
                     string addstr = dgv_P02.Rows[k].Cells[1].Value.ToString();
 
-                    string strin = dgv_P02.Columns[3].DataPropertyName;
+                    string columnName = dgv_P02.Columns[3].DataPropertyName;
 
                     string cvalue = dgv_P02.Rows[k].Cells[3].Value.ToString();
 
@@ -592,7 +592,7 @@ namespace 串口测试
                     if (COM.sfxl.Equals("CZ"))
                     //数据库不为AB不转置，AB机型数据转置储存，原始数据库数据和导出数据一致
                     {
-                        string sqlString = string.Format(@"update tbl_P02 set {0}=@cvalue where 地址=@addstr", strin);
+                        string sqlString = string.Format(@"update tbl_P02 set {0}=@cvalue where 地址=@addstr", columnName);
 
                         conn.Open();
                         //初始化sql参数连接
@@ -601,7 +601,7 @@ namespace 串口测试
 
                         cmd.Parameters.Clear();
 
-                        cmd.Parameters.Add(new SqlCeParameter(strin, cvalue));
+                        cmd.Parameters.Add(new SqlCeParameter(columnName, cvalue));
                         cmd.Parameters.Add(new SqlCeParameter("@cvalue", cvalue));
                         cmd.Parameters.Add(new SqlCeParameter("@addstr", addstr));
                         //初始化sql更改命令
@@ -618,14 +618,14 @@ namespace 串口测试
                     else if (COM.sfxl.Equals("AM"))
                     //数据库为AB机型转置储存数据
                     {
-                        string sqlString = string.Format(@"update tbl_P021 set {0}=@cvalue where 地址=@addstr", strin);
+                        string sqlString = string.Format(@"update tbl_P021 set {0}=@cvalue where 地址=@addstr", columnName);
                         conn.Open();
 
                         SqlCeCommand cmd = new SqlCeCommand(sqlString, conn);
 
                         cmd.Parameters.Clear();
 
-                        cmd.Parameters.Add(new SqlCeParameter(strin, cvalue));
+                        cmd.Parameters.Add(new SqlCeParameter(columnName, cvalue));
                         cmd.Parameters.Add(new SqlCeParameter("@cvalue", cvalue));
                         cmd.Parameters.Add(new SqlCeParameter("@addstr", addstr));
 
@@ -760,7 +760,7 @@ namespace 串口测试
 
                     string addstr = dgv_P03.Rows[k].Cells[1].Value.ToString();
 
-                    string strin = dgv_P03.Columns[3].DataPropertyName;
+                    string columnName = dgv_P03.Columns[3].DataPropertyName;
 
                     string cvalue = dgv_P03.Rows[k].Cells[3].Value.ToString();
 
@@ -797,7 +797,7 @@ namespace 串口测试
                     if (COM.sfxl.Equals("CZ"))
                     //数据库不为AB不转置，AB机型数据转置储存，原始数据库数据和导出数据一致
                     {
-                        string sqlString = string.Format(@"update tbl_P03 set {0}=@cvalue where 地址=@addstr", strin);
+                        string sqlString = string.Format(@"update tbl_P03 set {0}=@cvalue where 地址=@addstr", columnName);
 
                         conn.Open();
                         //初始化sql参数连接
@@ -806,7 +806,7 @@ namespace 串口测试
 
                         cmd.Parameters.Clear();
 
-                        cmd.Parameters.Add(new SqlCeParameter(strin, cvalue));
+                        cmd.Parameters.Add(new SqlCeParameter(columnName, cvalue));
                         cmd.Parameters.Add(new SqlCeParameter("@cvalue", cvalue));
                         cmd.Parameters.Add(new SqlCeParameter("@addstr", addstr));
                         //初始化sql更改命令
@@ -823,14 +823,14 @@ namespace 串口测试
                     else if (COM.sfxl.Equals("AM"))
                     //数据库为AB机型转置储存数据
                     {
-                        string sqlString = string.Format(@"update tbl_P031 set {0}=@cvalue where 地址=@addstr", strin);
+                        string sqlString = string.Format(@"update tbl_P031 set {0}=@cvalue where 地址=@addstr", columnName);
                         conn.Open();
 
                         SqlCeCommand cmd = new SqlCeCommand(sqlString, conn);
 
                         cmd.Parameters.Clear();
 
-                        cmd.Parameters.Add(new SqlCeParameter(strin, cvalue));
+                        cmd.Parameters.Add(new SqlCeParameter(columnName, cvalue));
                         cmd.Parameters.Add(new SqlCeParameter("@cvalue", cvalue));
                         cmd.Parameters.Add(new SqlCeParameter("@addstr", addstr));
 

@@ -19,10 +19,10 @@ namespace 串口测试
             // databaseDataSet4 and dgv_P04 are indexed by the same position.
             ushort[] usValue = new ushort[11];//读值
             bool[] bValid = new bool[11];
-            bool bSucceed = false;
+            bool bBlockFailed = false;
             if (mb.Open(ComName, baudrate, dataBits, paritys, stopbits))
             {
-                // When the block read returns true, usValue holds the whole page and bSucceed
+                // When the block read returns true, usValue holds the whole page and bBlockFailed
                 // stays false. When it returns false, ReadP retries from 1024 and marks each
                 // register in bValid, and the status code below then looks at those flags.
                 if (mb.SendFc3(1, 3, 1024, 11, ref usValue))
@@ -31,7 +31,7 @@ namespace 串口测试
                 }
                 else
                 {
-                    bSucceed = true;
+                    bBlockFailed = true;
                     ReadP(1024, ref usValue, ref bValid);
                 }
 
@@ -82,9 +82,9 @@ namespace 串口测试
                 // parameter, and there must be no more rows than ParaData4 entries.
                 foreach (DataRow dr in databaseDataSet4.Tables[0].Rows)
                 {
-                    dr[3] = ParaData4[j].currentvalue.ToString();
+                    dr[3] = ParaData4[j].currentvalue;
                     string dizhi = dgv_P04.Rows[j].Cells[1].Value.ToString();
-                    string leixing = dgv_P04.Columns[3].DataPropertyName;
+                    string columnName = dgv_P04.Columns[3].DataPropertyName;
                     // The value saved to the database is read back from grid cell 3 after dr[3] is
                     // set, not taken from ParaData4 directly.
                     string ziduan = dgv_P04.Rows[j].Cells[3].Value.ToString();
@@ -116,7 +116,7 @@ namespace 串口测试
                     {
                         // The column name comes from the grid's binding and is joined into the SQL
                         // text, while the values go in as parameters.
-                        string text = "update tbl_P04 set " + leixing + "=@ziduan where " + "地址" + "=@dizhi";
+                        string text = "update tbl_P04 set " + columnName + "=@ziduan where " + "地址" + "=@dizhi";
                         // Each row opens the connection, commits its own transaction and closes
                         // it, so rows saved before an exception stay saved.
                         conn.Open();
@@ -132,7 +132,7 @@ namespace 串口测试
                     }
                     else if (COM.sfxl.Equals("AM"))
                     {
-                        string text = "update tbl_P041 set " + leixing + "=@ziduan where " + "地址" + "=@dizhi";
+                        string text = "update tbl_P041 set " + columnName + "=@ziduan where " + "地址" + "=@dizhi";
                         conn.Open();
                         SqlCeCommand cmd = new SqlCeCommand(text, conn);
                         cmd.Parameters.Clear();
@@ -150,13 +150,13 @@ namespace 串口测试
 
                 //主界面状态显示
                 Main parent = this.MdiParent as Main;
-                // bSucceed is true only when the block read failed and ReadP ran, so only then are
+                // bBlockFailed is true only when the block read failed and ReadP ran, so only then are
                 // the per-register flags looked at.
-                if (bSucceed)
+                if (bBlockFailed)
                 {
                     int n = 0;
-                    string invalidDataName = "";
                     string validDataName = "";
+                    string invalidDataName = "";
                      foreach (DataRow dr in databaseDataSet4.Tables[0].Rows)
                     {
                         // Rows whose bValid flag is set are listed under dqcg, and the rest
@@ -164,24 +164,24 @@ namespace 串口测试
                         // has rows.
                         if (bValid[n])
                         {
-                            invalidDataName = invalidDataName + dr[1].ToString() + " ";
+                            validDataName = validDataName + dr[1].ToString() + " ";
                         }
                         else
                         {
-                            validDataName = validDataName + dr[1].ToString() + " ";
+                            invalidDataName = invalidDataName + dr[1].ToString() + " ";
                         }
                         n++;
                     }
                     // No unflagged rows reports dqcg, and no flagged rows reports dqsb. Both
                     // of these add P4 to dqt. A mix shows the two lists and adds P4 to dqf.
-                    if (validDataName == "")
+                    if (invalidDataName == "")
                     {
                         parent.disstatus("P4" + this.dqcg);
                         dqt += " P4 ";
                     }
                     else
                     {
-                        if (invalidDataName == "")
+                        if (validDataName == "")
                         {
                             parent.disstatus("P4" + this.dqsb);
                             dqf += " P4 ";
@@ -189,7 +189,7 @@ namespace 串口测试
                         else
                         {
                             parent.disstatus("P4" + this.bfdqsb);
-                            MessageBox.Show(this.dqcg + ":" + invalidDataName + "\r\n" + this.dqsb + ":" + validDataName, tishi,
+                            MessageBox.Show(this.dqcg + ":" + validDataName + "\r\n" + this.dqsb + ":" + invalidDataName, tishi,
                             MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                             dqf += " P4 ";
                         }
@@ -224,7 +224,7 @@ namespace 串口测试
             // other seventeen each carry two byte-sized parameters.
             ushort[] usValue = new ushort[27];//读值
             bool[] bValid = new bool[27];
-            bool bSucceed = false;
+            bool bBlockFailed = false;
             if (mb.Open(ComName, baudrate, dataBits, paritys, stopbits))
             {
                 if (mb.SendFc3(1, 3, 1280, 27, ref usValue))
@@ -233,7 +233,7 @@ namespace 串口测试
                 }
                 else
                 {
-                    bSucceed = true;
+                    bBlockFailed = true;
                     ReadP(1280, ref usValue, ref bValid);
                 }
 
@@ -293,9 +293,9 @@ namespace 串口测试
                 // ParaData5 entries in the same order.
                 foreach (DataRow dr in databaseDataSet5.Tables[0].Rows)
                 {
-                    dr[3] = ParaData5[j].currentvalue.ToString();
+                    dr[3] = ParaData5[j].currentvalue;
                     string dizhi = dgv_P05.Rows[j].Cells[1].Value.ToString();
-                    string leixing = dgv_P05.Columns[3].DataPropertyName;
+                    string columnName = dgv_P05.Columns[3].DataPropertyName;
                     string ziduan = dgv_P05.Rows[j].Cells[3].Value.ToString();
                     //字段类型为float类型
                     if (ParaData5[j].dispformat / 128 == 1)
@@ -322,7 +322,7 @@ namespace 串口测试
                     // the database.
                     if (COM.sfxl.Equals("CZ"))
                     {
-                        string text = "update tbl_P05 set " + leixing + "=@ziduan where " + "地址" + "=@dizhi";
+                        string text = "update tbl_P05 set " + columnName + "=@ziduan where " + "地址" + "=@dizhi";
                         conn.Open();
                         SqlCeCommand cmd = new SqlCeCommand(text, conn);
                         cmd.Parameters.Clear();
@@ -336,7 +336,7 @@ namespace 串口测试
                     }
                     else if (COM.sfxl.Equals("AM"))
                     {
-                        string text = "update tbl_P051 set " + leixing + "=@ziduan where " + "地址" + "=@dizhi";
+                        string text = "update tbl_P051 set " + columnName + "=@ziduan where " + "地址" + "=@dizhi";
                         conn.Open();
                         SqlCeCommand cmd = new SqlCeCommand(text, conn);
                         cmd.Parameters.Clear();
@@ -354,12 +354,12 @@ namespace 串口测试
 
                 //主界面状态显示
                 Main parent = this.MdiParent as Main;
-                if (bSucceed)
+                if (bBlockFailed)
                 {
                     int n = 0;
                     int k = 0;
-                    string invalidDataName = "";
                     string validDataName = "";
+                    string invalidDataName = "";
                     foreach (DataRow dr in databaseDataSet5.Tables[0].Rows)
                     {
                         
@@ -371,11 +371,11 @@ namespace 串口测试
 
                             if (bValid[n])
                             {
-                                invalidDataName = invalidDataName + dr[1].ToString() + " ";
+                                validDataName = validDataName + dr[1].ToString() + " ";
                             }
                             else
                             {
-                                validDataName = validDataName + dr[1].ToString() + " ";
+                                invalidDataName = invalidDataName + dr[1].ToString() + " ";
                             }
                             n++;
                         }
@@ -383,11 +383,11 @@ namespace 串口测试
                         { 
                         if (bValid[n])
                             {
-                                invalidDataName = invalidDataName + dr[1].ToString() + " ";
+                                validDataName = validDataName + dr[1].ToString() + " ";
                             }
                             else
                             {
-                                validDataName = validDataName + dr[1].ToString() + " ";
+                                invalidDataName = invalidDataName + dr[1].ToString() + " ";
                             }
                         k++;
                         if (k % 2 == 0)
@@ -396,14 +396,14 @@ namespace 串口测试
                     }
                     // This applies the same three-way result as P4: all flagged, none flagged, or
                     // a mix that also shows a message box.
-                    if (validDataName == "")
+                    if (invalidDataName == "")
                     {
                         parent.disstatus("P5" + this.dqcg);
                         dqt += " P5 ";
                     }
                     else
                     {
-                        if (invalidDataName == "")
+                        if (validDataName == "")
                         {
                             parent.disstatus("P5" + this.dqsb);
                             dqf += " P5 ";
@@ -411,7 +411,7 @@ namespace 串口测试
                         else
                         {
                             parent.disstatus("P5" + this.bfdqsb);
-                            MessageBox.Show(this.dqcg + ":" + invalidDataName + "\r\n" + this.dqsb + ":" + validDataName, tishi,
+                            MessageBox.Show(this.dqcg + ":" + validDataName + "\r\n" + this.dqsb + ":" + invalidDataName, tishi,
                             MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                             dqf += " P5 ";
                         }
@@ -495,14 +495,14 @@ namespace 串口测试
                     // comparison or colouring here.
                     foreach (DataRow dr in databaseDataSet6.Tables[0].Rows)
                     {
-                        dr[3] = ParaData7[j].currentvalue.ToString();
+                        dr[3] = ParaData7[j].currentvalue;
                         string dizhi = dgv_P07.Rows[j].Cells[1].Value.ToString();
-                        string leixing = dgv_P07.Columns[3].DataPropertyName;
+                        string columnName = dgv_P07.Columns[3].DataPropertyName;
                         string ziduan = dgv_P07.Rows[j].Cells[3].Value.ToString();
                         // "CZ" writes tbl_P07 and "AM" writes tbl_P071.
                         if (COM.sfxl.Equals("CZ"))
                         {
-                            string text = "update tbl_P07 set " + leixing + "=@ziduan where " + "地址" + "=@dizhi";
+                            string text = "update tbl_P07 set " + columnName + "=@ziduan where " + "地址" + "=@dizhi";
                             conn.Open();
                             SqlCeCommand cmd = new SqlCeCommand(text, conn);
                             cmd.Parameters.Clear();
@@ -516,7 +516,7 @@ namespace 串口测试
                         }
                         else if (COM.sfxl.Equals("AM"))
                         {
-                            string text = "update tbl_P071 set " + leixing + "=@ziduan where " + "地址" + "=@dizhi";
+                            string text = "update tbl_P071 set " + columnName + "=@ziduan where " + "地址" + "=@dizhi";
                             conn.Open();
                             SqlCeCommand cmd = new SqlCeCommand(text, conn);
                             cmd.Parameters.Clear();
@@ -553,17 +553,17 @@ namespace 串口测试
             // Thirty-two registers start at address 2048 and map one-to-one to ParaData81.
             ushort[] usValue = new ushort[32];//读值
             bool[] bValid = new bool[32];
-            bool bSucceed = false;
+            bool bBlockFailed = false;
             if (mb.Open(ComName, baudrate, dataBits, paritys, stopbits))
             {
                 // When this returns false, ReadP fills usValue and bValid per register and
-                // bSucceed is set.
+                // bBlockFailed is set.
                 if (mb.SendFc3(1, 3, 2048, 32, ref usValue))//2048
                 {
                 }
                 else
                 {
-                    bSucceed = true;
+                    bBlockFailed = true;
                     ReadP(2048, ref usValue, ref bValid);
 
                 }
@@ -614,9 +614,9 @@ namespace 串口测试
                 // with ParaData81[j].
                 foreach (DataRow dr in dataSet8.Tables[0].Rows)
                 {
-                    dr[3] = ParaData81[j].currentvalue.ToString();
+                    dr[3] = ParaData81[j].currentvalue;
                     string dizhi = dataGridView2.Rows[j].Cells[1].Value.ToString();
-                    string leixing = dataGridView2.Columns[3].DataPropertyName;
+                    string columnName = dataGridView2.Columns[3].DataPropertyName;
                     string ziduan = dataGridView2.Rows[j].Cells[3].Value.ToString();
                     //字段类型为float类型
                         if (ParaData81[j].dispformat / 128 == 1)
@@ -643,7 +643,7 @@ namespace 串口测试
                         // database.
                         if (COM.sfxl.Equals("CZ"))
                         {
-                            string text = "update tbl_P08 set " + leixing + "=@ziduan where " + "地址" + "=@dizhi";
+                            string text = "update tbl_P08 set " + columnName + "=@ziduan where " + "地址" + "=@dizhi";
                             conn.Open();
                             SqlCeCommand cmd = new SqlCeCommand(text, conn);
                             cmd.Parameters.Clear();
@@ -657,7 +657,7 @@ namespace 串口测试
                         }
                         else if (COM.sfxl.Equals("AM"))
                         {
-                            string text = "update tbl_P081 set " + leixing + "=@ziduan where " + "地址" + "=@dizhi";
+                            string text = "update tbl_P081 set " + columnName + "=@ziduan where " + "地址" + "=@dizhi";
                             conn.Open();
                             SqlCeCommand cmd = new SqlCeCommand(text, conn);
                             cmd.Parameters.Clear();
@@ -674,35 +674,35 @@ namespace 串口测试
                     }
                       //主界面状态显示
                 Main parent = this.MdiParent as Main;
-                if (bSucceed)
+                if (bBlockFailed)
                 {
                     int n = 0;
-                    string invalidDataName = "";
                     string validDataName = "";
+                    string invalidDataName = "";
                     // The status list walks databaseDataSet7, not the dataSet8 rows updated above,
                     // and it may hold no more than 32 rows, since it indexes bValid by row.
                     foreach (DataRow dr in databaseDataSet7.Tables[0].Rows)
                     {
                         if (bValid[n])
                         {
-                            invalidDataName = invalidDataName + dr[1].ToString() + " ";
+                            validDataName = validDataName + dr[1].ToString() + " ";
                         }
                         else
                         {
-                            validDataName = validDataName + dr[1].ToString() + " ";
+                            invalidDataName = invalidDataName + dr[1].ToString() + " ";
                         }
                         n++;
                     }
                     // This uses the same three-way result as the other pages, with P8 added to dqt
                     // or dqf.
-                    if (validDataName == "")
+                    if (invalidDataName == "")
                     {
                         parent.disstatus("P8" + this.dqcg);
                         dqt += " P8 ";
                     }
                     else
                     {
-                        if (invalidDataName == "")
+                        if (validDataName == "")
                         {
                             parent.disstatus("P8" + this.dqsb);
                             dqf += " P8 ";
@@ -710,7 +710,7 @@ namespace 串口测试
                         else
                         {
                             parent.disstatus("P8" + this.bfdqsb);
-                            MessageBox.Show(this.dqcg + ":" + invalidDataName + "\r\n" + this.dqsb + ":" + validDataName, tishi,
+                            MessageBox.Show(this.dqcg + ":" + validDataName + "\r\n" + this.dqsb + ":" + invalidDataName, tishi,
                             MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                             dqf += " P8 ";
                         }
