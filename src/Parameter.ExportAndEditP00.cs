@@ -116,14 +116,14 @@ namespace 串口测试
                     // pass.
                     writT = "";
                     writF = "";
-                    UInt16[] bb = new UInt16[1];
+                    UInt16[] sendOne = new UInt16[1];
                     // On the retry pass, register 768 + i carries grid row i. A failure is
                     // recorded and the loop moves on, so one bad value does not stop the remaining
                     // registers.
                     for (int i = 0; i < 13; i++)
                     {
-                        bb[0] = sendReg[i];
-                        if (mb.SendFc16(1, (UInt16)(768 + i), 1, bb) == false)
+                        sendOne[0] = sendReg[i];
+                        if (mb.SendFc16(1, (UInt16)(768 + i), 1, sendOne) == false)
                         {
                             // Indexes below 10 are zero-padded to match the parameter naming, e.g.
                             // i = 5 gives "P3-05" and i = 12 gives "P3-12".
@@ -197,11 +197,11 @@ namespace 串口测试
                     }
                     writT = "";
                     writF = "";
-                    UInt16[] bb = new UInt16[1];
+                    UInt16[] sendOne = new UInt16[1];
                     for (int i = 0; i < 11; i++)
                     {
-                        bb[0] = sendReg[i];
-                        if (mb.SendFc16(1, (UInt16)(1024 + i), 1, bb) == false)
+                        sendOne[0] = sendReg[i];
+                        if (mb.SendFc16(1, (UInt16)(1024 + i), 1, sendOne) == false)
                         {
                             if (i < 10)
                             {
@@ -281,13 +281,13 @@ namespace 串口测试
                     }
                     writT = "";
                     writF = "";
-                    UInt16[] bb = new UInt16[1];
+                    UInt16[] sendOne = new UInt16[1];
                     // Retry pass over all 27 packed registers. If one register is rejected, both
                     // rows it carries are reported.
                     for (int i = 0; i < 27; i++)
                     {
-                        bb[0] = sendReg[i];
-                        if (mb.SendFc16(1, (UInt16)(1280 + i), 1, bb) == false)
+                        sendOne[0] = sendReg[i];
+                        if (mb.SendFc16(1, (UInt16)(1280 + i), 1, sendOne) == false)
                         {
                             if (i < 10)
                             {
@@ -370,11 +370,11 @@ namespace 串口测试
                     }
                     writT = "";
                     writF = "";
-                    UInt16[] bb = new UInt16[1];
+                    UInt16[] sendOne = new UInt16[1];
                     for (int i = 0; i < 18; i++)
                     {
-                        bb[0] = sendReg[i];
-                        if (mb.SendFc16(1, (UInt16)(2048 + i), 1, bb) == false)
+                        sendOne[0] = sendReg[i];
+                        if (mb.SendFc16(1, (UInt16)(2048 + i), 1, sendOne) == false)
                         {
                             if (i < 10)
                             {
@@ -425,7 +425,6 @@ namespace 串口测试
 
             if (e.ColumnIndex == 3)
             {
-                int r = dgv_P00.CurrentRow.Index;
                 DataGridViewCell c = dgv_P00.CurrentCell;
                 if (c.RowIndex >= 15) return;
                 try
@@ -438,7 +437,7 @@ namespace 串口测试
                         string strTmp1 = c.Value.ToString();
                         char[] c1 = { '.' };
                         string[] str1 = strTmp1.Split(c1);
-                        preEditValue = int.Parse(str1[0].ToString(), System.Globalization.NumberStyles.HexNumber);
+                        preEditValue = int.Parse(str1[0], System.Globalization.NumberStyles.HexNumber);
                     }
                     else
                         preEditValue = int.Parse(c.Value.ToString(), System.Globalization.NumberStyles.Integer);
@@ -472,7 +471,6 @@ namespace 串口测试
 
                 if (e.ColumnIndex == 3)
                 {
-                    int r = dgv_P00.CurrentRow.Index;
                     DataGridViewCell c = dgv_P00.CurrentCell;
                     // Row index is used directly as the register address, so only rows 0 to 14
                     // (registers 0 to 14) may be written.
@@ -532,11 +530,11 @@ namespace 串口测试
                                     // reinterprets the raw word as Int16, so 0xFFFF shows as -1.
                                     // Every other format shows it as unsigned 65535.
                                     if ((ParaData[c.RowIndex].dispformat % 128) == 0)//0号格式，以无符号数显示
-                                        writeValue = (UInt16)sendReg[0];
+                                        writeValue = sendReg[0];
                                     else if ((ParaData[c.RowIndex].dispformat % 128) == 1)//1号格式，以有符号数显示
                                         writeValue = (Int16)sendReg[0];
                                     else
-                                        writeValue = (UInt16)sendReg[0];
+                                        writeValue = sendReg[0];
                                     if (ParaData[c.RowIndex].dispformat / 128 == 1)
                                         c.Value = writeValue.ToString("X");
                                     else

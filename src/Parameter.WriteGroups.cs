@@ -345,7 +345,7 @@ namespace 串口测试
                 send[14] = (UInt16)Convert.ToInt32(dgv_P00.Rows[14].Cells[4].Value);
                 // A one-element buffer reused for the single-register retries. Each FC16 call sends
                 // one register from it.
-                UInt16[] tempsend = new UInt16[1];
+                UInt16[] sendOne = new UInt16[1];
                 if (mb.Open(ComName, baudrate, dataBits, paritys, stopbits))
                 {
                     if (mb.SendFc16(1, 0, 15, send))
@@ -360,9 +360,9 @@ namespace 串口测试
                     writF = "";
                     for (int i = 0; i < 15; i++)
                     {
-                        tempsend[0] = send[i];
+                        sendOne[0] = send[i];
                         // P0 register addresses are simply the row index, 0 to 14.
-                        if (mb.SendFc16(1, (UInt16)i, 1, tempsend))
+                        if (mb.SendFc16(1, (UInt16)i, 1, sendOne))
                         {
                             // Pads the label to two digits, so row 5 gives " P0-05" and row 12
                             // gives " P0-12". Each label begins with a space.
@@ -432,7 +432,7 @@ namespace 串口测试
                 send[8] = (UInt16)Convert.ToInt32(dgv_P01.Rows[8].Cells[4].Value);
                 send[9] = (UInt16)Convert.ToInt32(dgv_P01.Rows[9].Cells[4].Value);
                 send[10] = (UInt16)Convert.ToInt32(dgv_P01.Rows[10].Cells[4].Value);
-                UInt16[] tempsend = new UInt16[1];
+                UInt16[] sendOne = new UInt16[1];
                 if (mb.Open(ComName, baudrate, dataBits, paritys, stopbits))
                 {
                     if (mb.SendFc16(1, 256, 11, send))
@@ -444,10 +444,10 @@ namespace 串口测试
                     writF = "";
                     for (int i = 0; i < 11; i++)
                     {
-                        tempsend[0] = send[i];
+                        sendOne[0] = send[i];
                         // The address is 256 plus the row, so row 3 writes to 259 and is labelled
                         // P1-03.
-                        if (mb.SendFc16(1, (UInt16)(256 + i), 1, tempsend))
+                        if (mb.SendFc16(1, (UInt16)(256 + i), 1, sendOne))
                         {
                             if (i < 10)
                             {
@@ -553,7 +553,7 @@ namespace 串口测试
                 sendtemp[25] = (UInt16)Convert.ToInt32(dgv_P02.Rows[45].Cells[4].Value);
                 sendtemp[26] = (UInt16)Convert.ToInt32(dgv_P02.Rows[46].Cells[4].Value);
 
-                UInt16[] tempsend = new UInt16[1];
+                UInt16[] sendOne = new UInt16[1];
                 // Cleared before the port is opened, so both blocks add their labels to the same
                 // pair of lists.
                 writT = "";
@@ -583,11 +583,10 @@ namespace 串口测试
                     else
                     {
                         // Falls back to single-register writes at 512 + i for rows 0 to 16.
-                        tempsend = new UInt16[1];
                         for (int i = 0; i < 17; i++)
                         {
-                            tempsend[0] = send[i];
-                            if (mb.SendFc16(1, (UInt16)(512 + i), 1, tempsend))
+                            sendOne[0] = send[i];
+                            if (mb.SendFc16(1, (UInt16)(512 + i), 1, sendOne))
                             {
                                 if (i < 10)
                                 {
@@ -642,13 +641,12 @@ namespace 串口测试
                     }
                     else
                     {
-                        tempsend = new UInt16[1];
                         for (int i = 0; i < 27; i++)
                         {
-                            tempsend[0] = sendtemp[i];
+                            sendOne[0] = sendtemp[i];
                             // Register 532 + i matches row i + 20, so 532 is row 20 and 558 is row
                             // 46.
-                            if (mb.SendFc16(1, (UInt16)(532 + i), 1, tempsend))
+                            if (mb.SendFc16(1, (UInt16)(532 + i), 1, sendOne))
                             {
                                 writT += ' ';
                                 writT += "P2-";
