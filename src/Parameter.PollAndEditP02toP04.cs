@@ -169,7 +169,7 @@ namespace 串口测试
                             Main mdi = (Main)MdiParent;
                             mdi.disstatus("P7-->" + sjgxz + "......" + timecount.ToString());
                             //如果报警状态，则显示出来
-                            timer2_Tick(receiveData[22], e);
+                            disalarm(receiveData[22], e);
                         }
                         else
                         {
@@ -184,7 +184,7 @@ namespace 串口测试
                         Main mdi = (Main)MdiParent;
                         mdi.disstatus("P7-->" + gxsjsb + "-->" + mb.modbusStatus);  
                     }
-                    // Closed after the alarm handling, because timer2_Tick reads the servo-on
+                    // Closed after the alarm handling, because disalarm reads the servo-on
                     // register through the port that is still open.
                     mb.Close();
                 }
@@ -253,7 +253,7 @@ namespace 串口测试
                             }
                             Main mdi = (Main)MdiParent;
                             mdi.disstatus("P8-->" + sjgxz + "......" + timecount.ToString()); 
-                            //显示伺服に対する操作状态
+                            //显示伺服操作状态
                             if (receiveData[0] == 0)
                             {
                                 toolStripButton3.Text = "OFF";
@@ -272,10 +272,10 @@ namespace 串口测试
                             mdi.disstatus("P8-->" + gxsjsb + "-->" + mb.modbusStatus); 
                         }
                         //-------------------------------------------显示警报信息
-                        ushort[] tmp=new ushort[1];
-                        if (mb.SendFc3(1, 3, 1814, 1, ref tmp))
+                        ushort[] alarmCode=new ushort[1];
+                        if (mb.SendFc3(1, 3, 1814, 1, ref alarmCode))
                         {                                
-                            if (tmp[0] == 0)
+                            if (alarmCode[0] == 0)
                             {
                                 toolStripLabel1.ForeColor = Color.White;
                                 toolStripLabel1.Text = "";
@@ -287,12 +287,12 @@ namespace 串口测试
                                 // is left unchanged.
                                 if (ColorCount % 2 == 0)
                                 {
-                                    toolStripLabel1.Text = dqbjxx + tmp[0].ToString();
+                                    toolStripLabel1.Text = dqbjxx + alarmCode[0].ToString();
                                     toolStripLabel1.ForeColor = Color.Red;
                                 }
                                 else
                                 {
-                                    toolStripLabel1.Text = dqbjxx + tmp[0].ToString();
+                                    toolStripLabel1.Text = dqbjxx + alarmCode[0].ToString();
                                     toolStripLabel1.ForeColor = Color.Green;
                                 }
                                 ColorCount++;             
@@ -409,15 +409,15 @@ namespace 串口测试
         #endregion
 
         /// <summary>
-        /// Not driven by a timer here. It is called directly with the alarm code boxed as a ushort
+        /// Called from timer1_Tick with the alarm code boxed as a ushort
         /// in sender. Any other sender type throws on the cast. It reads register 2048 without
         /// opening the port, so it must run while mb is already open.
         /// </summary>
-        private void timer2_Tick(object sender, EventArgs e)//定时器2，给伺服有关状态栏显示警报码用
+        private void disalarm(object sender, EventArgs e)//给伺服有关状态栏显示警报码用
         {
-            ushort[] tmp = new ushort[1];
-            tmp[0] = (ushort)sender;
-            if (tmp[0] == 0)
+            ushort[] alarmCode = new ushort[1];
+            alarmCode[0] = (ushort)sender;
+            if (alarmCode[0] == 0)
             {
                 toolStripLabel1.ForeColor = Color.White;
                 toolStripLabel1.Text = "";
@@ -426,12 +426,12 @@ namespace 串口测试
             {
                 if (ColorCount % 2 == 0)
                 {
-                    toolStripLabel1.Text = dqbjxx + tmp[0].ToString();
+                    toolStripLabel1.Text = dqbjxx + alarmCode[0].ToString();
                     toolStripLabel1.ForeColor = Color.Red;
                 }
                 else
                 {
-                    toolStripLabel1.Text = dqbjxx + tmp[0].ToString();
+                    toolStripLabel1.Text = dqbjxx + alarmCode[0].ToString();
                     toolStripLabel1.ForeColor = Color.Green;
                 }
                 ColorCount++;
@@ -472,7 +472,6 @@ namespace 串口测试
             ushort[] Data = new ushort[36];
             if (e.ColumnIndex == 3)
             {
-                int row = dgv_P02.CurrentRow.Index;
                 DataGridViewCell cell = dgv_P02.CurrentCell;
                 // Only the first 47 rows map to writable registers. Rows from 47 onward are never
                 // parsed or written.
@@ -624,7 +623,6 @@ namespace 串口测试
             cellTempValue = dgv_P02.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
             if (e.ColumnIndex == 3)
             {
-                int row = dgv_P02.CurrentRow.Index;
                 DataGridViewCell cell = dgv_P02.CurrentCell;
                 // Uses the same row limit as CellEndEdit, so rows that are never written are not
                 // parsed either.
@@ -658,7 +656,6 @@ namespace 串口测试
             cellTempValue = dgv_P03.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
             if (e.ColumnIndex == 3 )
             {
-                int row = dgv_P03.CurrentRow.Index;
                 DataGridViewCell cell = dgv_P03.CurrentCell;
                 if (cell.RowIndex >= 13)
                     return;
@@ -698,7 +695,6 @@ namespace 串口测试
 
             if (e.ColumnIndex == 3 )
             {
-                int row = dgv_P03.CurrentRow.Index;
                 DataGridViewCell cell = dgv_P03.CurrentCell;
                 // Rows from 13 onward in the P03 table have no register.
                 if (cell.RowIndex >= 13)
@@ -831,7 +827,6 @@ namespace 串口测试
             cellTempValue = dgv_P04.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
             if (e.ColumnIndex == 3)
             {
-                int row = dgv_P04.CurrentRow.Index;
                 DataGridViewCell cell = dgv_P04.CurrentCell;
                 if (cell.RowIndex >= 11)
                     return;
@@ -871,7 +866,6 @@ namespace 串口测试
 
             if (e.ColumnIndex == 3 )
             {
-                int row = dgv_P04.CurrentRow.Index;
                 DataGridViewCell cell = dgv_P04.CurrentCell;
                 // Rows from 11 onward in the P04 table have no register.
                 if (cell.RowIndex >= 11)
