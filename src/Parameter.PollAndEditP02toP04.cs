@@ -409,9 +409,9 @@ namespace 串口测试
         #endregion
 
         /// <summary>
-        /// Called from timer1_Tick with the alarm code boxed as a ushort
-        /// in sender. Any other sender type throws on the cast. It reads register 2048 without
-        /// opening the port, so it must run while mb is already open.
+        /// Called from timer1_Tick with the alarm code boxed as a ushort in sender. Any other
+        /// sender type throws on the cast. It reads register 2048 without opening the port, so it
+        /// must run while mb is already open.
         /// </summary>
         private void disalarm(object sender, EventArgs e)//给伺服有关状态栏显示警报码用
         {
