@@ -1235,8 +1235,8 @@ namespace 串口测试
 			this.dataGridView2.DataSource = this.bindingSource1;
 			this.dataGridView2.Name = "dataGridView2";
 			this.dataGridView2.RowTemplate.Height = 23;
-			this.dataGridView2.CellBeginEdit += new global::System.Windows.Forms.DataGridViewCellCancelEventHandler(this.dgv_P08_CellBeginEdit);
-			this.dataGridView2.CellEndEdit += new global::System.Windows.Forms.DataGridViewCellEventHandler(this.dgv_P08_CellEndEdit);
+			this.dataGridView2.CellBeginEdit += new global::System.Windows.Forms.DataGridViewCellCancelEventHandler(this.dataGridView2_CellBeginEdit);
+			this.dataGridView2.CellEndEdit += new global::System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView2_CellEndEdit);
 			// 
 			// 名称DataGridViewTextBoxColumn8
 			// 

@@ -21,7 +21,6 @@ namespace 串口测试
             cellTempValue = dgv_P05.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
             if (e.ColumnIndex == 3)
             {
-                int nRowIndex = dgv_P05.CurrentRow.Index;
                 DataGridViewCell currentCell = dgv_P05.CurrentCell;
                 // Rows from 43 on are not handled by the edit logic. The same limit applies in
                 // CellEndEdit.
@@ -54,7 +53,7 @@ namespace 串口测试
         {
             int txrw = 0;
             int[] jsnr = new int[2];
-            UInt16[] temp = new UInt16[28];
+            UInt16[] Data = new UInt16[28];
             // cellTempValue is captured in CellBeginEdit. If the cell did not change, no write is
             // made, so merely leaving a cell sends nothing.
             if (object.Equals(cellTempValue, dgv_P05.Rows[e.RowIndex].Cells[e.ColumnIndex].Value))
@@ -63,7 +62,6 @@ namespace 串口测试
             }
             if (e.ColumnIndex == 3)
             {
-                int nRowIndex = dgv_P05.CurrentRow.Index;
                 DataGridViewCell currentCell = dgv_P05.CurrentCell;
                 if (currentCell.RowIndex >= 43) return;
                 // Rows 0 to 9 map one row to one register at 0x500+row. Rows 10 to 42 hold single
@@ -108,7 +106,7 @@ namespace 串口测试
                         }
                         // The cast keeps the low 16 bits, so an allowed -1 goes on the wire as
                         // 0xFFFF.
-                        temp[0] = (UInt16)writeValue;
+                        Data[0] = (UInt16)writeValue;
                         // The port is opened per edit with 8 data bits, even parity and one stop
                         // bit. If it fails to open, the old value is put back.
                         if (mb.Open(ComName, baudrate, 8, System.IO.Ports.Parity.Even, System.IO.Ports.StopBits.One))
@@ -116,22 +114,22 @@ namespace 串口测试
                             // This writes one register with function 16 to slave 1, then reads it
                             // back with function 3. The cell then shows what the drive actually
                             // holds rather than what was typed.
-                            if (mb.SendFc16(1, (UInt16)(0x500 + currentCell.RowIndex), 1, temp))
+                            if (mb.SendFc16(1, (UInt16)(0x500 + currentCell.RowIndex), 1, Data))
                             {
-                                if (mb.SendFc3(1, 3, (UInt16)(0x500 + currentCell.RowIndex), 1, ref temp))
+                                if (mb.SendFc3(1, 3, (UInt16)(0x500 + currentCell.RowIndex), 1, ref Data))
                                 {
-                                    writeValue = temp[0];
+                                    writeValue = Data[0];
                                     // The read-back word is reinterpreted by dispformat % 128. A
                                     // value of 0 keeps it unsigned, 1 treats it as signed 16-bit,
                                     // so 0xFFFF shows as -1 instead of 65535.
                                     if (ParaData5[currentCell.RowIndex].dispformat % 128 == 0)
-                                        writeValue = (UInt16)temp[0];
+                                        writeValue = Data[0];
                                     else
                                     {
                                         if (ParaData5[currentCell.RowIndex].dispformat % 128 == 1)
-                                            writeValue = (Int16)temp[0];
+                                            writeValue = (Int16)Data[0];
                                         else
-                                            writeValue = (Int32)temp[0];
+                                            writeValue = (Int32)Data[0];
                                     }
                                     // A dispformat of 128 or more (dispformat / 128 == 1) means
                                     // the parameter is shown and parsed as hex. Values of 256 or
@@ -229,14 +227,14 @@ namespace 串口测试
                             writeValue = preEditValue;
                             return;
                         }
-                        temp[0] = (UInt16)writeValue;
+                        Data[0] = (UInt16)writeValue;
                         if (mb.Open(ComName, baudrate, 8, System.IO.Ports.Parity.Even, System.IO.Ports.StopBits.One))
                         {
-                            if (mb.SendFc16(1, (UInt16)(0x500 + txrw), 1, temp))
+                            if (mb.SendFc16(1, (UInt16)(0x500 + txrw), 1, Data))
                             {
-                                if (mb.SendFc3(1, 3, (UInt16)(0x500 + txrw), 1, ref temp))
+                                if (mb.SendFc3(1, 3, (UInt16)(0x500 + txrw), 1, ref Data))
                                 {
-                                    writeValue = temp[0];
+                                    writeValue = Data[0];
                                     // After the read-back, each byte row shows only its own half
                                     // of the register as hex. The partner row is refreshed by
                                     // importP05.
@@ -301,12 +299,11 @@ namespace 串口测试
             }
         }
 
-        private void dgv_P08_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+        private void dataGridView2_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
          {
             cellTempValue = dataGridView2.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
             if (e.ColumnIndex == 3)
             {
-                int nRowIndex = dataGridView2.CurrentRow.Index;
                 DataGridViewCell currentCell = dataGridView2.CurrentCell;
                 if (currentCell.RowIndex >= 32) return;
                 try
@@ -328,16 +325,15 @@ namespace 串口测试
                 }
             }
         }
-        private void dgv_P08_CellEndEdit(object sender, DataGridViewCellEventArgs e)
+        private void dataGridView2_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
-            UInt16[] temp = new UInt16[32];
+            UInt16[] Data = new UInt16[32];
             if (object.Equals(cellTempValue, dataGridView2.Rows[e.RowIndex].Cells[e.ColumnIndex].Value))
             {
                 return;
             }
             if (e.ColumnIndex == 3)
             {
-                int nRowIndex = dataGridView2.CurrentRow.Index;
                 DataGridViewCell currentCell = dataGridView2.CurrentCell;
                 // P08 rows 0 to 31 map to registers 0x800+row, one row per register. There is no
                 // byte packing here.
@@ -377,24 +373,24 @@ namespace 串口测试
                             writeValue = preEditValue;
                             return;
                         }
-                        temp[0] = (UInt16)writeValue;
+                        Data[0] = (UInt16)writeValue;
                         if (mb.Open(ComName, baudrate, 8, System.IO.Ports.Parity.Even, System.IO.Ports.StopBits.One))
                         {
                              // This follows the same write-then-read-back sequence as P05, at base
                              // 0x800.
-                             if (mb.SendFc16(1, (UInt16)(0x800 + currentCell.RowIndex), 1, temp))
+                             if (mb.SendFc16(1, (UInt16)(0x800 + currentCell.RowIndex), 1, Data))
                             {
-                                if (mb.SendFc3(1, 3, (UInt16)(0x800 + currentCell.RowIndex), 1, ref temp))
+                                if (mb.SendFc3(1, 3, (UInt16)(0x800 + currentCell.RowIndex), 1, ref Data))
                                 {
-                                    writeValue = temp[0];
+                                    writeValue = Data[0];
                                     if (ParaData81[currentCell.RowIndex].dispformat % 128 == 0)
-                                        writeValue = (UInt16)temp[0];
+                                        writeValue = Data[0];
                                     else
                                     {
                                         if (ParaData81[currentCell.RowIndex].dispformat % 128 == 1)
-                                            writeValue = (Int16)temp[0];
+                                            writeValue = (Int16)Data[0];
                                         else
-                                            writeValue = (Int32)temp[0];
+                                            writeValue = (Int32)Data[0];
                                     }
                                     if (ParaData81[currentCell.RowIndex].dispformat / 128 == 1)
                                         currentCell.Value = writeValue.ToString("X");
@@ -457,7 +453,6 @@ namespace 串口测试
             cellTempValue = dgv_P01.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
             if (e.ColumnIndex == 3)
             {
-                int nRowIndex = dgv_P01.CurrentRow.Index;
                 DataGridViewCell currentCell = dgv_P01.CurrentCell;
                 // Only rows 0 to 10 of P01 can be edited. They map to registers 0x100+row.
                 if (currentCell.RowIndex >= 11) return;
@@ -483,14 +478,13 @@ namespace 串口测试
 
         private void dgv_P01_CellEndEdit_1(object sender, DataGridViewCellEventArgs e)
         {
-            UInt16[] temp = new UInt16[16];
+            UInt16[] Data = new UInt16[16];
             if (object.Equals(cellTempValue, dgv_P01.Rows[e.RowIndex].Cells[e.ColumnIndex].Value))
             {
                 return;
             }
             if (e.ColumnIndex == 3)
             {
-                int nRowIndex = dgv_P01.CurrentRow.Index;
                 DataGridViewCell currentCell = dgv_P01.CurrentCell;
                 if (currentCell.RowIndex >= 11) return;
 
@@ -526,23 +520,23 @@ namespace 串口测试
                         writeValue = preEditValue;
                         return;
                     }
-                    temp[0] = (UInt16)writeValue;
+                    Data[0] = (UInt16)writeValue;
                     if (mb.Open(ComName, baudrate, 8, System.IO.Ports.Parity.Even, System.IO.Ports.StopBits.One))
                     {
                         // This follows the same write-then-read-back sequence, at base 0x100.
-                        if (mb.SendFc16(1, (UInt16)(0x100 + currentCell.RowIndex), 1, temp))
+                        if (mb.SendFc16(1, (UInt16)(0x100 + currentCell.RowIndex), 1, Data))
                         {
-                            if (mb.SendFc3(1, 3, (UInt16)(0x100 + currentCell.RowIndex), 1, ref temp))
+                            if (mb.SendFc3(1, 3, (UInt16)(0x100 + currentCell.RowIndex), 1, ref Data))
                             {
-                                writeValue = temp[0];
+                                writeValue = Data[0];
                                 if (ParaData1[currentCell.RowIndex].dispformat % 128 == 0)
-                                    writeValue = (UInt16)temp[0];
+                                    writeValue = Data[0];
                                 else
                                 {
                                     if (ParaData1[currentCell.RowIndex].dispformat % 128 == 1)
-                                        writeValue = (Int16)temp[0];
+                                        writeValue = (Int16)Data[0];
                                     else
-                                        writeValue = (Int32)temp[0];
+                                        writeValue = (Int32)Data[0];
                                 }
                                 if (ParaData1[currentCell.RowIndex].dispformat / 128 == 1)
                                     currentCell.Value=writeValue.ToString("X");
@@ -624,15 +618,15 @@ namespace 串口测试
                     for (int i = 0; i < 2; i++)
                     {
                         string str_dzz = str_dz[i];
-                        string filename = "文件名";
-                        string lin = wenjian[i];
-                        string sql = "update tbl_all01 set " + filename + "=@" + filename + " where 地址=@地址";
+                        string article = "文件名";
+                        string articleValue = wenjian[i];
+                        string sql = "update tbl_all01 set " + article + "=@" + article + " where 地址=@地址";
                         // The connection is opened and closed for each row, so each update commits
                         // on its own. The first row can be saved even if the second one fails.
                         conn.Open();
                         SqlCeCommand Command = new SqlCeCommand(sql, conn);
                         Command.Parameters.Clear();
-                        Command.Parameters.Add(new SqlCeParameter("@" + filename, lin));
+                        Command.Parameters.Add(new SqlCeParameter("@" + article, articleValue));
                         Command.Parameters.Add(new SqlCeParameter("@地址", str_dzz));
                         SqlCeTransaction tran1 = conn.BeginTransaction();
                         Command.Transaction = tran1;
@@ -687,14 +681,14 @@ namespace 串口测试
                         for (int i = 0; i < 2; i++)
                         {
                             string str_dzz = str_dz[i];
-                            string filename = "文件名";
-                            string lin = wenjian[i];
+                            string article = "文件名";
+                            string articleValue = wenjian[i];
                             // This is the same update as the CZ branch, against tbl_all02.
-                            string sql = "update tbl_all02 set " + filename + "=@" + filename + " where 地址=@地址";
+                            string sql = "update tbl_all02 set " + article + "=@" + article + " where 地址=@地址";
                             conn.Open();
                             SqlCeCommand Command = new SqlCeCommand(sql, conn);
                             Command.Parameters.Clear();
-                            Command.Parameters.Add(new SqlCeParameter("@" + filename, lin));
+                            Command.Parameters.Add(new SqlCeParameter("@" + article, articleValue));
                             Command.Parameters.Add(new SqlCeParameter("@地址", str_dzz));
                             SqlCeTransaction tran1 = conn.BeginTransaction();
                             Command.Transaction = tran1;
@@ -746,12 +740,9 @@ namespace 串口测试
             IWorkbook wk = saveName.EndsWith(".xlsx") ? (IWorkbook)new NPOI.XSSF.UserModel.XSSFWorkbook() : new HSSFWorkbook();
             wk.CreateSheet("Sheet1");
             ISheet sheet = wk.GetSheet("Sheet1");
-            DataTable data = new DataTable();
-            // The new DataTable is replaced by dt, so the export always reflects dt rather than
-            // what a grid shows.
-            data = dt;
-            int Num = data.Rows.Count;
-            // data取的是一个DataTable 把它放到excle里面
+            // The export always reflects dt rather than what a grid shows.
+            DataTable data = dt;
+            // data取的是一个DataTable 把它放到Excel里面
             if (data == null) return;
 
             int rowCount = data.Rows.Count; //行数 
@@ -764,31 +755,31 @@ namespace 串口测试
                 sheet.CreateRow(i);
             }
             IRow row = sheet.GetRow(0);
-            ICell[] rowx = new ICell[9];
+            ICell[] cells = new ICell[9];
 
             // The header always takes the first nine column titles of dataGridView1. That grid
             // must have at least nine columns.
             for (int j = 0; j < 9; j++)
             {
-                rowx[j] = row.CreateCell(j);
-                rowx[j].SetCellValue(dataGridView1.Columns[j].HeaderText);
+                cells[j] = row.CreateCell(j);
+                cells[j].SetCellValue(dataGridView1.Columns[j].HeaderText);
             }
             for (int i = 0; i < rowCount; i++)
             {
                 row = sheet.GetRow(i + 1);
                 // The last three columns of dt are left out. A 12-column table writes 9 columns,
-                // matching the header. rowx has 9 slots, so dt may have at most 12 columns.
+                // matching the header. cells has 9 slots, so dt may have at most 12 columns.
                 for (int j = 0; j < colCount - 3; j++)
                 {
-                    rowx[j] = row.CreateCell(j);
+                    cells[j] = row.CreateCell(j);
                     // Every value is written as text, so numbers appear as strings in the sheet.
-                    rowx[j].SetCellValue(data.Rows[i][j].ToString());
+                    cells[j].SetCellValue(data.Rows[i][j].ToString());
                 }
             }
             // FileMode.Create overwrites an existing file of the same name without asking.
-            FileStream f2 = new FileStream(saveName, FileMode.Create);
-            wk.Write(f2);
-            f2.Close();
+            FileStream file = new FileStream(saveName, FileMode.Create);
+            wk.Write(file);
+            file.Close();
             MessageBox.Show(bcdqz, tishi, MessageBoxButtons.OK);
         }
        
