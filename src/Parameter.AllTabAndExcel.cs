@@ -19,7 +19,7 @@ namespace 串口测试
         /// column 3 to the 文件数据 column in the database, keyed by address. It then recolours all
         /// grids. The tables are P00 to P05 plus P08, and "AM" tables add the suffix "1".
         /// </summary>
-        private void dkwj()   //读取本地文档
+        private void xrwjsj()   //当前值写入文件数据
         {
             conn.Open();
             try
@@ -303,7 +303,6 @@ namespace 串口测试
 
             if (e.ColumnIndex == 3)
             {
-                var index = dataGridView1.CurrentRow.Index;
                 var clickedCell = dataGridView1.CurrentCell;
                 // Rows from 187 on are not sent to the drive from this grid.
                 if (clickedCell.RowIndex >= 187)         //范围参数，故只写  
@@ -333,16 +332,16 @@ namespace 串口测试
                             clickedCell.Value = preEditValue.ToString("X");
                         else
                             clickedCell.Value = preEditValue;
-                        Main a1 = (Main)MdiParent;
-                        a1.disstatus(ParaName + "-->" + zdjcq);        //读写有误 
+                        Main mdi = (Main)MdiParent;
+                        mdi.disstatus(ParaName + "-->" + zdjcq);        //读写有误 
                         return;                                       //只读无需操作
 
                     }
                     //拼接修改值设置
                     if (writeValue < ParaDataAll[clickedCell.RowIndex].minvalue || writeValue > ParaDataAll[clickedCell.RowIndex].maxvalue)
                     {
-                        Main b1 = (Main)MdiParent;
-                        b1.disstatus(ParaName + "-->" + szzccfw); //设置值超出范围
+                        Main mdi = (Main)MdiParent;
+                        mdi.disstatus(ParaName + "-->" + szzccfw); //设置值超出范围
                         if (ParaDataAll[clickedCell.RowIndex].dispformat / 128 == 1)
                             clickedCell.Value = preEditValue.ToString("X");
                         else
@@ -354,42 +353,42 @@ namespace 串口测试
                     // multiple of 256: P00 0, P01 256, P02 512, P03 768, P04 1024, P05 1280 and
                     // P08 2048. For example row 25 gives 256 + 5 = 261, and row 160 gives 2048 + 5
                     // = 2053.
-                    int zw0 = clickedCell.RowIndex;
-                    if (zw0 < 20) { zw0 = zw0; }
+                    int regAddress = clickedCell.RowIndex;
+                    if (regAddress < 20) { }
                     else
                     {
-                        if (zw0 < 40)
-                        { zw0 = 256 + zw0 - 20; }
+                        if (regAddress < 40)
+                        { regAddress = 256 + regAddress - 20; }
                         else
                         {
-                            if (zw0 < 87)
-                            { zw0 = 512 + zw0 - 40; }
+                            if (regAddress < 87)
+                            { regAddress = 512 + regAddress - 40; }
                             else
                             {
-                                if (zw0 < 100)
-                                { zw0 = 768 + zw0 - 87; }
+                                if (regAddress < 100)
+                                { regAddress = 768 + regAddress - 87; }
                                 else
                                 {
-                                    if (zw0 < 111)
-                                    { zw0 = 1024 + zw0 - 100; }
+                                    if (regAddress < 111)
+                                    { regAddress = 1024 + regAddress - 100; }
                                     else
                                     {
                                         // Rows 111-120 are one register each, 1280 to 1289.
-                                        if (zw0 < 121)
-                                        { zw0 = 1280 + zw0 - 111; }
+                                        if (regAddress < 121)
+                                        { regAddress = 1280 + regAddress - 111; }
                                         else
                                         {
-                                            if (zw0 < 155)
+                                            if (regAddress < 155)
                                             {
                                                 // Rows 121-154 come in pairs that share one
                                                 // register, starting at 1290. For example rows 121
                                                 // and 122 both give 1290, and rows 125 and 126 both
                                                 // give 1280 + 4 / 2 + 10 = 1292.
-                                                zw0 = 1280 + (zw0 - 121 - (zw0 - 121) % 2) / 2 + 10;
+                                                regAddress = 1280 + (regAddress - 121 - (regAddress - 121) % 2) / 2 + 10;
                                             }
                                             else
-                                                if (zw0 < 187)
-                                                { zw0 = 2048 + zw0 - 155; }
+                                                if (regAddress < 187)
+                                                { regAddress = 2048 + regAddress - 155; }
                                         }
                                     }
                                 }
@@ -425,10 +424,10 @@ namespace 串口测试
                         // One register is written with function 16, and then the same address is
                         // read back with function 3. The cell shows the value the drive returned,
                         // not the value that was typed.
-                        if (mb.SendFc16(1, (ushort)zw0, 1, v))    //对选中单元格的设备写入选中单元格中的值
+                        if (mb.SendFc16(1, (ushort)regAddress, 1, v))    //对选中单元格的设备写入选中单元格中的值
                         {
 
-                            if (mb.SendFc3(1, 3, (ushort)zw0, 1, ref v))   //读出写入后的返回值
+                            if (mb.SendFc3(1, 3, (ushort)regAddress, 1, ref v))   //读出写入后的返回值
                             {
                                 writeValue = v[0];
                                 //水平位移 垂直位移方式单参数读写调整
@@ -465,13 +464,13 @@ namespace 串口测试
 
                                 }
 
-                                Main b2 = (Main)MdiParent;
-                                b2.disstatus(ParaName + "-->" + szjcqcg + "-->" + mb.modbusStatus);   //写入成功    
+                                Main mdi = (Main)MdiParent;
+                                mdi.disstatus(ParaName + "-->" + szjcqcg + "-->" + mb.modbusStatus);   //写入成功    
                             }
                             else
                             {
-                                Main b3 = (Main)MdiParent;
-                                b3.disstatus(ParaName + "-->" + dqjcqsb + "-->" + mb.modbusStatus);      //读取中断     
+                                Main mdi = (Main)MdiParent;
+                                mdi.disstatus(ParaName + "-->" + dqjcqsb + "-->" + mb.modbusStatus);      //读取中断     
                             }
                         }
                         else
@@ -480,8 +479,8 @@ namespace 串口测试
                                 clickedCell.Value = preEditValue.ToString("X");
                             else
                                 clickedCell.Value = preEditValue;
-                            Main b4 = (Main)MdiParent;
-                            b4.disstatus(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
+                            Main mdi = (Main)MdiParent;
+                            mdi.disstatus(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
                         }
                     }
                     else
@@ -490,8 +489,8 @@ namespace 串口测试
                             clickedCell.Value = preEditValue.ToString("X");
                         else
                             clickedCell.Value = preEditValue;
-                        Main c = (Main)MdiParent;
-                        c.disstatus(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);    //写入SHADOW失败退出  
+                        Main mdi = (Main)MdiParent;
+                        mdi.disstatus(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);    //写入SHADOW失败退出  
                     }
                     // The port is closed after a write or a failed open. It is not closed if an
                     // exception is thrown.
@@ -503,8 +502,8 @@ namespace 串口测试
                         clickedCell.Value = preEditValue.ToString("X");
                     else
                         clickedCell.Value = preEditValue;
-                    Main d = (Main)MdiParent;
-                    d.disstatus(ParaName + "-->" + sjwx);      //数据无法写入到设备 
+                    Main mdi = (Main)MdiParent;
+                    mdi.disstatus(ParaName + "-->" + sjwx);      //数据无法写入到设备 
                 }
                 // Runs after both success and failure, so the database receives whatever value the
                 // cell holds now.
@@ -517,8 +516,8 @@ namespace 串口测试
                 // shown in red.
                 if (ParaDataAll[e.RowIndex].dispformat / 128 == 1)
                 {
-                    string[] zzm1 = ParaDataAll[e.RowIndex].defaultvalue.Split('.');
-                    if (cz != zzm1[1])
+                    string[] _defaultvalue = ParaDataAll[e.RowIndex].defaultvalue.Split('.');
+                    if (cz != _defaultvalue[1])
                     {
                         dataGridView1.Rows[e.RowIndex].Cells[3].Style.ForeColor
                               = System.Drawing.Color.Red;
@@ -612,7 +611,6 @@ namespace 串口测试
             cellTempValue = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
             if (e.ColumnIndex == 3)
             {
-                var index = dataGridView1.CurrentRow.Index;
                 var clickedCell = dataGridView1.CurrentCell;
                 if (clickedCell.RowIndex >= 187)         //范围参数，故只写
                     return;
@@ -629,8 +627,8 @@ namespace 串口测试
                 catch
                 {
                     e.Cancel = true;
-                    Main d = (Main)MdiParent;
-                    d.disstatus(ParaName + "-->" + sjwx);      //数据无法写入到设备 
+                    Main mdi = (Main)MdiParent;
+                    mdi.disstatus(ParaName + "-->" + sjwx);      //数据无法写入到设备 
                     return;         //返回
                 }
             }
@@ -650,8 +648,8 @@ namespace 串口测试
 
                 if (pd[j1].dispformat / 128 == 1)
                 {
-                    string[] zzm1 = pd[j1].defaultvalue.Split('.');
-                    if (cz != zzm1[1])
+                    string[] _defaultvalue = pd[j1].defaultvalue.Split('.');
+                    if (cz != _defaultvalue[1])
                     {
                         dgv.Rows[j1].Cells[4].Style.ForeColor
                             = System.Drawing.Color.Red;
@@ -713,10 +711,9 @@ namespace 串口测试
             HSSFSheet sheet = (HSSFSheet)workbook.GetSheet("Sheet1");
 
 
-            DataTable dtSource = new DataTable();
             // dt is exported directly, so the dy == false copy of column 3 into column 4 also
             // changes dt in memory.
-            dtSource = dt;
+            DataTable dtSource = dt;
 
             int rowCount = dtSource.Rows.Count;
             if (dtSource == null) return;
@@ -809,10 +806,10 @@ namespace 串口测试
         private void savewjm(object sender, EventArgs e)     //更新文件名数据库
         {
             //添加文件名到数据库保存记录
-            string[] tableName = { "P0-00", "P0-01" };
+            string[] str_dz = { "P0-00", "P0-01" };
             for (int i = 0; i < 2; i++)
             {
-                string pcontent = tableName[i];    //对应操作数据库的主键
+                string pcontent = str_dz[i];    //对应操作数据库的主键
                 string article = "文件名";   //数据库名称
                 string articleValue = wenjian[i];  //数据文件内容
                 string sqlStatement;
@@ -858,17 +855,16 @@ namespace 串口测试
         private void NpoiReadExcel(string strFileName)      //读取EXCEL并更新数据库
         {
             IWorkbook wk = null;
-            string extension = strFileName;
             FileStream fileStream = new FileStream(strFileName, FileMode.Open, FileAccess.Read);
             try
             {
                 // The format is chosen by looking for ".xlsx" anywhere in the path, checked before
                 // ".xls" because ".xls" also matches ".xlsx". A path with neither leaves wk null.
-                if (extension.IndexOf(".xlsx") > 0)
+                if (strFileName.IndexOf(".xlsx") > 0)
                 {
                     wk = new XSSFWorkbook(fileStream);
                 }
-                else if (extension.IndexOf(".xls") > 0)
+                else if (strFileName.IndexOf(".xls") > 0)
                 {
                     wk = new HSSFWorkbook(fileStream);
                 }
@@ -876,8 +872,8 @@ namespace 串口测试
 
                 ISheet sheet = wk.GetSheetAt(0);     // 获取sheet
                 //先做数组，存放实际记录的数据
-                string[] zzz1 = new string[187];
-                string[] zzz2 = new string[187];
+                string[] addresses = new string[187];
+                string[] values = new string[187];
 
 
                 // Reads up to 187 data rows below the header, taking the address from column 1 and the
@@ -887,11 +883,11 @@ namespace 串口测试
                     IRow row = sheet.GetRow(i + 1);
                     if (row != null)      // 如果行不为空
                     {
-                        zzz1[i] = row.GetCell(1) + "";    //地址列
-                        zzz2[i] = row.GetCell(4) + "";    //当前值列
+                        addresses[i] = row.GetCell(1) + "";    //地址列
+                        values[i] = row.GetCell(4) + "";    //当前值列
                     }
                 }
-                opendata1(zzz1, zzz2);         //将数据写入到数据库，写入后所有行都判断颜色重新进行要
+                opendata1(addresses, values);         //将数据写入到数据库，写入后所有行都判断颜色重新进行要
             }
             finally
             {

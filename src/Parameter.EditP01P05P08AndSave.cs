@@ -650,9 +650,9 @@ namespace 串口测试
                 try
                 {
                     
-                    // dkwj runs before NSaveE. An exception from either one shows a message and
+                    // xrwjsj runs before NSaveE. An exception from either one shows a message and
                     // ends the export.
-                    dkwj();
+                    xrwjsj();
                     NSaveE(wz);
                 }
 
@@ -710,7 +710,7 @@ namespace 串口测试
                     try
                     {
                         
-                        dkwj();
+                        xrwjsj();
                         NSaveE(wz);
                     }
 
