@@ -430,11 +430,10 @@ namespace 串口测试
             if (item != null)
             {
                 resources.ApplyResources(item, item.Name);
-                ToolStripMenuItem m = (ToolStripMenuItem)item;
-                if (m.DropDownItems.Count > 0)
+                if (item.DropDownItems.Count > 0)
                 {
                     // The same cast applies to drop-down items: a separator here throws.
-                    foreach (ToolStripMenuItem dropItem in m.DropDownItems)
+                    foreach (ToolStripMenuItem dropItem in item.DropDownItems)
                     {
                         Loading(dropItem, resources);
                     }

@@ -44,26 +44,26 @@ namespace 串口测试
         }
 
         
-        private void opendata1(string[] Address, string[] arry)
+        private void opendata1(string[] Address, string[] Values)
         {
-            using (SqlCeConnection xl = new SqlCeConnection("Data Source=|DataDirectory|\\Database.sdf"))
+            using (SqlCeConnection connection = new SqlCeConnection("Data Source=|DataDirectory|\\Database.sdf"))
             {
-                xl.Open();
+                connection.Open();
                 string zhi = null;
                 int j = 0;
                 string addr = null;
-                using (SqlCeCommand xl1 = xl.CreateCommand())
+                using (SqlCeCommand cmd = connection.CreateCommand())
                 {
 
                     if (COM.sfxl.Equals("CZ"))
                     {
 
-                        // Rows 0..186 of Address and arry are paired by index, so both arrays must
+                        // Rows 0..186 of Address and Values are paired by index, so both arrays must
                         // hold at least 187 entries or the lookup throws before any later row is
                         // written.
                         for (j = 0; j < 187; j++)
                         {
-                            zhi = arry[j];
+                            zhi = Values[j];
                             addr = Address[j] ?? "";
 
 
@@ -72,40 +72,40 @@ namespace 串口测试
                             // decides which table it lands in.
                             if (j >= 0 && j < 20)
                             {
-                                xl1.CommandText = "update tbl_P00 set 文件数据=@zhi where 地址=@addr ";
+                                cmd.CommandText = "update tbl_P00 set 文件数据=@zhi where 地址=@addr ";
                             }
 
                             if (j >= 20 && j < 40)
                             {
                                 //操作中P01表数据
-                                xl1.CommandText = "update tbl_P01 set 文件数据=@zhi where 地址=@addr ";
+                                cmd.CommandText = "update tbl_P01 set 文件数据=@zhi where 地址=@addr ";
                             }
                             if (j >= 40 && j < 87)
                             {
 
                                 //操作中P02表数据
-                                xl1.CommandText = "update tbl_P02 set 文件数据=@zhi where 地址=@addr ";
+                                cmd.CommandText = "update tbl_P02 set 文件数据=@zhi where 地址=@addr ";
                             }
                             if (j >= 87 && j < 100)
                             {
                                 //操作中P03表数据
-                                xl1.CommandText = "update tbl_P03 set 文件数据=@zhi where 地址=@addr ";
+                                cmd.CommandText = "update tbl_P03 set 文件数据=@zhi where 地址=@addr ";
                             }
                             if (j >= 100 && j < 111)
                             {
                                 //操作中P04表数据
-                                xl1.CommandText = "update tbl_P04 set 文件数据=@zhi where 地址=@addr ";
+                                cmd.CommandText = "update tbl_P04 set 文件数据=@zhi where 地址=@addr ";
                             }
                             if (j >= 111 && j < 155)
                             {
 
                                 //操作中P05表数据
-                                xl1.CommandText = "update tbl_P05 set 文件数据=@zhi where 地址=@addr ";
+                                cmd.CommandText = "update tbl_P05 set 文件数据=@zhi where 地址=@addr ";
                             }
                             if (j >= 155 && j < 187)
                             {
                                 //操作中P08表数据
-                                xl1.CommandText = "update tbl_P08 set 文件数据=@zhi where 地址=@addr ";
+                                cmd.CommandText = "update tbl_P08 set 文件数据=@zhi where 地址=@addr ";
                             }
 
 
@@ -113,14 +113,14 @@ namespace 串口测试
 
                             // The same command object is reused for every row, so the old
                             // parameters are cleared before the new pair is added each time.
-                            xl1.Parameters.Clear();
+                            cmd.Parameters.Clear();
                             // A null file value is written as an empty string instead of being
                             // sent to the database as null.
-                            xl1.Parameters.Add(new SqlCeParameter("@zhi", zhi ?? ""));
-                            xl1.Parameters.Add(new SqlCeParameter("@addr", addr));
+                            cmd.Parameters.Add(new SqlCeParameter("@zhi", zhi ?? ""));
+                            cmd.Parameters.Add(new SqlCeParameter("@addr", addr));
                             // An address with no matching row updates nothing and raises no error,
                             // so the value is silently dropped.
-                            xl1.ExecuteNonQuery();
+                            cmd.ExecuteNonQuery();
 
 
                         }
@@ -133,55 +133,55 @@ namespace 串口测试
                         // are still refreshed and the message is still shown.
                         for (j = 0; j < 187; j++)
                         {
-                            zhi = arry[j];
+                            zhi = Values[j];
                             addr = Address[j] ?? "";
 
 
                             if (j >= 0 && j < 20)
                             {
-                                xl1.CommandText = "update tbl_P001 set 文件数据=@zhi where 地址=@addr ";
+                                cmd.CommandText = "update tbl_P001 set 文件数据=@zhi where 地址=@addr ";
                             }
 
                             if (j >= 20 && j < 40)
                             {
                                 //操作中P01表数据
-                                xl1.CommandText = "update tbl_P011 set 文件数据=@zhi where 地址=@addr ";
+                                cmd.CommandText = "update tbl_P011 set 文件数据=@zhi where 地址=@addr ";
                             }
                             if (j >= 40 && j < 87)
                             {
 
                                 //操作中P02表数据
-                                xl1.CommandText = "update tbl_P021 set 文件数据=@zhi where 地址=@addr ";
+                                cmd.CommandText = "update tbl_P021 set 文件数据=@zhi where 地址=@addr ";
                             }
                             if (j >= 87 && j < 100)
                             {
                                 //操作中P03表数据
-                                xl1.CommandText = "update tbl_P031 set 文件数据=@zhi where 地址=@addr ";
+                                cmd.CommandText = "update tbl_P031 set 文件数据=@zhi where 地址=@addr ";
                             }
                             if (j >= 100 && j < 111)
                             {
                                 //操作中P04表数据
-                                xl1.CommandText = "update tbl_P041 set 文件数据=@zhi where 地址=@addr ";
+                                cmd.CommandText = "update tbl_P041 set 文件数据=@zhi where 地址=@addr ";
                             }
                             if (j >= 111 && j < 155)
                             {
 
                                 //操作中P05表数据
-                                xl1.CommandText = "update tbl_P051 set 文件数据=@zhi where 地址=@addr ";
+                                cmd.CommandText = "update tbl_P051 set 文件数据=@zhi where 地址=@addr ";
                             }
                             if (j >= 155 && j < 187)
                             {
                                 //操作中P08表数据
-                                xl1.CommandText = "update tbl_P081 set 文件数据=@zhi where 地址=@addr ";
+                                cmd.CommandText = "update tbl_P081 set 文件数据=@zhi where 地址=@addr ";
                             }
 
 
 
 
-                            xl1.Parameters.Clear();
-                            xl1.Parameters.Add(new SqlCeParameter("@zhi", zhi ?? ""));
-                            xl1.Parameters.Add(new SqlCeParameter("@addr", addr));
-                            xl1.ExecuteNonQuery();
+                            cmd.Parameters.Clear();
+                            cmd.Parameters.Add(new SqlCeParameter("@zhi", zhi ?? ""));
+                            cmd.Parameters.Add(new SqlCeParameter("@addr", addr));
+                            cmd.ExecuteNonQuery();
 
 
                         }

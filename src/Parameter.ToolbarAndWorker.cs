@@ -574,7 +574,7 @@ namespace 串口测试
             {
                 // The full write runs on the background worker so that the form stays responsive
                 // while the groups are sent one by one.
-                aa(0);
+                StartWriteAll(0);
             }
             else
             {
@@ -697,7 +697,7 @@ namespace 串口测试
         /// started before the progress form is shown, and the progress form receives the same
         /// worker so it can follow it.
         /// </summary>
-        private void aa(int flg)
+        private void StartWriteAll(int flg)
         {
             if (backgroundWorker1.IsBusy) return;
             backgroundWorker1.RunWorkerAsync();
