@@ -624,7 +624,7 @@ namespace 串口测试
         /// <summary>
         /// 初始化数据
         /// </summary>
-        private void intdata()
+        private void initdata()
         {
             int i = 0;
             foreach (DataRow dr in dt.Rows)
@@ -658,7 +658,7 @@ namespace 串口测试
         private void FillTableText()
         {
             OpenFileDialog ofd = new OpenFileDialog();
-            string filenamepath = System.Windows.Forms.Application.StartupPath.ToString();
+            string filenamepath = System.Windows.Forms.Application.StartupPath;
             ofd.InitialDirectory = filenamepath;
             ofd.Filter = "数据文件(*.DAT)|*.DAT|All file( *.* )| *.*";
             ofd.FilterIndex = 1;
@@ -687,24 +687,24 @@ namespace 串口测试
         {
 
             int iTableRowNum = 0;
-            int iTableColNum = 0;
-            while (iTableColNum < ReadLength)
+            int iLineNum = 0;
+            while (iLineNum < ReadLength)
             {
-                string tableList = reader.ReadLine();
+                string tableLine = reader.ReadLine();
                 char[] separator = { ',' };
-                string[] valueArray = tableList.Split(separator);
-                ParaData[iTableRowNum].defaultvalue = int.Parse(valueArray[2].ToString(), NumberStyles.Integer);
-                ParaData[iTableRowNum].currentvalue = int.Parse(valueArray[3].ToString(), NumberStyles.Integer);
-                ParaData[iTableRowNum].minvalue = int.Parse(valueArray[4].ToString(), NumberStyles.Integer);
-                ParaData[iTableRowNum].maxvalue = int.Parse(valueArray[5].ToString(), NumberStyles.Integer);
-                ParaData[iTableRowNum].operation = int.Parse(valueArray[7].ToString(), NumberStyles.Integer);
-                ParaData[iTableRowNum].dispformat = int.Parse(valueArray[8].ToString(), NumberStyles.HexNumber);
+                string[] valueArray = tableLine.Split(separator);
+                ParaData[iTableRowNum].defaultvalue = int.Parse(valueArray[2], NumberStyles.Integer);
+                ParaData[iTableRowNum].currentvalue = int.Parse(valueArray[3], NumberStyles.Integer);
+                ParaData[iTableRowNum].minvalue = int.Parse(valueArray[4], NumberStyles.Integer);
+                ParaData[iTableRowNum].maxvalue = int.Parse(valueArray[5], NumberStyles.Integer);
+                ParaData[iTableRowNum].operation = int.Parse(valueArray[7], NumberStyles.Integer);
+                ParaData[iTableRowNum].dispformat = int.Parse(valueArray[8], NumberStyles.HexNumber);
 
-                ParaData[iTableRowNum].description = valueArray[6].ToString();
-                ParaData[iTableRowNum].name = valueArray[0].ToString();
-                ParaData[iTableRowNum].address = valueArray[1].ToString();
+                ParaData[iTableRowNum].description = valueArray[6];
+                ParaData[iTableRowNum].name = valueArray[0];
+                ParaData[iTableRowNum].address = valueArray[1];
                 iTableRowNum++;
-                iTableColNum++;
+                iLineNum++;
             }
 
             iTableRowNum = 0;
@@ -822,40 +822,38 @@ namespace 串口测试
         {
             ushort[] WData = new ushort[10];
             Main MainForm;
-            int rol;
-            DataGridViewCell dgvrow;
+            DataGridViewCell currentCell;
             if (e.ColumnIndex == 3)
             {
-                rol = dataGridView1.CurrentRow.Index;//当前行
-                dgvrow = dataGridView1.CurrentCell;//当前格
+                currentCell = dataGridView1.CurrentCell;//当前格
                 // Rows at or past ReadLength have no register in the block and are never written.
-                if (dgvrow.RowIndex >= ReadLength)
+                if (currentCell.RowIndex >= ReadLength)
                     return;
                 try
                 {
                     // In "n." format the text after the first '.' is parsed as hex, so "n.1A"
                     // gives 26. Text without a '.' makes value[1] throw, and the catch block then
                     // restores the old value.
-                    if ((ParaData[dgvrow.RowIndex].dispformat / 128) == 1)//按位取反格式显示
+                    if ((ParaData[currentCell.RowIndex].dispformat / 128) == 1)//按位取反格式显示
                     {
-                        string ss = dgvrow.Value.ToString();
+                        string ss = currentCell.Value.ToString();
                         char[] separator = { '.' };
                         string[] value = ss.Split(separator);
-                        writeValue = int.Parse(value[1].ToString(), NumberStyles.HexNumber);
+                        writeValue = int.Parse(value[1], NumberStyles.HexNumber);
                     }
                     else
                     {
-                        writeValue = int.Parse(dgvrow.Value.ToString(), NumberStyles.Integer);
+                        writeValue = int.Parse(currentCell.Value.ToString(), NumberStyles.Integer);
                     }
 
                     // An operation of 0 marks the parameter read-only. The cell is put back to the
                     // value saved in CellBeginEdit, and nothing is sent.
-                    if (ParaData[dgvrow.RowIndex].operation == 0)
+                    if (ParaData[currentCell.RowIndex].operation == 0)
                     {
-                        if ((ParaData[dgvrow.RowIndex].dispformat / 128) == 1)//按位取反格式显示
-                            dgvrow.Value = "n." + preEditValue.ToString("X");
+                        if ((ParaData[currentCell.RowIndex].dispformat / 128) == 1)//按位取反格式显示
+                            currentCell.Value = "n." + preEditValue.ToString("X");
                         else
-                            dgvrow.Value = preEditValue;
+                            currentCell.Value = preEditValue;
                         MainForm = (Main)MdiParent;
                         MainForm.disstatus(ParaName + "-->" + zdjcq);
                         return;
@@ -863,11 +861,11 @@ namespace 串口测试
 
                     // The bounds are inclusive. An out-of-range entry is replaced by the pre-edit
                     // value, and nothing is sent.
-                    if ((writeValue < ParaData[dgvrow.RowIndex].minvalue) || (writeValue > ParaData[dgvrow.RowIndex].maxvalue))
+                    if ((writeValue < ParaData[currentCell.RowIndex].minvalue) || (writeValue > ParaData[currentCell.RowIndex].maxvalue))
                     {
                         MainForm = (Main)MdiParent;
                         MainForm.disstatus(ParaName + "-->" + szzccfw);
-                        dgvrow.Value = (ParaData[dgvrow.RowIndex].dispformat / 128) == 1 ? "n." + preEditValue.ToString("X") : preEditValue.ToString();
+                        currentCell.Value = (ParaData[currentCell.RowIndex].dispformat / 128) == 1 ? "n." + preEditValue.ToString("X") : preEditValue.ToString();
                         return;
                     }
 
@@ -876,24 +874,24 @@ namespace 串口测试
                     WData[0] = (ushort)writeValue;
                     // The register address is the block start plus the row index. For example,
                     // with StartAddress 0x0600, row 9 is written at 0x0609.
-                    if (mb.SendFc16(1, (ushort)(StartAddress + dgvrow.RowIndex), 1, WData))
+                    if (mb.SendFc16(1, (ushort)(StartAddress + currentCell.RowIndex), 1, WData))
                     {
                         // The readback reuses WData, so WData[0] now holds what the drive actually
                         // stored.
-                        if (mb.SendFc3(1, 3, (ushort)(StartAddress + dgvrow.RowIndex), 1, ref WData))
+                        if (mb.SendFc3(1, 3, (ushort)(StartAddress + currentCell.RowIndex), 1, ref WData))
                         {
                             writeValue = WData[0];
-                            if ((ParaData[dgvrow.RowIndex].dispformat % 128) == 0)
+                            if ((ParaData[currentCell.RowIndex].dispformat % 128) == 0)
                                 writeValue = WData[0];
-                            else if ((ParaData[dgvrow.RowIndex].dispformat % 128) == 1)
+                            else if ((ParaData[currentCell.RowIndex].dispformat % 128) == 1)
                                 writeValue = (short)WData[0];
                             else
                                 writeValue = WData[0];
 
-                            if ((ParaData[dgvrow.RowIndex].dispformat / 128) == 1)//按位取反格式显示
-                                dgvrow.Value = "n." + writeValue.ToString("X");
+                            if ((ParaData[currentCell.RowIndex].dispformat / 128) == 1)//按位取反格式显示
+                                currentCell.Value = "n." + writeValue.ToString("X");
                             else
-                                dgvrow.Value = writeValue;
+                                currentCell.Value = writeValue;
 
                             MainForm = (Main)MdiParent;
                             MainForm.disstatus(ParaName + "-->" + szjcqcg + "-->" + mb.modbusStatus);
@@ -908,10 +906,10 @@ namespace 串口测试
                     {
                         // If the write fails, the cell is put back to the pre-edit value so the
                         // table never shows a value the drive did not accept.
-                        if ((ParaData[dgvrow.RowIndex].dispformat / 128) == 1)//按位取反格式显示
-                            dgvrow.Value = "n." + preEditValue.ToString("X");
+                        if ((ParaData[currentCell.RowIndex].dispformat / 128) == 1)//按位取反格式显示
+                            currentCell.Value = "n." + preEditValue.ToString("X");
                         else
-                            dgvrow.Value = preEditValue;
+                            currentCell.Value = preEditValue;
                         MainForm = (Main)MdiParent;
                         MainForm.disstatus(ParaName + "-->" + szjcqsb + "-->" + mb.modbusStatus);
                     }
@@ -920,10 +918,10 @@ namespace 串口测试
                 {
                     // A parse error or any exception from the link lands here. The cell reverts,
                     // and the status bar shows the invalid-data message.
-                    if ((ParaData[dgvrow.RowIndex].dispformat / 128) == 1)//按位取反格式显示
-                        dgvrow.Value = "n." + preEditValue.ToString("X");
+                    if ((ParaData[currentCell.RowIndex].dispformat / 128) == 1)//按位取反格式显示
+                        currentCell.Value = "n." + preEditValue.ToString("X");
                     else
-                        dgvrow.Value = preEditValue;
+                        currentCell.Value = preEditValue;
 
                     MainForm = (Main)MdiParent;
                     MainForm.disstatus(ParaName + "-->" + sjwx);
@@ -940,26 +938,24 @@ namespace 串口测试
         /// </summary>
         private void dataGridView1_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
-            int rol;
-            DataGridViewCell dgvrow;
+            DataGridViewCell currentCell;
             if (e.ColumnIndex == 3)
             {
-                rol = dataGridView1.CurrentRow.Index;//当前行
-                dgvrow = dataGridView1.CurrentCell;//当前格
-                if (dgvrow.RowIndex >= ReadLength)
+                currentCell = dataGridView1.CurrentCell;//当前格
+                if (currentCell.RowIndex >= ReadLength)
                     return;
                 try
                 {
-                    if ((ParaData[dgvrow.RowIndex].dispformat / 128) == 1)//按位取反格式显示
+                    if ((ParaData[currentCell.RowIndex].dispformat / 128) == 1)//按位取反格式显示
                     {
-                        string ss = dgvrow.Value.ToString();
+                        string ss = currentCell.Value.ToString();
                         char[] separator = { '.' };
                         string[] value = ss.Split(separator);
-                        preEditValue = int.Parse(value[1].ToString(), NumberStyles.HexNumber);
+                        preEditValue = int.Parse(value[1], NumberStyles.HexNumber);
                     }
                     else
                     {
-                        preEditValue = int.Parse(dgvrow.Value.ToString(), NumberStyles.Integer);
+                        preEditValue = int.Parse(currentCell.Value.ToString(), NumberStyles.Integer);
                     }
                 }
                 catch
@@ -1035,13 +1031,13 @@ namespace 串口测试
         }
 
         /// <summary>
-        /// langCE runs before intdata so that ParaData takes the localized names and descriptions
+        /// langCE runs before initdata so that ParaData takes the localized names and descriptions
         /// already written into dt.
         /// </summary>
         private void P1_Load(object sender, EventArgs e)
         {
             langCE();
-            intdata();
+            initdata();
         }
 
 
@@ -1051,10 +1047,6 @@ namespace 串口测试
         /// </summary>
         public void lang()
         {
-
-            string s = 串口测试.Properties.Settings.Default.DefaultLanguage;
-
-            s = "en";
             //语言加载
             ComponentResourceManager resources = new ComponentResourceManager(typeof(P1));
             Loading(this, resources);
@@ -1070,7 +1062,7 @@ namespace 串口测试
         {
             if (control is DataGridView)
             {
-                resources.ApplyResources((Control)control, control.Name);
+                resources.ApplyResources(control, control.Name);
                 DataGridView dgv = (DataGridView)control;
                 if (dgv.Columns.Count > 0)
                 {
