@@ -105,8 +105,7 @@ namespace 串口测试
         /// </summary>
         private void Loading(Control control, ComponentResourceManager resources)
         {
-            bool t = control is ContextMenuStrip;
-            if (t)
+            if (control is ContextMenuStrip)
             {
                 resources.ApplyResources(control, control.Name);
                 ContextMenuStrip Cms = (ContextMenuStrip)control;
@@ -121,16 +120,15 @@ namespace 串口测试
                 }
             } 
 
-            t = control is DataGridView;
-            if (t)
+            if (control is DataGridView)
             {
                 resources.ApplyResources(control, control.Name);
-                DataGridView timer1 = (DataGridView)control;
-                if (timer1.Columns.Count > 0)
+                DataGridView Dgv = (DataGridView)control;
+                if (Dgv.Columns.Count > 0)
                 {
-                    foreach (DataGridViewColumn contextMenuStrip1 in timer1.Columns)
+                    foreach (DataGridViewColumn column in Dgv.Columns)
                     {
-                        Loading(contextMenuStrip1, resources);
+                        Loading(column, resources);
                     }
                 }
             } 
@@ -156,10 +154,9 @@ namespace 串口测试
             if (item != null)
             {
                 resources.ApplyResources(item, item.Name);
-                ToolStripMenuItem ddToolStripMenuItem = item;
-                if (ddToolStripMenuItem.DropDownItems.Count > 0)
+                if (item.DropDownItems.Count > 0)
                 {
-                    foreach (ToolStripItem add_Menu in ddToolStripMenuItem.DropDownItems)
+                    foreach (ToolStripItem add_Menu in item.DropDownItems)
                     {
                         // The cast assumes every drop-down entry is a ToolStripMenuItem. A
                         // separator or other ToolStripItem would throw an InvalidCastException
@@ -460,22 +457,22 @@ namespace 串口测试
         /// only when COM.sfxl equals "CZ"; otherwise only the in-memory table changes. Each row is
         /// committed in its own transaction.
         /// </summary>
-        private void SaveData()//datable->sql(.sdf)
+        private void SaveData()//DataTable->sql(.sdf)
         {
             conn.Open();
             try
             {
-                int rowmun = 0;
+                int rownum = 0;
                 foreach (DataRow dr in dataSet1.Tables[0].Rows)
                 {
-                    string[] rownum = new string[8];//保留每行的8列数据用于更新数据库
+                    string[] rowdata = new string[8];//保留每行的8列数据用于更新数据库
 
                     for (int j = 0; j < 8; j++)
                     {
-                        dr[j + 1] = SampValue1[rowmun, j].ToString();
-                        rownum[j] = dr[j + 1].ToString();
+                        dr[j + 1] = SampValue1[rownum, j].ToString();
+                        rowdata[j] = dr[j + 1].ToString();
                     }
-                    rowmun++;
+                    rownum++;
                     string CMdName = dr[0].ToString();
                     string CMdName1 = "数据0";
                     string CMdName2 = "数据1";
@@ -500,14 +497,14 @@ namespace 串口测试
 
                         SqlCeCommand command = new SqlCeCommand(sql, conn);
                         command.Parameters.Clear();
-                        command.Parameters.Add(new SqlCeParameter("@p0", rownum[0]));
-                        command.Parameters.Add(new SqlCeParameter("@p1", rownum[1]));
-                        command.Parameters.Add(new SqlCeParameter("@p2", rownum[2]));
-                        command.Parameters.Add(new SqlCeParameter("@p3", rownum[3]));
-                        command.Parameters.Add(new SqlCeParameter("@p4", rownum[4]));
-                        command.Parameters.Add(new SqlCeParameter("@p5", rownum[5]));
-                        command.Parameters.Add(new SqlCeParameter("@p6", rownum[6]));
-                        command.Parameters.Add(new SqlCeParameter("@p7", rownum[7]));
+                        command.Parameters.Add(new SqlCeParameter("@p0", rowdata[0]));
+                        command.Parameters.Add(new SqlCeParameter("@p1", rowdata[1]));
+                        command.Parameters.Add(new SqlCeParameter("@p2", rowdata[2]));
+                        command.Parameters.Add(new SqlCeParameter("@p3", rowdata[3]));
+                        command.Parameters.Add(new SqlCeParameter("@p4", rowdata[4]));
+                        command.Parameters.Add(new SqlCeParameter("@p5", rowdata[5]));
+                        command.Parameters.Add(new SqlCeParameter("@p6", rowdata[6]));
+                        command.Parameters.Add(new SqlCeParameter("@p7", rowdata[7]));
                         command.Parameters.Add(new SqlCeParameter("@addr", CMdName));
                         // Each row gets its own transaction, so a failure partway through leaves the
                         // earlier rows committed.
@@ -740,16 +737,16 @@ namespace 串口测试
                 dataSet1.Tables[0].AcceptChanges();
 
                 conn.Open();
-                int rowmun = 0;
+                int rownum = 0;
                 foreach (DataRow dr in dataSet1.Tables[0].Rows)
                 {
-                    string[] rownum = new string[8];//保留每行的8列数据用于更新数据库
+                    string[] rowdata = new string[8];//保留每行的8列数据用于更新数据库
 
                     for (int j = 0; j < 8; j++)
                     {
-                        rownum[j] = dr[j + 1].ToString();
+                        rowdata[j] = dr[j + 1].ToString();
                     }
-                    rowmun++;
+                    rownum++;
                     string CMdName = dr[0].ToString();
                     string CMdName1 = "数据0";
                     string CMdName2 = "数据1";
@@ -773,14 +770,14 @@ namespace 串口测试
 
                         SqlCeCommand command = new SqlCeCommand(sql, conn);
                         command.Parameters.Clear();
-                        command.Parameters.Add(new SqlCeParameter("@p0", rownum[0]));
-                        command.Parameters.Add(new SqlCeParameter("@p1", rownum[1]));
-                        command.Parameters.Add(new SqlCeParameter("@p2", rownum[2]));
-                        command.Parameters.Add(new SqlCeParameter("@p3", rownum[3]));
-                        command.Parameters.Add(new SqlCeParameter("@p4", rownum[4]));
-                        command.Parameters.Add(new SqlCeParameter("@p5", rownum[5]));
-                        command.Parameters.Add(new SqlCeParameter("@p6", rownum[6]));
-                        command.Parameters.Add(new SqlCeParameter("@p7", rownum[7]));
+                        command.Parameters.Add(new SqlCeParameter("@p0", rowdata[0]));
+                        command.Parameters.Add(new SqlCeParameter("@p1", rowdata[1]));
+                        command.Parameters.Add(new SqlCeParameter("@p2", rowdata[2]));
+                        command.Parameters.Add(new SqlCeParameter("@p3", rowdata[3]));
+                        command.Parameters.Add(new SqlCeParameter("@p4", rowdata[4]));
+                        command.Parameters.Add(new SqlCeParameter("@p5", rowdata[5]));
+                        command.Parameters.Add(new SqlCeParameter("@p6", rowdata[6]));
+                        command.Parameters.Add(new SqlCeParameter("@p7", rowdata[7]));
                         command.Parameters.Add(new SqlCeParameter("@addr", CMdName));
                         SqlCeTransaction transaction = conn.BeginTransaction();
                         command.Transaction = transaction;
@@ -819,19 +816,19 @@ namespace 串口测试
         private void 保存数据文件ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             //创建保存文本的对话框
-            var dig = new SaveFileDialog();
+            var dlg = new SaveFileDialog();
 
 
-            dig.Filter = "czd file|*.czd";
+            dlg.Filter = "czd file|*.czd";
             // The filter has only one entry, so an index of 2 has no matching entry.
-            dig.FilterIndex = 2;
-            dig.ShowHelp = true;
-            dig.Title = "Save czd";
-            dig.FileName = "";
+            dlg.FilterIndex = 2;
+            dlg.ShowHelp = true;
+            dlg.Title = "Save czd";
+            dlg.FileName = "";
 
-            if (dig.ShowDialog() == DialogResult.OK)
+            if (dlg.ShowDialog() == DialogResult.OK)
             {
-                var path = dig.FileName.ToString();
+                var path = dlg.FileName;
                 string str = "";
                 foreach (DataRow dr in dataSet1.Tables[0].Rows)
                 {

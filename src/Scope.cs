@@ -80,7 +80,7 @@ namespace 串口测试
             public int counter;
 
             /*-------------------------------------------------------------------------
-              Glabol curve parameter config(static)
+              Global curve parameter config(static)
             -------------------------------------------------------------------------*/
             public static void InitStatic(int points, int interval, int offset_x, float zoom_x)
             {
@@ -490,11 +490,10 @@ namespace 串口测试
             sfg.Filter = ".bmp|*.bmp";
             if (sfg.ShowDialog() == DialogResult.OK)
             {
-                string path = sfg.FileName.ToString();
+                string path = sfg.FileName;
                 if (path != "" && path != null)
                 {
-                    ImageFormat format = null;
-                    format = ImageFormat.Bmp;
+                    ImageFormat format = ImageFormat.Bmp;
                     if (isSave == true)
                     {
                         try
@@ -529,8 +528,8 @@ namespace 串口测试
             sfg.FileName = "";
             if (sfg.ShowDialog()==DialogResult.OK)
             {
-                string path = sfg.FileName.ToString();
-                string clipboardData="";
+                string path = sfg.FileName;
+                string fileData="";
                 int n = 0;
                 // 512 lines of 8 values cover all 4096 samples of curve 0, newest first, each
                 // truncated to long and followed by a comma. curve[0] must exist.
@@ -540,18 +539,18 @@ namespace 串口测试
                     {
                         if (n >= 0 && n < DATA_LENGTH)
                         {
-                            clipboardData = clipboardData + ((long)curve[0].data_raw[n].Y).ToString() + ",";//save text with ","
+                            fileData = fileData + ((long)curve[0].data_raw[n].Y).ToString() + ",";//save text with ","
                             n++;
                         }
                         else
                         {
-                            clipboardData += "0,";
+                            fileData += "0,";
                             n++;
                         }
                     }
-                    clipboardData += "\r\n";//change line
+                    fileData += "\r\n";//change line
                 }
-                File.WriteAllText(path, clipboardData);
+                File.WriteAllText(path, fileData);
                 MessageBox.Show(TX.bcsjwj);
             }
               
