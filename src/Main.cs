@@ -1,4 +1,3 @@
-using System;
 using System.Windows.Forms;
 
 namespace 串口测试

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Data.SqlServerCe;
-using System.Drawing;
 using System.IO;
 using System.IO.Ports;
 using System.Windows.Forms;

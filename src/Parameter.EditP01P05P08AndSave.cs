@@ -2,14 +2,10 @@ using System;
 using System.Data;
 using System.Globalization;
 using System.Windows.Forms;
-using System.Xml.Serialization;
 using System.IO;
-using System.IO.Ports;
-using System.Data.SqlClient;
 using NPOI.SS.UserModel;
 using NPOI.HSSF.UserModel;
 using System.Data.SqlServerCe;
-using System.IO.Compression;
 namespace 串口测试
 {
     public partial class Parameter :Form

@@ -1,10 +1,4 @@
 using System;
-using System.Data.Common;
-using System.ComponentModel;
-using System.Drawing;
-using System.Data;
-using System.Windows.Forms;
-using System.Data.SqlServerCe;
 
 namespace 串口测试
 {

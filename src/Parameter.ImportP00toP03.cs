@@ -1,19 +1,7 @@
-using System;
 using System.Drawing;
-using System.IO.Ports;
 using System.Windows.Forms;
 using System.Data;
-
-using System.Data.OleDb;
 using System.Data.SqlServerCe;
-
-
-using NPOI.HSSF.UserModel;
-using NPOI.HSSF.Util;
-using NPOI.SS.UserModel;
-using NPOI.XSSF.UserModel;
-
-
 
 namespace 串口测试
 {

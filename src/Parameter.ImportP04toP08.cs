@@ -1,7 +1,5 @@
-using System;
 using System.Data;
 using System.Drawing;
-using System.IO.Ports;
 using System.Windows.Forms;
 using System.Data.SqlServerCe;
 

@@ -1,8 +1,6 @@
-using System;
 using System.ComponentModel;
 using System.Data;
 using System.Data.SqlServerCe;
-using System.Resources;
 using System.Windows.Forms;
 
 namespace 串口测试

@@ -1,9 +1,7 @@
 using System;
-using System.ComponentModel;
 using System.Data;
 using System.Data.SqlServerCe;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace 串口测试

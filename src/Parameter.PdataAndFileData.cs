@@ -1,11 +1,5 @@
-using System;
 using System.Windows.Forms;
-using System.Data.SqlClient;
 using System.Data.SqlServerCe;
-using NPOI.HSSF.UserModel;
-using NPOI.SS.UserModel;
-using NPOI.XSSF.UserModel;
-using System.Drawing.Printing;
 
 
 namespace 串口测试

@@ -3,7 +3,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO.Ports;
-using System.Data.SqlServerCe;
 
 namespace 串口测试
 {

@@ -1,10 +1,7 @@
 using System;
 using System.Windows.Forms;
-using System.IO.Ports;
 using System.Data;
 using System.Drawing;
-using NPOI.HSSF.UserModel;
-using System.Threading;
 
 namespace 串口测试
 {

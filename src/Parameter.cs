@@ -1,11 +1,6 @@
-using System.Threading;
 using System.Windows.Forms;
 using System.IO.Ports;
 using System.ComponentModel;
-using System.Drawing.Imaging;
-using NPOI.HSSF.UserModel;
-using NPOI.SS.UserModel;
-using NPOI.XSSF.UserModel;
 
 
 namespace 串口测试

@@ -3,7 +3,6 @@ using System.IO.Ports;//增加串口支持
 using System.ComponentModel;
 using System.Data;
 using System.Globalization;
-using System.Text;
 using System.Windows.Forms;
 using System.IO;
 using System.Data.SqlServerCe;

@@ -1,10 +1,8 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
-using System.IO.Ports;
 using System.IO;
 
 namespace 串口测试
