@@ -12,7 +12,7 @@ using Xunit;
 
 namespace 串口测试.Tests
 {
-    /// <summary>User data of the Parameter window: edited, opened from and saved to Excel files (jobs 7, 9, 10, 11).</summary>
+    /// <summary>User data of the Parameter window: edited, opened from and saved to Excel files.</summary>
     public class ParameterExcelTests : IClassFixture<DriveFixture>, IDisposable
     {
         const string Cs = "Data Source=|DataDirectory|\\Database.sdf";
