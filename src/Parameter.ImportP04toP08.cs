@@ -148,8 +148,8 @@ namespace 串口测试
 
                 //主界面状态显示
                 Main parent = this.MdiParent as Main;
-                // bBlockFailed is true only when the block read failed and ReadP ran, so only then are
-                // the per-register flags looked at.
+                // bBlockFailed is true only when the block read failed and ReadP ran, so only then
+                // are the per-register flags looked at.
                 if (bBlockFailed)
                 {
                     int n = 0;

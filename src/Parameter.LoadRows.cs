@@ -527,8 +527,9 @@ namespace 串口测试
 
         /// <summary>
         /// Rebuilds ParaDataAll from every row of dt using column positions rather than names.
-        /// Column 7 is skipped here; description is taken from column 8, operation from 9, data type
-        /// from 10, and column 11 goes into wenjian. Reordering dt's columns breaks this mapping.
+        /// Column 7 is skipped here; description is taken from column 8, operation from 9, data
+        /// type from 10, and column 11 goes into wenjian. Reordering dt's columns breaks this
+        /// mapping.
         /// </summary>
         private void SetRowsall()
         {

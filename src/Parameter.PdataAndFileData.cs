@@ -52,9 +52,9 @@ namespace 串口测试
                     if (COM.sfxl.Equals("CZ"))
                     {
 
-                        // Rows 0..186 of Address and Values are paired by index, so both arrays must
-                        // hold at least 187 entries or the lookup throws before any later row is
-                        // written.
+                        // Rows 0..186 of Address and Values are paired by index, so both arrays
+                        // must hold at least 187 entries or the lookup throws before any later row
+                        // is written.
                         for (j = 0; j < 187; j++)
                         {
                             zhi = Values[j];
